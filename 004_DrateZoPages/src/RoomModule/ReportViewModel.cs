@@ -1,0 +1,323 @@
+using LibCore.Logcat;
+using LibCore.Service;
+using LibCoreUtils.Utils;
+using DrateZo.Pages.BaseModule.Dialog;
+using DrateZo.Pages.BaseModule.Widget.CustomMessageBox;
+using DrateZo.Utils;
+using Pb;
+using ServiceApi.Report;
+using ServiceApi.User;
+using ServiceApi.User.Bean;
+using Stylet;
+using Log = LibCore.Logcat.Log;
+
+namespace DrateZo.Pages.RoomModule
+{
+    /// <summary>
+    /// Shared as a single instance through getInstance, so every field carries over from one report
+    /// to the next until SetId or LoadIcon resets it.
+    /// </summary>
+    class ReportViewModel : Screen
+    {
+        private long Id;
+        public string mStringType;
+        public string mRemark;
+
+        public static ReportViewModel getInstance()
+        {
+            return Singleton<ReportViewModel>.getInstance();
+        }
+
+
+        // Properties
+        #region Properties
+        private string tl;
+        public string NameAndId
+        {
+            get { return tl; }
+            set
+            {
+                if (string.Equals(tl, value)) return;
+                tl = value;
+                OnPropertyChanged("NameAndId");
+            }
+        }
+        private string tm;
+        public string pic1
+        {
+            get { return tm; }
+            set {
+                if (string.Equals(tm, value)) return;
+                tm = value;
+                OnPropertyChanged("pic1");
+            }
+        }
+        private string tn;
+
+        public string pic2
+        {
+            get { return tn; }
+            set
+            {
+                if (string.Equals(tn, value)) return;
+                tn = value;
+                OnPropertyChanged("pic2");
+            }
+        }
+        private string to;
+
+        public string pic3
+        {
+            get { return to; }
+            set
+            {
+                if (string.Equals(to, value)) return;
+                to = value;
+                OnPropertyChanged("pic3");
+            }
+        }
+        private bool tp;
+
+        public bool Politically_Sensitive
+        {
+            get { return tp; }
+            set
+            {
+                if (tp == value) return;
+                tp = value;
+                OnPropertyChanged("Politically_Sensitive");
+            }
+        }
+
+        private bool tq;
+        public bool Porn_Violence
+        {
+            get { return tq; }
+            set
+            {
+                if (tq == value) return;
+                tq = value;
+                OnPropertyChanged("Porn_Violence");
+            }
+        }
+        private bool tr;
+        public bool Ads
+        {
+            get { return tr; }
+            set
+            {
+                if (tr == value) return;
+                tr = value;
+                OnPropertyChanged("Ads");
+            }
+        }
+        private bool ts;
+        public bool Other
+        {
+            get { return ts; }
+            set
+            {
+                if (ts == value) return;
+                ts = value;
+                OnPropertyChanged("Other");
+            }
+        }
+        private UserBean tt;
+        public UserBean User
+        {
+            get { return tt; }
+            set
+            {
+                if (Equals(tt, value)) return;
+                tt = value;
+                OnPropertyChanged("User");
+            }
+        }
+
+
+        public string mStringPolity = "";
+        public string mStringPron = "";
+        public string mStringAds = "";
+        public string mStringOther = "";
+        #endregion
+
+        public ReportViewModel()
+        {
+           LoadIcon();
+        }
+
+        /// <summary>
+        /// Call this before showing the window for a new target. It clears the form and loads that
+        /// id's profile.
+        /// </summary>
+        public void SetId(long id)
+        {
+            Id = id;
+            LoadIcon();
+        }
+
+        private string addPath = "pack://application:,,,/Resources/RoomModule/AddReportPic.png";
+        /// <summary>
+        /// Every input is reset to its empty state synchronously, and the header fills in only
+        /// after the profile query returns. The constructor runs this while Id is still 0.
+        /// </summary>
+        public async void LoadIcon()
+        {
+         pic1 = addPath;
+         pic2 = addPath;
+         pic3 = addPath;
+         Politically_Sensitive = false;
+         Porn_Violence = false;
+         Ads = false;
+         Other = false;
+         Remark = "";
+            User = await SC.Get<IUserService>().getProfileManager().queryUserInfo(Id);
+         // For id 1234 this shows the profile name followed by "(1234)".
+         NameAndId = User.Name + "(" + (Id).ToString() + ")";
+        }
+        //上传图片一
+        public void SelectReportPic1()
+        {
+            // A cancelled dialog gives null or empty. Putting the placeholder back keeps the slot
+            // counted as empty at submit.
+            pic1 = FilePathUtils.selectPic();
+            if (string.IsNullOrEmpty(pic1))
+            {
+                pic1 = addPath;  
+            }
+        }
+        //上传图片二
+        public void SelectReportPic2()
+        {
+            pic2 = FilePathUtils.selectPic();
+            if (string.IsNullOrEmpty(pic2))
+            {
+                pic2 = addPath;
+            }
+        }
+        //上传图片三
+        public void SelectReportPic3()
+        {
+            pic3 = FilePathUtils.selectPic();
+            if (string.IsNullOrEmpty(pic3))
+            {
+                pic3 = addPath;
+            }
+        }
+       //描述
+        public string Remark
+        {
+            get { return mRemark; }
+            set {
+                if (string.Equals(mRemark, value)) return;
+                mRemark = value;
+                OnPropertyChanged("Remark");
+            }
+        }
+        //举报类型
+        public string GetReportTypes()
+        {
+            // These are cleared first so a box unchecked since the last call does not stay in the
+            // result.
+            mStringPolity = mStringPron = mStringAds = mStringOther = "";
+            if (Politically_Sensitive) mStringPolity = "0,"; 
+            if (Porn_Violence) mStringPron = "1,";
+            if (Ads) mStringAds = "2,";
+            if (Other) mStringOther = "3";
+                // Codes follow checkbox order, and only Other has no trailing comma. Checking
+                // Politically_Sensitive and Ads gives "0,2,", and the comma is dropped below to
+                // send "0,2". Other alone gives "3", and no box gives "".
+                mStringType = mStringPolity + mStringPron + mStringAds + mStringOther;  //字符串相加 拼接成0,1,2,3
+            if(!string.IsNullOrEmpty (mStringType) && mStringType.Length >0)
+            {
+                if (mStringType[mStringType.Length - 1] == ',') //移除最后一个逗号
+                   return  mStringType.Remove(mStringType.Length - 1, 1);
+                return mStringType;
+            }
+            return mStringType = "";
+        }
+        //描述
+        public string GetRemark()
+        {
+            // Only null gets the fixed text. An empty description is sent as it is.
+            mRemark = Remark;
+            if (mRemark == null)
+            {
+               mRemark = "用户没有评论";
+                return mRemark;
+            }
+            return mRemark;
+        }
+        //提交
+        public async void Submit()
+        {
+            var req = new ReportReq();
+            req.Key = SC.Get<IUserService>().getUserSession().getToken();      //发送登录took
+            req.TargetId = (ulong) Id;
+            // Types are checked before pictures are read, so a report with no type is rejected
+            // even when pictures were chosen.
+            if(GetReportTypes() == "")   //没选举报类型
+            {
+              ErrorDialogManager.GetInstance().ShowCommonErrorDialog("请勾选举报类型");
+              return;
+            }
+            req.Types_ = GetReportTypes();
+            req.Remark = GetRemark();
+            // Each picture keeps its slot position. An unchosen slot stays null rather than the
+            // array being compacted.
+            string[] file = new string[3];    //获取图片 用file存起来
+
+            // The placeholder path means nothing was chosen for this slot.
+            if (pic1 != null && pic1 != addPath)
+            {
+                file[0] = pic1;
+            }
+
+            if (pic2 != null && pic2 != addPath)
+            {
+                file[1] = pic2;
+            }
+
+            if (pic3 != null && pic3 != addPath)
+            {
+                file[2] = pic3;
+            }
+
+            bool[] CheckNull = new bool[3] { file[0] == null, file[1] == null, file[2] == null }; //检验
+
+            // x reaches 3 only when all three slots are null, so one picture in any slot is
+            // enough.
+            int x = 0;
+            foreach (var value in CheckNull) //检验
+            {
+                if (value)
+                {
+                    x++;
+                }
+                if (x == 3)
+                {
+                    ErrorDialogManager.GetInstance().ShowCommonErrorDialog("请添加举报图片");//没有添加任何图片
+                    return;
+                }
+             }
+           
+                //发送网络请求
+                var result = await SC.Get<IReportService>().UsersToReport(req.Key,file,req.TargetId,req.Types_,req.Remark);
+                // The server message is shown whatever it says, and the window closes. On a null
+                // result the window stays open with the input kept.
+                if (result != null)
+                {
+                    new MzMessageBoxViewModel.Builder(result.ErrorMsg).Title("举报").build().ShowWindow();
+                    RequestClose();
+                }
+              
+        }
+       
+        //关闭界面
+        public void Cancel()
+        {
+            Log.L.debug(this, "click CloseWindow");
+            RequestClose();
+        }        
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace DrateZo.Pages.RoomModule.Top.Setting {
+    /// <summary>
+    /// AdminManageView.xaml 的交互逻辑
+    /// </summary>
+    public partial class RoomAdminView  {
+        /// <summary>
+        /// The constructor only loads the admin panel's XAML content.
+        /// </summary>
+        public RoomAdminView()
+        {
+            InitializeComponent();
+        }
+    }
+}

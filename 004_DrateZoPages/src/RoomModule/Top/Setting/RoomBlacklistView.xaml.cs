@@ -1,0 +1,26 @@
+using System.Windows;
+using System.Windows.Controls;
+using ServiceApi.IM.bean;
+using DrateZo.Pages.RoomModule.Top;
+using DrateZo.Pages.RoomModule.Top.Setting;
+
+namespace DrateZo.Pages.RoomModule.Top.Setting
+{
+    /// <summary>
+    /// RoomBlacklistView.xaml 的交互逻辑
+    /// </summary>
+    public partial class RoomBlacklistView
+    {
+        public RoomBlacklistView()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Selection changes in the list need no action; the handler does nothing.
+        /// </summary>
+        private void ListView_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+
+        }
+    }
+}

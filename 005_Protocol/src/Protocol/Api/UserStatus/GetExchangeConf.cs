@@ -1,0 +1,16 @@
+using Pb;
+
+namespace Protocol.Api.UserStatus
+{
+    public class GetExchangeConf : Store<GetExchangeConfReq, GetExchangeConfRes>
+    {
+        public GetExchangeConf(GetExchangeConfReq req) : base(req)
+        {
+        }
+
+        protected override string GetFuncName()
+        {
+            return "GetExchangeConf";
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Pb;
+
+namespace Protocol.Api.UserStatus
+{
+    public class RewardBuy : Store<RewardBuyReq, RewardBuyRes>
+    {
+        public RewardBuy(RewardBuyReq req) : base(req)
+        {
+        }
+
+        protected override string GetFuncName()
+        {
+            return "RewardBuy";
+        }
+    }
+}

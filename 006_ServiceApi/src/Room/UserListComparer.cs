@@ -1,0 +1,91 @@
+using ServiceApi.Room.Bean;
+using Pb;
+using System.Collections.Generic;
+
+namespace ServiceApi.Room
+{
+    /// <summary>
+    /// Orders the member list: role first, then wealth level, then charm level, higher values
+    /// earlier. Callers only use the sign of the result; the magnitudes carry no extra meaning.
+    /// </summary>
+    internal class UserListComparer : IComparer<ScenePlayer>
+    {
+        public int Compare(ScenePlayer x, ScenePlayer y)
+        {
+            // A null on either side compares as equal, so nulls keep no defined place in the
+            // sorted list.
+            if (x == null || y == null)
+                return 0;
+            int res = 0;
+            // Positive when y has the larger admin enum value, which puts y first.
+            int hot = y.AdminType - x.AdminType;
+            if (hot != 0)
+            {
+                // Neither side is System: the higher admin value sorts first.
+                if (x.AdminType != RoomAdminType.RoomAdminTypeSystem &&
+                    y.AdminType != RoomAdminType.RoomAdminTypeSystem)
+                {
+                    res = hot > 0 ? 3 : -1;
+                }
+                else if (x.AdminType == RoomAdminType.RoomAdminTypeSystem)
+                {
+                    // x is System and y is A or B: y sorts ahead of x, even though System has a
+                    // different enum value.
+                    if (y.AdminType == RoomAdminType.RoomAdminTypeA ||
+                        y.AdminType == RoomAdminType.RoomAdminTypeB)
+                    {
+                        res = 3;
+                    }
+                    else
+                    {
+                        // x is System and y is some other role: the two are ranked as equals by
+                        // role, so levels decide.
+                        hot = y.WealthLevel - x.WealthLevel;
+                        if (hot != 0)
+                            res = hot > 0 ? 2 : -2;
+                        else
+                        {
+                            hot = y.CharmLevel - x.CharmLevel;
+                            if (hot != 0)
+                                res = hot > 0 ? 1 : -3;
+                        }
+
+                    }
+                }
+                else if (x.AdminType == RoomAdminType.RoomAdminTypeA ||
+                         x.AdminType == RoomAdminType.RoomAdminTypeB)
+                {
+                    // x is A or B and y is System: x sorts first, the mirror of the case above.
+                    res = -1;
+                }
+                else
+                {
+                    hot = y.WealthLevel - x.WealthLevel;
+                    if (hot != 0)
+                        res = hot > 0 ? 2 : -2;
+                    else
+                    {
+                        hot = y.CharmLevel - x.CharmLevel;
+                        if (hot != 0)
+                            res = hot > 0 ? 1 : -3;
+                    }
+                }
+            }
+            else
+            {
+                // Same role: wealth decides, and charm only breaks a wealth tie; equal in both
+                // gives 0.
+                hot = y.WealthLevel - x.WealthLevel;
+                if (hot != 0)
+                    res = hot > 0 ? 2 : -2;
+                else
+                {
+                    hot = y.CharmLevel - x.CharmLevel;
+                    if (hot != 0)
+                        res = hot > 0 ? 1 : -3;
+                }
+            }
+            return res;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ServiceImpl.IM.BaseMgr
+{
+    enum ParamsRouatUrlErr
+    {
+        IsSuccess, IsNullStr, IsNotFenlemexStyle
+    }
+}

@@ -1,0 +1,7 @@
+namespace ServiceImpl.IM
+{
+    enum MessageAnalysisiType
+    {
+        MessageInMainPanel, MessageInMsgRecord, ReceiveMsg
+    }
+}

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+
+namespace ServiceImpl.Room.Basic.Chair.RoomPattern
+{
+    /// <summary>
+    /// Keeps one cached pattern instance per room pattern, so the session and ChairCtrl passed on
+    /// the first call stay bound until destroy.
+    /// </summary>
+    public class ChairPatternFactory
+    {
+        private static Dictionary<Pb.RoomPattern, BaseChairPattern> mPatternArray
+            = new Dictionary<Pb.RoomPattern, BaseChairPattern>();
+
+        public static BaseChairPattern getRoomPatternImpl(RoomSession roomSession, ChairCtrl chairCtrl)
+        {
+            Pb.RoomPattern curRoomPattern = roomSession.GetRoomBaseInfo().RoomPattern;
+            // Every pattern value at or below Type1 shares the Type0 instance; for example, Type1
+            // maps to Type0.
+            if (curRoomPattern <= Pb.RoomPattern.Type1)
+            {
+                curRoomPattern = Pb.RoomPattern.Type0;
+            }
+
+            BaseChairPattern chairPattern = null;
+            if (mPatternArray.ContainsKey(curRoomPattern))
+            {
+                chairPattern = mPatternArray[curRoomPattern];
+            }
+
+            if (chairPattern == null)
+            {
+                switch (curRoomPattern)
+                {
+                    case Pb.RoomPattern.Type0:
+                        ChairPatternNormal chairPatternNormal = new ChairPatternNormal(roomSession, chairCtrl);
+                        mPatternArray.Add(curRoomPattern, chairPatternNormal);
+                        break;
+                    case Pb.RoomPattern.Type20:
+                        ChairPatternPersonal chairPatternPersonal = new ChairPatternPersonal(roomSession, chairCtrl);
+                        mPatternArray.Add(curRoomPattern, chairPatternPersonal);
+                        break;
+                    case Pb.RoomPattern.Type60:
+                        ChairPatternDate chairPatternDate = new ChairPatternDate(roomSession, chairCtrl);
+                        mPatternArray.Add(curRoomPattern, chairPatternDate);
+                        break;
+                    // Any other pattern gets its own Normal instance cached under its own key.
+                    default:
+                        ChairPatternNormal default_chairPatternNormal = new ChairPatternNormal(roomSession, chairCtrl);
+                        mPatternArray.Add(curRoomPattern, default_chairPatternNormal);
+                        break;
+                }
+
+                return mPatternArray[curRoomPattern];
+            }
+            else
+            {
+                return chairPattern;
+            }
+        }
+
+        /// <summary>
+        /// Must be called when the session ends, or later rooms reuse instances tied to the old
+        /// session.
+        /// </summary>
+        public static void destroy()
+        {
+            mPatternArray.Clear();
+        }
+    }
+}
