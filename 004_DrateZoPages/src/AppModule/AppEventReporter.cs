@@ -48,6 +48,13 @@ namespace DrateZo.Pages.AppModule
             Log.L.info("AppEventReporter " + await _browserModel.ExcuteJscriptAsync("clientEventStat(\"" + category + "\", \"" + action + "\", \"" + label + "\")"));
         }
 
+        /// <summary>
+        /// Opens the hidden reporting page; each finished load of it reports an app start.
+        /// </summary>
+        public void ShowPage() {
+            WindowMgr.WindowManager.ShowWindow(_browserModel);
+        }
+
         public void AppStart() {
             doReport("APP", "Start");
         }

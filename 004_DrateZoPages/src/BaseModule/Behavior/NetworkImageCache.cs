@@ -1,4 +1,3 @@
-using LibCoreUtils.Utils;
 using System.Windows.Media;
 
 namespace DrateZo.Pages.BaseModule.Behavior
@@ -20,12 +19,12 @@ namespace DrateZo.Pages.BaseModule.Behavior
 
 		public void AddCache(string url, ImageSource imageSource)
 		{
-
+			imageCache.Put(url, imageSource);
 		}
 
 		public ImageSource GetCache(string url)
 		{
-			return null;
+			return imageCache.Get(url);
 		}
 	}
 }

@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace DrateZo
+{
+    /// <summary>
+    /// The program. AppBootstrapper starts it when the App starts and stops it when it exits.
+    /// </summary>
+    public partial class App : Application
+    {
+        public App()
+        {
+            new AppBootstrapper().Setup(this);
+        }
+    }
+}

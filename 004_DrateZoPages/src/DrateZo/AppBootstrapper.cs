@@ -1,0 +1,43 @@
+using System.Reflection;
+using System.Windows;
+using DrateZo.Pages.AppModule;
+using DrateZo.Pages.UserModule;
+using LibCore;
+using Stylet;
+
+namespace DrateZo
+{
+    /// <summary>
+    /// Starts the core with the program's config provider and loader, then opens the login window.
+    /// On exit it reports the app stop and stops the core.
+    /// </summary>
+    public class AppBootstrapper : Bootstrapper<UserLoginViewModel>
+    {
+        protected override UserLoginViewModel RootViewModel
+        {
+            get { return UserLoginViewModel.getInstance(); }
+        }
+
+        protected override void OnStart()
+        {
+            CoreValue.Instance.BootAssembly = Assembly.GetExecutingAssembly();
+            CoreValue.Instance.Version = CoreValue.Instance.BootAssembly.GetName().Version.ToString();
+            CoreValue.Instance.EventAggregator = EventAggregator;
+            WindowMgr.WindowManager = WindowManager;
+
+            Core.Init(new ConfigProvider(), new CoreLoader());
+            Core.Start();
+        }
+
+        protected override void OnLaunch()
+        {
+            ModuleMgr.Get<AppEventReporter>().ShowPage();
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            ModuleMgr.Get<AppEventReporter>().AppStop();
+            Core.Deinit();
+        }
+    }
+}
