@@ -9,13 +9,13 @@ namespace LibCoreUtils
         /// </summary>
         public static void crashIfDebug(string format, params object[] args)
         {
-            Log.Logger.info("Crash", "crashIfDebug,msg " + format);
+            Log.L.info("Crash", "crashIfDebug,msg " + format);
         }
 
         public static void crashIfDebug(Exception cause, string format, params object[] args)
         {
             // cause must be non-null, otherwise reading cause.Message throws.
-            Log.Logger.info("Crash", "crashIfDebug,e({0}),msg: {1}", cause.Message, format);
+            Log.L.info("Crash", "crashIfDebug,e({0}),msg: {1}", cause.Message, format);
         }
     }
 }

@@ -9,6 +9,18 @@ using LibCoreUtils.Thread;
 namespace Log
 {
     /// <summary>
+    /// WARN is declared after ERROR, so numeric comparisons rank WARN highest.
+    /// </summary>
+    public enum LogLevel
+    {
+        VERBOSE,
+        DEBUG,
+        INFO,
+        ERROR,
+        WARN
+    };
+
+    /// <summary>
     /// Handler signature run on the background log thread; receives the level and the fully
     /// formatted message.
     /// </summary>
@@ -19,7 +31,7 @@ namespace Log
     /// Static logger: each level method checks the level gate first, then formats on the caller's
     /// thread and hands the write to a single background thread.
     /// </summary>
-    public class Logger
+    public class L
     {
         /// <summary>
         /// Messages below this level are dropped; the comparison uses the enum's integer values, so

@@ -6,6 +6,7 @@ using CSCore.SoundIn;
 using CSCore.Streams;
 using System;
 using System.Runtime.InteropServices;
+using Log;
 
 namespace LibCoreUtils.Audio
 {
@@ -166,7 +167,7 @@ namespace LibCoreUtils.Audio
       catch (Exception e)
       {
         // The error is logged here and does not leave the event handler.
-        Logger.error("AudioDeviceCapture: read data from source failed.Exception=" + e.ToString());
+        L.error("AudioDeviceCapture: read data from source failed.Exception=" + e.ToString());
       }
     }
 

@@ -142,7 +142,7 @@ namespace LibCoreUtils.Utils
                 }
                 catch (Exception ex)
                 {
-                    Logger.error("Open process get MainModuleFailed." + "ProcessName=" + process.ProcessName + " Error=" + ex.Message);
+                    L.error("Open process get MainModuleFailed." + "ProcessName=" + process.ProcessName + " Error=" + ex.Message);
                 }
             }
             return appList;
@@ -169,7 +169,7 @@ namespace LibCoreUtils.Utils
             }
             catch (Exception ex)
             {
-                Logger.error("Get Reg key value failed." + "key=" + regKey + " value=" + valName + " Ex=" + ex.GetType().ToString());
+                L.error("Get Reg key value failed." + "key=" + regKey + " value=" + valName + " Ex=" + ex.GetType().ToString());
                 return null;
             }
         }

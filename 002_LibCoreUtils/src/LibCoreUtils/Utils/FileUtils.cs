@@ -23,7 +23,7 @@ namespace LibCoreUtils.Utils
             }
             catch (Exception ex)
             {
-                Logger.error(string.Format(
+                L.error(string.Format(
                     "FileUtils Write text to File failed. FilePath={0} Error={1}",
                     filePath, ex));
             }
@@ -50,7 +50,7 @@ namespace LibCoreUtils.Utils
             }
             catch (Exception)
             {
-                Logger.error("ZipFile", "UnZipToDirectory {0} -> {1}", zipPath, extractPath);
+                L.error("ZipFile", "UnZipToDirectory {0} -> {1}", zipPath, extractPath);
             }
 
             return false;
@@ -104,7 +104,7 @@ namespace LibCoreUtils.Utils
             }
             catch (Exception e)
             {
-                Log.Logger.error("文件操作失败. " + e.ToString());
+                Log.L.error("文件操作失败. " + e.ToString());
                 return "";
             }
 
@@ -119,7 +119,7 @@ namespace LibCoreUtils.Utils
                 }
                 catch (Exception ex)
                 {
-                    Log.Logger.error("删除日志压缩文件失败. " + ex.ToString());
+                    Log.L.error("删除日志压缩文件失败. " + ex.ToString());
                     return "";
                 }
             }
