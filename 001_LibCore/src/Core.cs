@@ -45,7 +45,7 @@ namespace LibCore {
             Log.L.sSyncFlushLog += SyncFlushLogToFile;
             // Debug level is turned on only in snapshot or DEBUG builds.
             if (CoreValue.Instance.IsTestEnv()) {
-                Log.L.setLogLevel(LogLevel.Debug);
+                Log.L.setLogLevel(LogLevel.DEBUG);
             }
         }
 
@@ -53,16 +53,16 @@ namespace LibCore {
             // Debug is the fallback for any level not listed below, including Debug itself.
             TLogLevelRuntime status = TLogLevelRuntime.kLevelDebug;
             switch (logLevel) {
-                case LogLevel.Info:
+                case LogLevel.INFO:
                     status = TLogLevelRuntime.kLevelInfo;
                     break;
-                case LogLevel.Verbose:
+                case LogLevel.VERBOSE:
                     status = TLogLevelRuntime.kLevelVerbose;
                     break;
-                case LogLevel.warn:
+                case LogLevel.WARN:
                     status = TLogLevelRuntime.kLevelWarn;
                     break;
-                case LogLevel.error:
+                case LogLevel.ERROR:
                     status = TLogLevelRuntime.kLevelError;
                     break;
             }

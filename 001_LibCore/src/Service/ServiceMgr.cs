@@ -128,15 +128,15 @@ namespace LibCore.Service {
 
                 // start is always false here, so this branch always runs. It starts the service or
                 // retains it, then release undoes that retain, so a lookup does not add a
-                // reference.
+                // reference. An unregistered key loads no service and ends as not started.
                 if (!start) {
                     startService(service);
-                    service.release();
+                    service?.release();
                 }
 
                 // A service counts as started even when onStart threw, because realStartService
                 // still marks it started.
-                start = service.isStarted();
+                start = service != null && service.isStarted();
             }
 
             if (!start) {

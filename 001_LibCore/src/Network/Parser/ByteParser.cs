@@ -42,6 +42,10 @@ namespace LibCore.Network.Parser
         }
     }
 
+#if UNIPACKET_TASK_PROPERTY_PARSERS
+    // Both classes below are declared again, in the form that builds, in ParseByteForUnipacketFromHttp.cs
+    // and ParseByteForUnipacketFromMars.cs; this copy reads a Mars task property API (TaskProperty,
+    // ParaseHelper, RPCOutput.Msg) that nothing provides, so it stays out of the build.
     /// <summary>
     /// The body is an RPCOutput. Ret, Opt and Msg decide success, and Rsp holds the TResponse
     /// bytes. The HTTP status is not checked.
@@ -155,4 +159,5 @@ namespace LibCore.Network.Parser
             }
         }
     }
+#endif
 }
