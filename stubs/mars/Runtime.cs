@@ -79,7 +79,7 @@ namespace mars
     /// <summary>The place of the backend server in this stand-in.</summary>
     public static class StandInBackend
     {
-        /// <summary>Answers a task's request bytes; null means no server can be reached.</summary>
+        /// <summary>Answers a task's request bytes; no handler (or no answer) means no server can be reached.</summary>
         public static Func<TaskRuntime, byte[], TaskAnswer> Handler { get; set; }
 
         /// <summary>A push from the server: handed to the program's callback.</summary>
@@ -160,9 +160,8 @@ namespace mars
                 {
                     byte[] request = callback.Req2Buf(task.taskid);
                     var handler = StandInBackend.Handler;
-                    answer = handler == null
-                        ? TaskAnswer.Error(ErrCmdType.kErrCmdNetwork, (int)MMErrException.kEctNoNetwork)
-                        : handler(task, request);
+                    answer = handler?.Invoke(task, request)
+                        ?? TaskAnswer.Error(ErrCmdType.kErrCmdNetwork, (int)MMErrException.kEctNoNetwork);
                 }
                 catch (Exception)
                 {
