@@ -88,6 +88,17 @@ namespace DrateZo.Pages.MainPanelModule.RadioFriend
         }
     }
 
+    /// <summary>
+    /// The "my gifts" panel of the radio-friend window; its DataContext is a MyRadioGiftViewModel.
+    /// </summary>
+    public partial class RadioGiftView : UserControl
+    {
+        public RadioGiftView()
+        {
+            this.InitializeComponent();
+        }
+    }
+
     public class MyGiftTemplateSelector : DataTemplateSelector
     {
         /// <summary>
