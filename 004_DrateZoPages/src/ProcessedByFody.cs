@@ -1,5 +1,4 @@
 using Stylet;
-using StyletIoC;
 
 /// <summary>
 /// Holds tool version strings as constants only.

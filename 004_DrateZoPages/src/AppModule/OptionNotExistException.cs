@@ -1,4 +1,3 @@
-using LibCore.Config;
 using LibCoreUtils;
 using System;
 

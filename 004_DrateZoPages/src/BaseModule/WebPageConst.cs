@@ -1,5 +1,4 @@
 using Stylet;
-using StyletIoC;
 
 namespace DrateZo.Pages.BaseModule
 {

@@ -9,7 +9,6 @@ using DrateZo.CefBrowser;
 using DrateZo.Pages.BaseModule.Browser.Binder;
 using DrateZo.Utils;
 using Stylet;
-using StyletIoC;
 
 namespace DrateZo.Pages.BaseModule.Browser
 {
