@@ -511,7 +511,7 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
 
   /// <summary>Field number for the "tipType" field.</summary>
   public const int TipTypeFieldNumber = 3;
-  private global::Pb.EffectTipsType tipType_ = global::Pb.EffectTipsType.ShowEffect;
+  private global::Pb.EffectTipsType tipType_ = global::Pb.EffectTipsType.Gain;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public global::Pb.EffectTipsType TipType {
     get { return tipType_; }
@@ -547,7 +547,7 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
 
   /// <summary>Field number for the "type" field.</summary>
   public const int TypeFieldNumber = 6;
-  private global::Pb.EffectType type_ = global::Pb.EffectType.Continue;
+  private global::Pb.EffectType type_ = global::Pb.EffectType.None;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public global::Pb.EffectType Type {
     get { return type_; }
@@ -558,7 +558,7 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
 
   /// <summary>Field number for the "timeType" field.</summary>
   public const int TimeTypeFieldNumber = 7;
-  private global::Pb.EffectTimeType timeType_ = global::Pb.EffectTimeType.Total;
+  private global::Pb.EffectTimeType timeType_ = global::Pb.EffectTimeType.Awary;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public global::Pb.EffectTimeType TimeType {
     get { return timeType_; }
@@ -608,11 +608,11 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
     int hash = 1;
     if (EffectId != 0) hash ^= EffectId.GetHashCode();
     if (EffectName.Length != 0) hash ^= EffectName.GetHashCode();
-    if (TipType != global::Pb.EffectTipsType.ShowEffect) hash ^= TipType.GetHashCode();
+    if (TipType != global::Pb.EffectTipsType.Gain) hash ^= TipType.GetHashCode();
     hash ^= timeout_.GetHashCode();
     if (TimeoutSecond != 0) hash ^= TimeoutSecond.GetHashCode();
-    if (Type != global::Pb.EffectType.Continue) hash ^= Type.GetHashCode();
-    if (TimeType != global::Pb.EffectTimeType.Total) hash ^= TimeType.GetHashCode();
+    if (Type != global::Pb.EffectType.None) hash ^= Type.GetHashCode();
+    if (TimeType != global::Pb.EffectTimeType.Awary) hash ^= TimeType.GetHashCode();
     if (Msg.Length != 0) hash ^= Msg.GetHashCode();
     if (_unknownFields != null) {
       hash ^= _unknownFields.GetHashCode();
@@ -635,7 +635,7 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
       output.WriteRawTag(18);
       output.WriteString(EffectName);
     }
-    if (TipType != global::Pb.EffectTipsType.ShowEffect) {
+    if (TipType != global::Pb.EffectTipsType.Gain) {
       output.WriteRawTag(24);
       output.WriteEnum((int) TipType);
     }
@@ -645,11 +645,11 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
       output.WriteRawTag(40);
       output.WriteInt32(TimeoutSecond);
     }
-    if (Type != global::Pb.EffectType.Continue) {
+    if (Type != global::Pb.EffectType.None) {
       output.WriteRawTag(48);
       output.WriteEnum((int) Type);
     }
-    if (TimeType != global::Pb.EffectTimeType.Total) {
+    if (TimeType != global::Pb.EffectTimeType.Awary) {
       output.WriteRawTag(56);
       output.WriteEnum((int) TimeType);
     }
@@ -671,17 +671,17 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
     if (EffectName.Length != 0) {
       size += 1 + pb::CodedOutputStream.ComputeStringSize(EffectName);
     }
-    if (TipType != global::Pb.EffectTipsType.ShowEffect) {
+    if (TipType != global::Pb.EffectTipsType.Gain) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TipType);
     }
     size += timeout_.CalculateSize(_repeated_timeout_codec);
     if (TimeoutSecond != 0) {
       size += 1 + pb::CodedOutputStream.ComputeInt32Size(TimeoutSecond);
     }
-    if (Type != global::Pb.EffectType.Continue) {
+    if (Type != global::Pb.EffectType.None) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Type);
     }
-    if (TimeType != global::Pb.EffectTimeType.Total) {
+    if (TimeType != global::Pb.EffectTimeType.Awary) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TimeType);
     }
     if (Msg.Length != 0) {
@@ -704,19 +704,19 @@ public sealed class EffectTips : pb::IMessage<EffectTips> {
     if (other.EffectName.Length != 0) {
       EffectName = other.EffectName;
     }
-    // ShowEffect, Continue and Total are the values treated as unset, both when writing and when
+    // Gain, None and Awary are the values treated as unset, both when writing and when
     // merging.
-    if (other.TipType != global::Pb.EffectTipsType.ShowEffect) {
+    if (other.TipType != global::Pb.EffectTipsType.Gain) {
       TipType = other.TipType;
     }
     timeout_.Add(other.timeout_);
     if (other.TimeoutSecond != 0) {
       TimeoutSecond = other.TimeoutSecond;
     }
-    if (other.Type != global::Pb.EffectType.Continue) {
+    if (other.Type != global::Pb.EffectType.None) {
       Type = other.Type;
     }
-    if (other.TimeType != global::Pb.EffectTimeType.Total) {
+    if (other.TimeType != global::Pb.EffectTimeType.Awary) {
       TimeType = other.TimeType;
     }
     if (other.Msg.Length != 0) {

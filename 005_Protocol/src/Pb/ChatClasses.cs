@@ -321,15 +321,6 @@ namespace Pb {
     [pbr::OriginalName("CWO_ANNOUNCE_WINNER")] CwoAnnounceWinner = 2,
   }
 
-  public enum CountType {
-    /// <summary>
-    /// Members drop the CountType_ prefix in C#, and the wire names keep it.
-    /// </summary>
-    [pbr::OriginalName("CountType_None")] None = 0,
-    [pbr::OriginalName("CountType_Get")] Get = 1,
-    [pbr::OriginalName("CountType_Send")] Send = 2,
-  }
-
   /// <summary>
   /// 砸蛋命令ID
   /// </summary>

@@ -53,50 +53,6 @@ namespace Pb {
     [pbr::OriginalName("Act_Img_Type_Dync")] ActImgTypeDync = 2,
   }
 
-  public enum ActivityCmdId {
-    [pbr::OriginalName("IC_Activity_None")] IcActivityNone = 0,
-  }
-
-  public enum ActivityLocation {
-    [pbr::OriginalName("Location_None")] LocationNone = 0,
-    [pbr::OriginalName("Location_Left_Top")] LocationLeftTop = 1,
-    [pbr::OriginalName("Location_Right_Top")] LocationRightTop = 2,
-    [pbr::OriginalName("Location_Bottom")] LocationBottom = 3,
-    [pbr::OriginalName("Location_Center")] LocationCenter = 4,
-  }
-
-  public enum ActivityTaskTriggerPointType {
-    [pbr::OriginalName("Task_Trigger_Point_Type_None")] TaskTriggerPointTypeNone = 0,
-    [pbr::OriginalName("Task_Trigger_Point_Type_Num")] TaskTriggerPointTypeNum = 1,
-    [pbr::OriginalName("Task_Trigger_Point_Type_Point")] TaskTriggerPointTypePoint = 2,
-  }
-
-  public enum ActivityTaskTriggerType {
-    [pbr::OriginalName("Task_Trigger_Type_None")] TaskTriggerTypeNone = 0,
-    [pbr::OriginalName("Task_Trigger_Type_Repeated")] TaskTriggerTypeRepeated = 1,
-    [pbr::OriginalName("Task_Trigger_Type_Once")] TaskTriggerTypeOnce = 2,
-    [pbr::OriginalName("Task_Trigger_Type_Day")] TaskTriggerTypeDay = 3,
-  }
-
-  public enum ActivityTaskType {
-    [pbr::OriginalName("Task_Type_None")] TaskTypeNone = 0,
-    [pbr::OriginalName("Task_Type_Pay")] TaskTypePay = 1,
-    [pbr::OriginalName("Task_Type_Gift_Get")] TaskTypeGiftGet = 2,
-    [pbr::OriginalName("Task_Type_Room_Gift_Get")] TaskTypeRoomGiftGet = 3,
-    /// <summary>
-    /// Value 5 is skipped.
-    /// </summary>
-    [pbr::OriginalName("Task_Type_Buy")] TaskTypeBuy = 4,
-    [pbr::OriginalName("Task_Type_Gift_Send")] TaskTypeGiftSend = 6,
-    [pbr::OriginalName("Task_Type_Completed_Task")] TaskTypeCompletedTask = 7,
-  }
-
-  public enum ActivityType {
-    [pbr::OriginalName("Type_None")] TypeNone = 0,
-    [pbr::OriginalName("Type_Normal")] TypeNormal = 1,
-    [pbr::OriginalName("Type_Task")] TypeTask = 2,
-  }
-
   public enum AssetsCmdId {
     [pbr::OriginalName("AssetsNone1")] AssetsNone1 = 0,
     /// <summary>

@@ -602,36 +602,6 @@ namespace Pb {
   }
 
   /// <summary>
-  /// 玩家显示界面，游戏小哥哥跳转类型
-  /// 第一二个是顶部资源第三四的类型是数据第五六是类型
-  /// 第七个是特殊的类型，审核包的时候都跳转第七个用的,
-  /// </summary>
-  public enum PlayerPageType {
-    /// <summary>
-    /// Zero is the proto3 default, so None also stands for a page type that was never set.
-    /// </summary>
-    [pbr::OriginalName("PlayerPageType_None")] None = 0,
-    /// <summary>
-    /// The OriginalName strings are the schema names used in JSON text and reflection. Renaming a
-    /// C# member leaves them unchanged, and changing a number changes the wire value.
-    /// </summary>
-    [pbr::OriginalName("One_Point_Point")] OnePointPoint = 1,
-    [pbr::OriginalName("Two_Point_Point")] TwoPointPoint = 2,
-    [pbr::OriginalName("One_Num_Num")] OneNumNum = 3,
-    /// <summary>
-    /// The OriginalName is matched exactly, including its letter case, when JSON is parsed. It must
-    /// stay as written to keep working with existing data.
-    /// </summary>
-    [pbr::OriginalName("Two_Num_NUm")] TwoNumNum = 4,
-    [pbr::OriginalName("One_Num_Point")] OneNumPoint = 5,
-    /// <summary>
-    /// Value 6 is the special type named in the enum summary, the one every page jumps to for the
-    /// review package.
-    /// </summary>
-    [pbr::OriginalName("Two_Point_Point_Count")] TwoPointPointCount = 6,
-  }
-
-  /// <summary>
   /// 工作坊基本信息里面可能显示的数据
   /// </summary>
   public enum RoomSubInfoShow {
@@ -647,36 +617,6 @@ namespace Pb {
     /// Shows a people count. Like the other members, it only chooses what the room info displays.
     /// </summary>
     [pbr::OriginalName("Show_People")] ShowPeople = 2,
-  }
-
-  /// <summary>
-  /// 福利档位
-  /// </summary>
-  public enum WelfareSataus {
-    /// <summary>
-    ///未开始
-    /// </summary>
-    [pbr::OriginalName("Status_No_Start")] StatusNoStart = 0,
-    /// <summary>
-    ///开始 进行中....
-    /// </summary>
-    [pbr::OriginalName("Status_Doing")] StatusDoing = 1,
-    /// <summary>
-    ///等待领取 已完成进度 等待领取
-    /// </summary>
-    [pbr::OriginalName("Status_Wait_Receive")] StatusWaitReceive = 2,
-    /// <summary>
-    ///已完成 已领取
-    /// </summary>
-    [pbr::OriginalName("Status_Completed")] StatusCompleted = 3,
-    /// <summary>
-    ///已过期
-    /// </summary>
-    [pbr::OriginalName("Status_Past")] StatusPast = 4,
-    /// <summary>
-    ///已结束
-    /// </summary>
-    [pbr::OriginalName("Status_Over")] StatusOver = 5,
   }
 
   #endregion

@@ -43,12 +43,12 @@ namespace Protocol.Api
 			// The return value is not used. The entries below are written into header, and that
 			// dictionary is what gets returned.
 			base.GetHeaders();
-			((DataFunction<TRequest>)(this)).header["appid"] = "1";
+			header["appid"] = "1";
 
-			((DataFunction<TRequest>)(this)).header["X-Token"] = AppOptionHeaders.Token;
-			((DataFunction<TRequest>)(this)).header["client"] = CoreValue.Instance.ClientDesc;
-			((DataFunction<TRequest>)(this)).header["verison"]  = CoreValue.Instance.VersionName;
-			return ((DataFunction<TRequest>)(this)).header;
+			header["X-Token"] = AppOptionHeaders.Token;
+			header["client"] = CoreValue.Instance.ClientDesc;
+			header["verison"]  = CoreValue.Instance.VersionName;
+			return header;
 		}
 
 	}

@@ -47,7 +47,7 @@ namespace Protocol.Api.OldApi
 
         public override string GetHost()
         {
-            if (CoreValue.Instance.RunEnv == RunEnv.TEST)
+            if (CoreValue.Instance.RunEnv == RunEnv.Test)
             {
                 return "www.test-host.example";
             }

@@ -1,7 +1,6 @@
 using System;
 using LibCore.Network;
 using LibCore;
-using LibCore.Vendor;
 
 namespace Protocol.Api.OldApi
 {
@@ -37,7 +36,7 @@ namespace Protocol.Api.OldApi
 
         public override string GetHost()
         {
-            if (CoreValue.Instance.RunEnv == RunEnv.TEST)
+            if (CoreValue.Instance.RunEnv == RunEnv.Test)
             {
                 return "www.test-host.example";
             }

@@ -1,7 +1,6 @@
 using LibCore.Network;
 using Pb;
 using Protocol.Api.Pcindex;
-using Protocol.Api.Useryw;
 
 namespace Protocol.Api.UserStatus
 {

@@ -1,6 +1,7 @@
 using Pb;
+using Protocol.Api.Pcindex;
 
-namespace Protocol.Api.UserStatus
+namespace Protocol.Api.Pcindex
 {
     /// <summary>
     /// Base for calls to the pcindex.PCIndexExtObj servant.
@@ -16,6 +17,10 @@ namespace Protocol.Api.UserStatus
             return "pcindex.PCIndexExtObj";
         }
     }
+}
+
+namespace Protocol.Api.UserStatus
+{
 
     /// <summary>
     /// 获取导航栏接口
