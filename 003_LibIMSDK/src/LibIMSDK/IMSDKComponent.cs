@@ -40,6 +40,10 @@ namespace LibIMSDK
         kTIMConv_Group,       ///!< 群会话
         kTIMConv_System,      ///!< 系统会话
         kTIMConv_Greet,       ///!< 招呼会话（qav）
+        // The greeting conversation as the services write it (GREET) and the pages read it
+        // (Stranger): one value, so both names give the same string.
+        GREET = kTIMConv_Greet,
+        Stranger = kTIMConv_Greet,
     };
 
     /// <summary>
