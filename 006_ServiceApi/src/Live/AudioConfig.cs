@@ -1,5 +1,4 @@
 using LibIMSDK;
-using ServiceApi.Help;
 
 namespace ServiceApi.Live
 {

@@ -4,7 +4,6 @@ using Google.Protobuf;
 using System.Collections.Generic;
 using LibCore.Network;
 using System.Linq;
-using ServiceApi.Setting;
 using System.Windows;
 
 namespace ServiceApi.LuckyDraw

@@ -1,6 +1,3 @@
-using ServiceApi.Store.GoodsBean;
-using ServiceApi.Store.PropBean;
-using ServiceApi.Store.UIBean;
 
 namespace ServiceApi.Store
 {

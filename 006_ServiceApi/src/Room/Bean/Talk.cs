@@ -1,8 +1,6 @@
 using System;
 using ServiceApi.Bean;
 using ServiceApi.Effect;
-using ServiceApi.Shared;
-using ServiceApi.Talk;
 using ServiceApi.Utils;
 
 namespace ServiceApi.Room.Bean

@@ -300,7 +300,7 @@ namespace ServiceApi.Room.Session
             }
         }
 
-        public void updateEffects(long uid, List<Effect> effects)
+        public void updateEffects(long uid, List<Pb.Effect> effects)
         {
             foreach (ChairBean chairBean in mChairBeans)
             {

@@ -1,24 +1,14 @@
 using Google.Protobuf;
-using ServiceApi.Countries;
 using ServiceApi.User.Bean;
-using ServiceApi.User.Setting;
 using LibCore;
-using LibCore.Config;
 using LibCore.Network;
 using Newtonsoft.Json;
 using Pb;
-using ServiceApi.Setting;
-using ServiceApi.Talk;
-using ServiceApi.Music;
-using Ut;
 using ServiceApi.Utils;
-using static Pb.RoomLevelConf.Types;
-using LibCore.Utils;
 using ServiceApi.Room;
 using LibIMSDK;
 using LibCoreUtils;
 using ServiceApi.Bill;
-using ServiceApi.Platform;
 
 namespace ServiceApi.User.BaseMgr
 {

@@ -1,0 +1,9 @@
+// Stand-in for the Tencent GME voice engine (LibGMESDK): an audio device as the engine lists it.
+namespace LibGMESDK
+{
+    public class GMEAudioDeviceInfo
+    {
+        public string DeviceId { get; set; }
+        public string DeviceName { get; set; }
+    }
+}
