@@ -1,7 +1,10 @@
 using System;
 
-namespace ServiceApi.Live.LiveEvent
+namespace ServiceApi.Live
 {
+    // The live events, named as LiveEvent.OnSpeakerVolume and so on by their handlers.
+    public class LiveEvent
+    {
     /**
      * 加入channel 开始
      */
@@ -176,4 +179,5 @@ namespace ServiceApi.Live.LiveEvent
             this.NetWorkParams = netWorkParams;
         }
     }
+}
 }
