@@ -16,13 +16,13 @@ namespace ServiceApi.Bill
     /// <summary>An order's status changed.</summary>
     public class BillOrderStatusChangedEventArgs : EventArgs
     {
-        public BillOrderStatusChangedEventArgs(Pb.BillOrderStatus oldStatus, Pb.BillOrderStatus newStatus)
+        public BillOrderStatusChangedEventArgs(Pb.BillOrder_Status oldStatus, Pb.BillOrder_Status newStatus)
         {
             OldStatus = oldStatus;
             NewStatus = newStatus;
         }
 
-        public Pb.BillOrderStatus OldStatus { get; }
-        public Pb.BillOrderStatus NewStatus { get; }
+        public Pb.BillOrder_Status OldStatus { get; }
+        public Pb.BillOrder_Status NewStatus { get; }
     }
 }

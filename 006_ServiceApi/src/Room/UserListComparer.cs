@@ -1,6 +1,7 @@
 using ServiceApi.Room.Bean;
 using Pb;
 using System.Collections.Generic;
+using ScenePlayer = ServiceApi.Room.Bean.ScenePlayer;
 
 namespace ServiceApi.Room
 {
@@ -22,17 +23,17 @@ namespace ServiceApi.Room
             if (hot != 0)
             {
                 // Neither side is System: the higher admin value sorts first.
-                if (x.AdminType != RoomAdminType.RoomAdminTypeSystem &&
-                    y.AdminType != RoomAdminType.RoomAdminTypeSystem)
+                if (x.AdminType != RoomAdminType.RatSuperAdmin &&
+                    y.AdminType != RoomAdminType.RatSuperAdmin)
                 {
                     res = hot > 0 ? 3 : -1;
                 }
-                else if (x.AdminType == RoomAdminType.RoomAdminTypeSystem)
+                else if (x.AdminType == RoomAdminType.RatSuperAdmin)
                 {
                     // x is System and y is A or B: y sorts ahead of x, even though System has a
                     // different enum value.
-                    if (y.AdminType == RoomAdminType.RoomAdminTypeA ||
-                        y.AdminType == RoomAdminType.RoomAdminTypeB)
+                    if (y.AdminType == RoomAdminType.RatOwner ||
+                        y.AdminType == RoomAdminType.RatAdmin)
                     {
                         res = 3;
                     }
@@ -52,8 +53,8 @@ namespace ServiceApi.Room
 
                     }
                 }
-                else if (x.AdminType == RoomAdminType.RoomAdminTypeA ||
-                         x.AdminType == RoomAdminType.RoomAdminTypeB)
+                else if (x.AdminType == RoomAdminType.RatOwner ||
+                         x.AdminType == RoomAdminType.RatAdmin)
                 {
                     // x is A or B and y is System: x sorts first, the mirror of the case above.
                     res = -1;

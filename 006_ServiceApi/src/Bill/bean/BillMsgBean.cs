@@ -10,7 +10,7 @@ namespace ServiceApi.Bill.bean
     /// </summary>
     public class BillMsgBean : BaseBean
     {
-        private BillOrderStatus status;
+        private BillOrder_Status status;
         private string statusTips, noticeTips, roleTips;
         private OrderButtonMsg button1, button2;
 
@@ -23,7 +23,7 @@ namespace ServiceApi.Bill.bean
         public long Order_time { get; set; }
         /// <summary>End of the answer countdown (the second button's end time).</summary>
         public long Out_time { get; set; }
-        public BillOrderStatus Status { get => status; set { status = value; NotifyPropertyChanged("Status"); } }
+        public BillOrder_Status Status { get => status; set { status = value; NotifyPropertyChanged("Status"); } }
         public string StatusTips { get => statusTips; set { statusTips = value; NotifyPropertyChanged("StatusTips"); } }
         public string NoticeTips { get => noticeTips; set { noticeTips = value; NotifyPropertyChanged("NoticeTips"); } }
         /// <summary>The other side's role as the server words it, e.g. "下单人：".</summary>

@@ -215,7 +215,7 @@ namespace ServiceApi.Gift.Session
             if (roomGift.GiftId == 8 && OnlineFlower != null) { roomGift.BagNum = OnlineFlower.CurrCount; }
             // IsWeekStarGift is true only when a dynamic for this id exists and its type is
             // WeekstarGift.
-            if (GiftDynamics.ContainsKey(roomGift.GiftId) && GiftDynamics[roomGift.GiftId].Type == Pb.GiftDynamicType.WeekstarGift) {
+            if (GiftDynamics.ContainsKey(roomGift.GiftId) && GiftDynamics[roomGift.GiftId].Type == Pb.GiftDynamicType.GiftDyWeekStar) {
                 roomGift.IsWeekStarGift = true;
             } else {
                 roomGift.IsWeekStarGift = false;

@@ -3,6 +3,8 @@ using ServiceApi.Bean;
 using ServiceApi.Room.Bean;
 using System.Collections.Generic;
 using System.Linq;
+using ScenePlayer = ServiceApi.Room.Bean.ScenePlayer;
+using Chair = ServiceApi.Room.Bean.Chair;
 
 namespace ServiceApi.Room.Session
 {
@@ -168,7 +170,7 @@ namespace ServiceApi.Room.Session
         {
             // In OwnerDirect rooms only seat 1 is checked, and any other player is reported as not
             // seated.
-            if (LibCore.Service.SC.Get<IRoomService>().GetRoomSession().GetRoomBaseInfo().RoomPattern == RoomPattern.OwnerDirect)
+            if (LibCore.Service.SC.Get<IRoomService>().GetRoomSession().GetRoomBaseInfo().RoomPattern == RoomPattern.RpPersonal)
             {
                 // The guard checks Count >= 1 but reads index 1, so it relies on the nine seats
                 // made in InitChiars.
@@ -198,7 +200,7 @@ namespace ServiceApi.Room.Session
             if (chair != null)
             {
                 // A locked seat counts as occupied even with no one on it.
-                if (chair.Status == ChairStatus.Locked)
+                if (chair.Status == ChairStatus.CsClose)
                     return true;
                 // A player with id 0 or less is treated as absent.
                 if (chair.Player != null && chair.Player.PlayerId > 0)
@@ -248,7 +250,7 @@ namespace ServiceApi.Room.Session
                 // The seat must have no player and Empty status, so locked seats are skipped. The
                 // first match wins, and seat 0 can be returned.
                 if (chair.Player == null
-                    && chair.Status == ChairStatus.Empty)
+                    && chair.Status == ChairStatus.CsOpen)
                 {
                     return i;
                 }

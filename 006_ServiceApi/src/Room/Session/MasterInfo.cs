@@ -241,7 +241,7 @@ namespace ServiceApi.Room.Session
         public bool isSelfAdmin()
         {
             // Admin means B or System; A does not count, unlike in the list ordering.
-            return AdminType == RoomAdminType.RoomAdminTypeB || AdminType == RoomAdminType.RoomAdminTypeSystem;
+            return AdminType == RoomAdminType.RatAdmin || AdminType == RoomAdminType.RatSuperAdmin;
         }
 
         public bool CannotSpeak()
@@ -271,7 +271,7 @@ namespace ServiceApi.Room.Session
 
         public void Clear()
         {
-            AdminType = RoomAdminType.RoomAdminTypeNone;
+            AdminType = RoomAdminType.RatGuest;
             SelfRankIndex = -1;
             VoiceType = -1;
 

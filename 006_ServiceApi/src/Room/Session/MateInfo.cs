@@ -1,6 +1,7 @@
 using Pb;
 using ServiceApi.Bean;
 using ServiceApi.Room.Bean;
+using Chair = ServiceApi.Room.Bean.Chair;
 
 namespace ServiceApi.Room.Session
 {

@@ -1,6 +1,7 @@
 using Pb;
 using ServiceApi.Bean;
 using ServiceApi.Room.Bean;
+using Rank = ServiceApi.Room.Bean.Rank;
 
 namespace ServiceApi.Room.Session
 {

@@ -114,7 +114,7 @@ namespace ServiceApi.Room.Session
             set { this.adminType = value; NotifyPropertyChanged("adminType"); }
         }
 
-        private RoomType type = RoomType.ROOM_TYPE_NORMAL;
+        private RoomType type = RoomType.RtGuild;
         /// <summary>
         /// 房间类型
         /// </summary>
@@ -222,9 +222,9 @@ namespace ServiceApi.Room.Session
             RoomId2 = 0;
             ShowId = 0;
             ViewerNum = 0;
-            RoomPattern = RoomPattern.ROOM_PAT_NONE;
-            AdminType = RoomAdminType.ROOM_ADMIN_TYPE_NORMAL;
-            Type = RoomType.ROOM_TYPE_NORMAL;
+            RoomPattern = RoomPattern.RpGame;
+            AdminType = RoomAdminType.RatNormal;
+            Type = RoomType.RtGuild;
             // AgodaKey is the only member set to null here, so readers must allow for null after
             // Clear.
             AgodaKey = null;

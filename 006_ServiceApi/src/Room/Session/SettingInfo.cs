@@ -1,6 +1,7 @@
 using Pb;
 using ServiceApi.Bean;
 using ServiceApi.Room.Bean;
+using ScenePlayer = ServiceApi.Room.Bean.ScenePlayer;
 
 namespace ServiceApi.Room.Session
 {

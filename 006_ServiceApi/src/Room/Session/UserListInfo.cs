@@ -215,14 +215,14 @@ namespace ServiceApi.Room.Session
         {
             ScenePlayer player = this.findScenePlayer(uid);
             return (null != player)
-                    && player.AdminType == Pb.RoomAdminType.ROOM_ADMIN_TYPE_ADMIN;
+                    && player.AdminType == Pb.RoomAdminType.RatAdmin;
         }
 
         public bool isSuperAdmin(long uid)
         {
             ScenePlayer player = this.findScenePlayer(uid);
             return (null != player)
-                    && player.AdminType == Pb.RoomAdminType.ROOM_ADMIN_TYPE_SUPER_ADMIN;
+                    && player.AdminType == Pb.RoomAdminType.RatSuperAdmin;
         }
         /// <summary>
         /// Charm level is part of the sort order, so the player is moved to a new position after
