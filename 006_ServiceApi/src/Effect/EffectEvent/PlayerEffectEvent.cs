@@ -3,27 +3,27 @@ using System.Collections.Generic;
 namespace ServiceApi.Effect.EffectEvent
 {
     /// <summary>
-    /// 特效更新: the effects a player now wears.
+    /// A player's effects changed: the player and the effects now worn.
     /// </summary>
     public class PlayerEffectEvent
     {
-        private readonly long playerId;
-        private readonly IEnumerable<Pb.Effect> effects;
+        private long mPlayerId;
+        private IEnumerable<Pb.Effect> mEffects;
 
         public PlayerEffectEvent(long playerId, IEnumerable<Pb.Effect> effects)
         {
-            this.playerId = playerId;
-            this.effects = effects;
+            mPlayerId = playerId;
+            mEffects = effects;
         }
 
         public long getPlayerId()
         {
-            return playerId;
+            return mPlayerId;
         }
 
         public IEnumerable<Pb.Effect> getEffects()
         {
-            return effects;
+            return mEffects;
         }
     }
 }
