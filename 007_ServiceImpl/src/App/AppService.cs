@@ -12,6 +12,8 @@ namespace ServiceImpl.App
         private AppPush mAppPush;
         public override void onStart()
         {
+            // The push decoders go in with the app's first service, before any connection.
+            Protocol.PushMessageRegister.Init();
             mAppSession = new AppSession();
             mAppInit = new ServiceImpl.App.BaseMgr.AppInit(mAppSession);
             mAppPush = new ServiceImpl.App.BaseMgr.AppPush(mAppSession);
