@@ -16,6 +16,12 @@ namespace LibCore.Network
         /// <summary>
         /// 解包错误
         /// </summary>
-        ERROR_DECODE_DATA
+        ERROR_DECODE_DATA,
+        // Raised by the client itself: a request refused before sending, a handled failure, a
+        // client-side error, and success.
+        Request,
+        Handle,
+        CLIENT,
+        Success,
     }
 }
