@@ -19,7 +19,7 @@ namespace DrateZo.Pages.AppModule
 
             _browserModel.PageLoadingStateChanged += OnWebPageLoadingStateChanged;
 
-            _reporterSvc = Service.SC.Get<IAppEventReporterService>();
+            _reporterSvc = LibCore.Service.SC.Get<IAppEventReporterService>();
             // Without the service, only page events are reported; login and logout go nowhere.
             if (_reporterSvc != null) {
                 _reporterSvc.ReportChannelName(CoreValue.Instance.ChannelName);

@@ -8,7 +8,7 @@ namespace DrateZo.Pages.AppModule
     {
         public void OnStart() {
             // Starting this module starts the app service; stopping it does nothing.
-            Service.SC.Start(typeof(IAppService));
+            LibCore.Service.SC.Start(typeof(IAppService));
         }
 
         public void OnStop() {

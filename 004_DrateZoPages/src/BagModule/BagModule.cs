@@ -1,5 +1,4 @@
 using LibCore;
-using LibCore.Logs;
 using LibCore.Service;
 using ServiceApi;
 
@@ -13,7 +12,7 @@ namespace DrateZo.Pages.BagModule
 		public void OnStart()
 		{
 			//注册服务
-			Service.SC.Start(typeof(ServiceApi.Bag.IBagService));
+			LibCore.Service.SC.Start(typeof(ServiceApi.Bag.IBagService));
 		}
 
 		public void OnStop()

@@ -16,7 +16,6 @@ namespace DrateZo
 
         public void RegisterModule()
         {
-            ModuleMgr.Register(new Pages.BaseModule.BaseModule());
             ModuleMgr.Register(new Pages.AppModule.AppModule());
             ModuleMgr.Register(new Pages.AppModule.AppEventReporter());
             ModuleMgr.Register(new Pages.BagModule.BagModule());

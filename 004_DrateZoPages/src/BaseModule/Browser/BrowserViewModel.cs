@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Threading;
 using CefSharp;
 using LibCore;
-using LibCore.Utils;
 using LibCoreUtils.Utils;
 using DrateZo.CefBrowser;
 using DrateZo.Pages.BaseModule.Browser.Binder;
