@@ -866,7 +866,7 @@ namespace DrateZo.Pages.UserModule
         }
         public void isOpenTestLogin()
         {
-            if (CoreValue.Instance.RunEnv == RunEnv.DEV || CoreValue.Instance.RunEnv == RunEnv.ROMANDEV)
+            if (CoreValue.Instance.RunEnv == RunEnv.Debug || CoreValue.Instance.RunEnv == RunEnv.Test)
             {
                 this.IsTestRnv = Visibility.Collapsed;
             }
