@@ -1,6 +1,8 @@
 using DrateZo.Pages.BaseModule.NotifyIc;
 using System;
+using System.ComponentModel;
 using System.Windows;
+using System.Windows.Controls;
 
 namespace DrateZo.Pages.UserModule
 {
@@ -16,6 +18,41 @@ namespace DrateZo.Pages.UserModule
             NotifyIconManager.TagWindow = this;
             NotifyIconManager.Instance.Init();
             NotifyIconManager.Instance.InitMenu();
+            DataContextChanged += (s, e) =>
+            {
+                // A PasswordBox can't be bound, so a remembered password is copied in here.
+                if (e.NewValue is UserLoginViewModel model)
+                {
+                    Password_box.Password = model.Password ?? "";
+                    model.PropertyChanged += Model_PropertyChanged;
+                }
+            };
+        }
+
+        private void Model_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            var model = (UserLoginViewModel)sender;
+            if (e.PropertyName == "Password" && Password_box.Password != (model.Password ?? ""))
+            {
+                Password_box.Password = model.Password ?? "";
+            }
+        }
+
+        private void Password_box_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            if (DataContext is UserLoginViewModel model)
+            {
+                model.Password = Password_box.Password;
+            }
+        }
+
+        private void Account_List_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (Account_List.SelectedItem != null && DataContext is UserLoginViewModel model)
+            {
+                model.ChooseAccount(Account_List.SelectedItem);
+                Account_List.SelectedItem = null;
+            }
         }
 
         public void DragMoveSettingWindow(object sender, System.Windows.Input.MouseButtonEventArgs e)
