@@ -1,7 +1,7 @@
 using LibCore;
 using LibCore.Service;
 using DrateZo.Pages.BaseModule;
-using DrateZo.Pages.BaseModule.BaseMgr;
+using static DrateZo.Pages.BaseModule.BaseMgr;
 using DrateZo.Pages.BaseModule.Browser;
 using DrateZo.Pages.BaseModule.NotifyIc;
 using DrateZo.Pages.BaseModule.Widget.CustomMessageBox;

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using LibCore;
-using ServiceApi.IM.Event.SayHelloEvent;
+using static ServiceApi.IM.Event.SayHelloEvent;
 
 namespace DrateZo.Pages.UserModule.Setting
 {

@@ -4,7 +4,7 @@ using ServiceApi;
 using ServiceApi.IM;
 using ServiceApi.IM.BaseMgr;
 using ServiceApi.IM.bean;
-using ServiceApi.IM.Event.SayHelloEvent;
+using static ServiceApi.IM.Event.SayHelloEvent;
 using Stylet;
 using System.Collections.ObjectModel;
 using System.Windows;
