@@ -43,6 +43,8 @@ namespace ServiceApi.User.Bean
         public const int FLAG_FIRST_CHARGE = (int)PlayerFlags.PfChargeFirst;
         public const int HighQPlayer = (int)PlayerFlags.PfHighQuality;
         public const int PlayerSinger = (int)PlayerFlags.PfSinger;
+        /// <summary>Mask (not an index) of the greet bit: the settings window's third-party tab.</summary>
+        public const long TripartiteChatEnable = 1L << (int)PlayerFlags.PfGreet;
     }
 
     /// <summary>Player flag bits of the user's own profile.</summary>
