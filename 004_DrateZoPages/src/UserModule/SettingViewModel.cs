@@ -5,7 +5,6 @@ using ServiceApi.User;
 using ServiceApi.User.Bean;
 using LibCoreUtils.Utils;
 using Microsoft.Win32;
-using DrateZo.Pages.BaseModule.Constant.AppConstant;
 using System;
 using System.Diagnostics;
 using System.Windows;
@@ -211,7 +210,7 @@ namespace DrateZo.Pages.UserModule
             catch (Exception e)
             {
                 // Failures are only logged. The stored preference stays as it is either way.
-                Log.L.info(Log.LogLevel.Info, e);
+                Log.L.info(Log.LogLevel.INFO, e);
             }
         }
 
@@ -233,7 +232,7 @@ namespace DrateZo.Pages.UserModule
             }
             catch (Exception e)
             {
-                Log.L.info(Log.LogLevel.Info, e);
+                Log.L.info(Log.LogLevel.INFO, e);
             }
         }
 

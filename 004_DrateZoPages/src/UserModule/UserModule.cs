@@ -1,7 +1,6 @@
 using LibCore;
 using LibCore.Service;
 using DrateZo.Pages.BaseModule;
-using static DrateZo.Pages.BaseModule.BaseMgr;
 using DrateZo.Pages.BaseModule.Browser;
 using DrateZo.Pages.BaseModule.NotifyIc;
 using DrateZo.Pages.BaseModule.Widget.CustomMessageBox;
@@ -141,15 +140,15 @@ namespace DrateZo.Pages.UserModule
         public static void ShowCertificationNotice(Google.Protobuf.Collections.RepeatedField<ButtonType> btntype, string noticeMsg, NoticeType ntcType)
         {
             // While a certification dialog is held in certificationTip, every notice is dropped,
-            // including floats and LoginAgain.
+            // including toasts and forced logouts.
             if (certificationTip != null) return;
             switch (ntcType)
             {
-                case NoticeType.Float:
+                case NoticeType.NtToast:
                     MzToastViewModel.Show(noticeMsg);
                     break;
 
-                case NoticeType.Alert:
+                case NoticeType.NtCertify:
                     CertificationNoticeShowType certificationNoticeShowType = CertificationNoticeShowType.NONE_BUTTON;
                     MzMessageBoxViewModel.Builder builder = new MzMessageBoxViewModel.Builder(noticeMsg);
                     builder.Title("实名认证");
@@ -163,12 +162,12 @@ namespace DrateZo.Pages.UserModule
                     {
                         switch (btntype[0])
                         {
-                            case ButtonType.Confirm:
+                            case ButtonType.BtypeConfirm:
                                 {
                                     certificationNoticeShowType = CertificationNoticeShowType.ONE_BUTTON_FOR_CONFIRM;
                                     break;
                                 }
-                            case ButtonType.Cancel:
+                            case ButtonType.BtypeCancel:
                                 {
                                     certificationNoticeShowType = CertificationNoticeShowType.ONE_BUTTON_FOR_CANCEL;
                                     break;
@@ -227,7 +226,7 @@ namespace DrateZo.Pages.UserModule
                     }
                     break;
 
-                case NoticeType.LoginAgain:
+                case NoticeType.NtForceLogout:
                     // Logout through the login manager runs before SwitchAccount restarts the
                     // client.
                     SC.Get<IUserService>().getLoginManager().Logout();
@@ -238,7 +237,7 @@ namespace DrateZo.Pages.UserModule
 
         public static void ShowCertificationH5Page()
         {
-            WindowManager.ShowDialog(new BrowserViewModel(WebPageConst.UserCertification));
+            BaseMgr.WindowManager.ShowDialog(new BrowserViewModel(WebPageConst.UserCertification));
         }
 
         /// <summary>
@@ -248,7 +247,7 @@ namespace DrateZo.Pages.UserModule
         public void Handle(EventUser.BindingPhone message)
         {
             // Bind IDs are requested with the current token after the dialog call returns.
-            WindowManager.ShowDialog(new BrowserViewModel(WebPageConst.BindingPhone));
+            BaseMgr.WindowManager.ShowDialog(new BrowserViewModel(WebPageConst.BindingPhone));
             SC.Get<IUserService>().getLoginManager().GetBindPhoneIds(AppOptionHeaders.Token);
         }
 

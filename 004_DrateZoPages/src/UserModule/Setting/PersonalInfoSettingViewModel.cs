@@ -603,11 +603,11 @@ namespace DrateZo.Pages.UserModule.Setting
             //获取性别
             switch (User.Sex)
             {
-                case Pb.SexType.SexMale:
+                case Pb.SexType.Mail:
                     SelectedIndex = 0;
                     masterSex = "男";
                     break;
-                case Pb.SexType.SexFemale:
+                case Pb.SexType.Femail:
                     SelectedIndex = 1;
                     masterSex = "女";
                     break;
