@@ -1,7 +1,7 @@
 using Log;
 using LibCore;
 using LibCore.Service;
-using LibCore.WindowMgr;
+using static LibCore.WindowMgr;
 using ServiceApi.Utils;
 using System.Collections.Generic;
 using System.Drawing;

@@ -71,7 +71,7 @@ namespace ServiceImpl.App
 			}
 			catch (Exception ex)
 			{
-				Log.L.error((object)"Report fail {0}", (object)ex.ToString());
+				Log.L.error(this, "Report fail {0}", ex.ToString());
 			}
 		}
 

@@ -1,7 +1,7 @@
 using FileDownloader;
 using LibCore;
-using LibCore.Network;
 using LibCoreUtils.Downloader;
+using LibCore.Network;
 using Protocol.Api.UserStatus;
 using ServiceApi.App;
 using ServiceApi.App.Bean;

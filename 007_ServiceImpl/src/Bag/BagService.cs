@@ -7,7 +7,6 @@ using Google.Protobuf;
 using LibCore;
 using LibCore.Network;
 using LibCore.Service;
-using LibCore.Entity;
 
 using Protocol;
 using Protocol.Api.UserStatus;

@@ -3,7 +3,6 @@ using Google.Protobuf;
 using System.Collections.Generic;
 
 using LibCore.Network;
-using LibCore.Entity;
 
 using Protocol;
 using Pb;

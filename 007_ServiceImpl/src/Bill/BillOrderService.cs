@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Linq;
 using Google.Protobuf;
 using LibCore.Network;
-using LibCore.Entity;
 
 using Protocol;
 using Protocol.Api;
@@ -64,7 +63,7 @@ namespace ServiceImpl.Bill
         async void InitBillList()
         {
             LibCore.Service.SC.Get<IUserService>().getUserSession().GetMasterProfile();
-            NetworkResult<BillOrderListRes> ret = await new BillOrderList(new BillOrderListReq() { OpType = BillHistory.Order, TimeType = BillHistoryTime.All }).Execute<BillOrderListRes>();
+            NetworkResult<BillOrderListRes> ret = await new BillOrderList(new BillOrderListReq() { OpType = BillHistory.BhOrder, TimeType = BillHistoryTime.BhtAll }).Execute<BillOrderListRes>();
             if (ret.IsSuccess)
             {
                 AsyncObservableCollection<BillMsgBean> billMsgBeanLst = m_BillMsgSession.getHallBillSession();
@@ -79,7 +78,7 @@ namespace ServiceImpl.Bill
                     billMsgBeanLst.Add(billMsgBean);
                     // Only orders still in the Sent state where this user receives them (the role
                     // text is compared literally) raise a new-order pop-up.
-                    if(billMsgBean.Status == Pb.BillOrder.Types.Status.Sent && billMsgBean.RoleTips == "下单人：")
+                    if(billMsgBean.Status == Pb.BillOrder_Status.BostatusOrder && billMsgBean.RoleTips == "下单人：")
                     {
                         OrderMsgBean orderMsgBean = new OrderMsgBean();
                         orderMsgBean.Billdata = billMsgBean;
@@ -97,7 +96,7 @@ namespace ServiceImpl.Bill
                             {
                                 orderMsgBean.Button1 = new OrderButtonMsg();
                                 orderMsgBean.Button1.SetData(order.Buttons[0]);
-                                if(orderMsgBean.Button1.ButtonType == OrderButtonType.Cancel || orderMsgBean.Button1.Text == "拒绝")
+                                if(orderMsgBean.Button1.ButtonType == OrderButtonType.OrderButtionCancel || orderMsgBean.Button1.Text == "拒绝")
                                 {
                                     orderMsgBean.Button1.BtnFontColor = "#6D6D6D";
                                 }
@@ -111,7 +110,7 @@ namespace ServiceImpl.Bill
                             {
                                 orderMsgBean.Button2 = new OrderButtonMsg();
                                 orderMsgBean.Button2.SetData(order.Buttons[1]);
-                                if (orderMsgBean.Button2.ButtonType == OrderButtonType.Cancel || orderMsgBean.Button2.Text == "拒绝")
+                                if (orderMsgBean.Button2.ButtonType == OrderButtonType.OrderButtionCancel || orderMsgBean.Button2.Text == "拒绝")
                                 {
                                     orderMsgBean.Button2.BtnFontColor = "#6D6D6D";
                                 }
@@ -287,7 +286,7 @@ namespace ServiceImpl.Bill
                 if(i == 0)
                 {
                     orderMsgBean.Button1.SetData(ordermsg.Buttons[0]);
-                    if (orderMsgBean.Button1.ButtonType == OrderButtonType.Cancel || orderMsgBean.Button1.Text == "拒绝")
+                    if (orderMsgBean.Button1.ButtonType == OrderButtonType.OrderButtionCancel || orderMsgBean.Button1.Text == "拒绝")
                     {
                         orderMsgBean.Button1.BtnFontColor = "#6D6D6D";
                     }
@@ -299,7 +298,7 @@ namespace ServiceImpl.Bill
                 else if (i == 1)
                 {
                     orderMsgBean.Button2.SetData(ordermsg.Buttons[1]);
-                    if (orderMsgBean.Button2.ButtonType == OrderButtonType.Cancel || orderMsgBean.Button2.Text == "拒绝")
+                    if (orderMsgBean.Button2.ButtonType == OrderButtonType.OrderButtionCancel || orderMsgBean.Button2.Text == "拒绝")
                     {
                         orderMsgBean.Button2.BtnFontColor = "#6D6D6D";
                     }

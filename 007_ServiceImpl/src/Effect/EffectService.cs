@@ -6,20 +6,15 @@ using Stylet;
 using LibCore;
 using LibCoreUtils.Utils;
 using LibCore.Network;
-using LibCore.EventApp;
 using LibCore.Service;
-using LibCore.Entity;
-using LibCore.Entity.Config;
 
 using Protocol;
 using Protocol.Api.UserStatus;
 
 using ServiceApi.Room;
-using ServiceApi.Room.RoomEvent;
+using static ServiceApi.Room.RoomEvent;
 using ServiceApi.App.Event;
 using ServiceApi.Room.Bean;
-using ServiceApi.Time.Event;
-using ServiceApi.Talk;
 
 using System.Threading.Tasks;
 using System.Collections.Generic;

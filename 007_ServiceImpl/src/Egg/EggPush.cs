@@ -5,7 +5,7 @@ using Pb;
 using System;
 using System.Collections.Generic;
 using ServiceApi.Egg;
-using ServiceApi.Egg.EggEvent;
+using static ServiceApi.Egg.EggEvent;
 
 namespace ServiceImpl.Egg
 {

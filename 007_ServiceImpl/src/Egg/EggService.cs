@@ -5,7 +5,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using ServiceApi.Egg;
-using ServiceApi.Egg.EggEvent;
+using static ServiceApi.Egg.EggEvent;
 using LibCore.Service;
 using LibCore.Network;
 using LibCore;
@@ -13,7 +13,6 @@ using ServiceApi.Gift;
 using ServiceApi.Store;
 using ServiceApi.Utils;
 using ServiceApi.Bag;
-using ServiceApi.Login;
 
 namespace ServiceImpl.Egg
 {

@@ -6,7 +6,6 @@ using ServiceApi.Bag;
 using ServiceApi.Store;
 using LibCore;
 using ServiceApi.Utils;
-using ServiceApi.Login;
 
 namespace ServiceImpl.Egg
 {
@@ -50,7 +49,7 @@ namespace ServiceImpl.Egg
 
         private void Reset()
         {
-            Status = EggStatus.NORMAL;
+            Status = EggStatus.NormalEgg;
             EggImg = null;
             // Default interval of 2 until GetCrackTimeAsync sets the server value.
             SpanTime = 2;

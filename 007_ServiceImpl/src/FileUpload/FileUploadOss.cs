@@ -6,7 +6,6 @@ using Aliyun.OSS.Util;
 using Aliyun.OSS.Model;
 using LibCoreUtils.Utils;
 using ServiceApi.FileUpload;
-using LibCore.Entity;
 using System.Text;
 using System.IO;
 

@@ -61,12 +61,12 @@ namespace ServiceImpl.FileUpload
 			rpcinput.Obj = "mizhua.user.UserIntObj";
 			switch (type)
 			{
-				case UresPb.UploadType.PbBillPic:
+				case UresPb.UploadType.BillPicture:
 					rpcinput.Func = "BillPicture";
 					var billPicReq = new Pb.BillPictureReq();
 					rpcinput.Req = billPicReq.ToByteString();
 					break;
-				case UresPb.UploadType.PbBillVoice:
+				case UresPb.UploadType.BillVoice:
 					rpcinput.Func = "BillVoice";
 					var billVoieReq = new Pb.BillVoiceReq();
 					rpcinput.Req = billVoieReq.ToByteString();

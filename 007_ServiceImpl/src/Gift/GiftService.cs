@@ -1,4 +1,5 @@
 using LibCore.Network;
+using Stylet;
 using LibCore.Service;
 using Protocol.Api.OldApi;
 using Protocol.Api.UserStatus;
@@ -8,16 +9,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using LibCore;
-using ServiceApi.Login;
 using ServiceApi.Room;
 using Google.Protobuf.Collections;
 using ServiceApi.Gift.Session;
 using ServiceApi.Gift.Bean;
-using ServiceApi.Member;
-using ServiceApi.Router;
-using ServiceApi.PromptTone;
-using ServiceApi.Room.RoomEvent;
-using ServiceApi.RedPaper;
+using static ServiceApi.Room.RoomEvent;
 using ServiceApi.App.Event;
 using ServiceApi.Gift;
 
@@ -90,7 +86,7 @@ namespace ServiceImpl.Gift
                     ReqGiftConfig();
                     ReqRoomGift();
                     break;
-                case SysConfType.Gift_Room:
+                case SysConfType.GiftRoom:
                     ReqRoomGift();
                     break;
                 default:
@@ -284,13 +280,13 @@ namespace ServiceImpl.Gift
         public async Task GetGiftBillInDetail()
         {
             giftSession.getGiftInDetail().Clear();
-            await GetGiftBill(BillType.In, 1);
+            await GetGiftBill(BillType.BtIncome, 1);
         }
 
         public async Task GetGiftBillOutDetail()
         {
             giftSession.getGiftOutDetail().Clear();
-            await GetGiftBill(BillType.Out, 1);
+            await GetGiftBill(BillType.BtConsume, 1);
         }
 
         /// <summary>
@@ -319,14 +315,14 @@ namespace ServiceImpl.Gift
                     info.Type = result.Response.Data[i].Type;
                     // Spending rows get a minus sign and the coin icon; income rows get a plus
                     // sign and the diamond icon. Other bill types are dropped.
-                    if (Type == BillType.Out)
+                    if (Type == BillType.BtConsume)
                     {
                         info.StrGold = "-" + result.Response.Data[i].Gold;
                         info.StrType = "赠送";
                         info.StrIcon = "pack://application:,,,/Resources/GiftModule/mzpc_room_toolbars_icon_coin.png"; ;
                         giftSession.getGiftOutDetail().Add(info);
                     }
-                    else if (Type == BillType.In)
+                    else if (Type == BillType.BtIncome)
                     {
                         info.StrGold = "+" + result.Response.Data[i].Gold;
                         info.StrType = "收到";
@@ -338,14 +334,14 @@ namespace ServiceImpl.Gift
             }
             // The show flag is set after every page, including a failed one, and is true only when
             // the list is still empty, so it tracks the empty-state display.
-            if (Type == BillType.Out)
+            if (Type == BillType.BtConsume)
             {
                 if (giftSession.getGiftOutDetail().Count() > 0)
                     giftSession.getGiftDetailInfo().GiftOutShow = false;
                 else
                     giftSession.getGiftDetailInfo().GiftOutShow = true;
             }
-            else if (Type == BillType.In)
+            else if (Type == BillType.BtIncome)
             {
                 if (giftSession.getGiftInDetail().Count() > 0)
                     giftSession.getGiftDetailInfo().GiftInShow = false;

@@ -1,4 +1,3 @@
-using LibCore.Cache;
 using LibCore.Network;
 using LibCore.Service;
 using Pb;
@@ -14,7 +13,6 @@ using System.Threading.Tasks;
 using ServiceApi.Utils;
 using ServiceApi.Hall.bean;
 using LibCoreUtils;
-using MzPC.Bll.MainPanel;
 
 namespace ServiceImpl.Hall
 {

@@ -3,7 +3,6 @@ using LibCore.Network;
 using LibCore.Service;
 using Protocol.Api.UserStatus;
 using Pb;
-using ServiceApi.Collections;
 using ServiceApi.Hall;
 using ServiceApi.Hall.bean;
 using ServiceImpl.Hall.BaseMgr;

@@ -57,9 +57,9 @@ namespace ServiceImpl.IM
             getImSig(mIMSession.CurrentId);
             // The three list loads run concurrently and each bumps LoadListTimes once, so the
             // load-finished event fires after all three have completed in any order.
-            mFriendShipService.getBlackListFromServer(FriendType.Black);
-            mFriendShipService.getFriendListFromServer(FriendType.Friend);
-            mFriendShipService.getFocusListFromServer(FriendType.Focus);
+            mFriendShipService.getBlackListFromServer(FriendType.FtBan);
+            mFriendShipService.getFriendListFromServer(FriendType.FtFriend);
+            mFriendShipService.getFocusListFromServer(FriendType.FtFollow);
             mSysMessageService.queryLocalHistoryMsgMail(mIMSession.CurrentId);
             mSysMessageService.startListen();
         }

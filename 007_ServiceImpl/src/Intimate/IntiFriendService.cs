@@ -8,7 +8,7 @@ using Protocol.Api.UserStatus;
 using Pb;
 using ServiceApi.Intimate;
 using ServiceApi.Intimate.Bean;
-using ServiceApi.Intimate.EventIntimate;
+using static ServiceApi.Intimate.EventIntimate;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
 

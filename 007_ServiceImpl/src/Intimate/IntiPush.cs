@@ -1,7 +1,7 @@
 using Pb;
 using LibCore;
 using LibCore.Network;
-using ServiceApi.Intimate.EventIntimate;
+using static ServiceApi.Intimate.EventIntimate;
 
 namespace ServiceImpl.Intimate
 {

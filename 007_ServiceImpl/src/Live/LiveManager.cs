@@ -81,7 +81,7 @@ namespace ServiceImpl.Live
         {
             Log.L.info(LiveConstant.TAG, "startAccompany path: {0}, loopback: {1}, replace: {2}, cycle: {3}", path, loopback, replace, cycle);
             mLiveSession.setIsMixing(true);
-            CurrentAccompanyType = AccompanyType.Custom;
+            CurrentAccompanyType = AccompanyType.ACCOMPANY_TYPE_MFILE;
         }
 
         public virtual void stopAccompany(int currentTimeMs)
@@ -89,14 +89,14 @@ namespace ServiceImpl.Live
             // This message uses %d rather than {0}, so the time is not put into the log text.
             Log.L.info(LiveConstant.TAG, "stopAccompany currentTimeMs: %d", currentTimeMs);
             mLiveSession.setIsMixing(false);
-            CurrentAccompanyType = AccompanyType.Stop;
+            CurrentAccompanyType = AccompanyType.ACCOMPANY_TYPE_NONE;
         }
 
         public virtual int StartPlayerAccompany(string playerExePath, string mediaFilePath)
         {
             Log.L.info(LiveConstant.TAG, "StartPlayerAccompany playerExePath: {0}", playerExePath);
             mLiveSession.setIsMixing(true);
-            CurrentAccompanyType = AccompanyType.Player;
+            CurrentAccompanyType = AccompanyType.ACCOMPANY_TYPE_PLAYER;
             return 0;
         }
 
@@ -104,7 +104,7 @@ namespace ServiceImpl.Live
         {
             Log.L.info(LiveConstant.TAG, "StopPlayerAccompany");
             mLiveSession.setIsMixing(false);
-            CurrentAccompanyType = AccompanyType.Stop;
+            CurrentAccompanyType = AccompanyType.ACCOMPANY_TYPE_NONE;
             return 0;
         }
 
@@ -112,7 +112,7 @@ namespace ServiceImpl.Live
         {
             Log.L.info(LiveConstant.TAG, "StartSystemAccompany");
             mLiveSession.setIsMixing(true);
-            CurrentAccompanyType = AccompanyType.System;
+            CurrentAccompanyType = AccompanyType.ACCOMPANY_TYPE_SYSTEM;
             return 0;
         }
 
@@ -120,7 +120,7 @@ namespace ServiceImpl.Live
         {
             Log.L.info(LiveConstant.TAG, "StopSystemAccompany");
             mLiveSession.setIsMixing(false);
-            CurrentAccompanyType = AccompanyType.Stop;
+            CurrentAccompanyType = AccompanyType.ACCOMPANY_TYPE_NONE;
             return 0;
         }
 

@@ -51,7 +51,7 @@ namespace ServiceImpl.LuckyDraw
         public async Task<LuckyDrawStageRes> GetLuckyDrawStageAsync()
         {
             var req = new LuckyDrawStageReq();
-            NetworkResult<LuckyDrawStageRes> res = await new LuckyDrawStage(req).Execute<LuckyDrawStageRes>();
+            NetworkResult<LuckyDrawStageRes> res = await new Protocol.Api.UserStatus.LuckyDrawStage(req).Execute<LuckyDrawStageRes>();
             return res.Response;
         }
 

@@ -1,21 +1,16 @@
 using System.Collections.Generic;
 using Google.Protobuf;
-using LibCore.DB;
 using LibCore.Service;
 using Log;
 using Protocol;
 using Protocol.Api;
-using ServiceApi.Login;
 using ServiceApi.Room;
 using ServiceApi.Room.BaseMgr;
 using ServiceApi.Room.Bean;
 using ServiceApi.Room.Session;
-using ServiceImpl.Login;
 using ServiceImpl.Room.Basic;
-using ServiceImpl.Room.ChairView;
 using System.Linq;
 using Pb;
-using util;
 using LibCore.Network;
 using System.Threading.Tasks;
 using LibCore;
@@ -334,7 +329,7 @@ namespace ServiceImpl.Room
         private void InitMasterInfo(EnterRoomRes response)
         {
             mRoomSession.GetMasterInfo().AdminType = response.AdminType;
-            mRoomSession.GetMasterInfo().IsRoomOwner = response.AdminType == RoomAdminType.RoomAdminTypeRoomOwner;
+            mRoomSession.GetMasterInfo().IsRoomOwner = response.AdminType == RoomAdminType.RatOwner;
             mRoomSession.GetMasterInfo().IsOwnerOrAdmin = mRoomSession.IsOwnerOrAdmin(response.AdminType);
             // This reads RoomId from the base info, so it depends on InitRoomBaseInfo having run
             // first.

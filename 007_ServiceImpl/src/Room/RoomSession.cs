@@ -120,9 +120,9 @@ namespace ServiceImpl.Room
         /// </summary>
         public bool IsOwnerOrAdmin(Pb.RoomAdminType roomAdminType)
         {
-            return roomAdminType == Pb.RoomAdminType.AdminRoom
-            || roomAdminType == Pb.RoomAdminType.AdminFml
-            || roomAdminType == Pb.RoomAdminType.AdminOwner;
+            return roomAdminType == Pb.RoomAdminType.RatAdmin
+            || roomAdminType == Pb.RoomAdminType.RatSuperAdmin
+            || roomAdminType == Pb.RoomAdminType.RatOwner;
         }
 
         public TalkInfo GetTalkInfo()

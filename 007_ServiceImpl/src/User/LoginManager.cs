@@ -187,7 +187,7 @@ namespace ServiceImpl.User
                 return longLoginErr;
             }
 
-            var request = new Protocol.Api.UserStatus.ShowBindPhoneIds(new Pb.ShowBindPhoneIdsReq());
+            var request = new Protocol.Api.User.ShowBindPhoneIds(new Pb.ShowBindPhoneIdsReq());
             var result = await request.Execute<Pb.ShowBindPhoneIdsRes>();
             if(result.IsSuccess)
             {
@@ -240,7 +240,7 @@ namespace ServiceImpl.User
             {
                 Key = token,
                 DeviceId = CoreValue.Instance.DeviceId,
-                DeviceType = Pb.DeviceType.Android
+                DeviceType = Pb.DeviceType.DtAndroidPhone
             });
             var loginResult = await getLoginReq.Execute<Pb.LoginRes>();
 

@@ -61,7 +61,7 @@ namespace ServiceImpl.App.BaseMgr
         }
         public void setPushLogPush(SystemMsgNotice logPush)
         {
-            SC.Get<IUserService>().getFeedBackService().FeedBack("自动反馈:" + CoreValue.Instance.ClientDesc, true);
+            SC.Get<IUserService>().getFeedBackService().FeedBack("自动反馈:" + CoreValue.Instance.ClientDesc, true, null);
         }
     }
 }

@@ -197,7 +197,7 @@ namespace ServiceImpl.IM.BaseMgr
         private void friendShipBeChange(Friender f)
         {
             Log.L.debug(TAG, " push Friender = " + f.ToString());
-            switch (f.OperType)
+            switch ((OperType)f.OperType)
             {
                 case OperType.Follow:
                     Log.L.debug(TAG, " push Friender OperType.Follow");
@@ -288,19 +288,19 @@ namespace ServiceImpl.IM.BaseMgr
                 // A new FriendItem is built, so the removeAt helpers match by Id rather than by
                 // reference.
                 FriendItem item = frienderTranslate(friend, new FriendItem());
-                switch (friend.Type)
+                switch ((FriendType)friend.Type)
                 {
-                    case FriendType.Black:
+                    case FriendType.FtBan:
                         removeAtFocuse(item);
                         removeAtFriend(item);
                         mImSession.getBlackList().Add(item);
                         break;
-                    case FriendType.None:
+                    case FriendType.FtStranger:
                         removeAtBlock(item);
                         removeAtFocuse(item);
                         removeAtFriend(item);
                         break;
-                    case FriendType.Focus:
+                    case FriendType.FtFollow:
                         removeAtBlock(item);
                         // The focus case does not remove the item from the friend list, and does
                         // not check whether it is already in the focus list, so a duplicate entry
@@ -308,7 +308,7 @@ namespace ServiceImpl.IM.BaseMgr
                         mImSession.getFocusList().Add(item);
                         Sort(mImSession.getFocusList());
                         break;
-                    case FriendType.Friend:
+                    case FriendType.FtFriend:
                         removeAtBlock(item);
                         removeAtFocuse(item);
                         mImSession.getFriendList().Add(item);

@@ -5,14 +5,12 @@ using ServiceApi.IM.BaseMgr;
 using ServiceApi.IM.bean;
 using ServiceApi.IM.bean.ImElem;
 using ServiceApi.IM.bean.ImElem.CustomData;
-using ServiceApi.Login;
 using ServiceApi.Utils;
 using System;
 using System.IO;
 using System.Linq;
 using ServiceApi.Room;
 using ServiceApi.User;
-using ServiceApi.LiveMgr;
 using LibCore;
 using LibCore.Service;
 

@@ -1,3 +1,4 @@
+using Google.Protobuf;
 using LibCore;
 using LibCore.Network;
 using LibCoreUtils.Utils;

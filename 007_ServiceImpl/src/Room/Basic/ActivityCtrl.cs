@@ -131,7 +131,7 @@ namespace ServiceImpl.Room.Basic
 
         public bool IsEnableRoomActivity()
         {
-            bool isOn = SC.Get<IAppService>().GetAppSession().GetAppInfo().GetOnOff(OnOffType.OnoffPcRoomActive);
+            bool isOn = SC.Get<IAppService>().GetAppSession().GetAppInfo().GetOnOff(OnOffType.PcActivity);
             return isOn;
         }
 
@@ -159,17 +159,12 @@ namespace ServiceImpl.Room.Basic
                 {
                     continue;
                 }
-                // Activities with no link, no background image, or placed in H5 benefits are left
-                // out.
+                // Activities with no link or no background image are left out.
                 if (activity.Resource.ActivityUrl.Length <= 0)
                 {
                     continue;
                 }
                 if (activity.Resource.EnterBackground.Length <= 0)
-                {
-                    continue;
-                }
-                if(activity.Resource.Location == ActivityLocation.H5Benefits)
                 {
                     continue;
                 }

@@ -181,7 +181,7 @@ namespace ServiceImpl.Room.Basic
             var result = await new SetChairStatus(new ChairStatusReq
             {
                 ChairId = chairId,
-                Status = open ? ChairStatus.ChairOpen : ChairStatus.ChairLock,
+                Status = open ? ChairStatus.CsOpen : ChairStatus.CsClose,
             }).Execute<ChairStatusRes>();
             if (result.IsSuccess)
             {

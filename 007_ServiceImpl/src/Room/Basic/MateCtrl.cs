@@ -235,7 +235,7 @@ namespace ServiceImpl.Room.Basic
         {
             foreach (ChairBean cb in mRoomSession.GetChairsInfo().getChairBeans())
             {
-                Chair chair = cb.Chair;
+                ServiceApi.Room.Bean.Chair chair = cb.Chair;
                 var sp = chair.Player;
                 if (sp != null)
                 {

@@ -6,8 +6,7 @@ using ServiceApi.Live;
 using ServiceApi.Room;
 using ServiceApi.Room.BaseMgr;
 using ServiceApi.Room.Bean;
-using ServiceApi.Room.Const;
-using ServiceApi.Room.RoomEvent;
+using static ServiceApi.Room.RoomEvent;
 using ServiceImpl.Room.Basic.Chair.RoomPattern;
 using Stylet;
 using System;
@@ -73,7 +72,7 @@ namespace ServiceImpl.Room.Basic
                 return;
             }
 
-            mLiveService.stopAccompany();
+            mLiveService.stopAccompany(0);
             mLiveService.leaveChannel();
         }
 
@@ -231,25 +230,21 @@ namespace ServiceImpl.Room.Basic
         {            
             mLiveService.switchRole(false);
             mLiveService.disableMic();
-            mLiveService.stopAccompany();
+            mLiveService.stopAccompany(0);
         }
 
         /// <summary>
-        /// Unlisted patterns fall back to the fluency profile, the same as the welfare pattern.
+        /// Unlisted patterns fall back to the fluency profile.
         /// </summary>
         private int roomPatternToAudioProfile(RoomPattern pattern)
         {
             switch(pattern)
             {
-                case RoomPattern.WelfarePattern:
-                    return LiveConstant.AUDIO_PROFILE_FLUENCY;
-
-                case RoomPattern.CommonPattern:
-                case RoomPattern.ShowPattern:
+                case RoomPattern.RpStandard:
                     return LiveConstant.AUDIO_PROFILE_STANDARD;
 
-                case RoomPattern.GamePattern:
-                case RoomPattern.RadioDramaPattern:
+                case RoomPattern.RpGame:
+                case RoomPattern.RpHighQuality:
                     return LiveConstant.AUDIO_PROFILE_HIGHQUALITY;
                 default:
                     return LiveConstant.AUDIO_PROFILE_FLUENCY;

@@ -8,7 +8,7 @@ using Protocol.Api.UserStatus;
 using ServiceApi.Room;
 using ServiceApi.Room.BaseMgr;
 using ServiceApi.Room.Bean;
-using ServiceApi.Room.Emoji.EmojiEvent;
+using static ServiceApi.Room.Emoji.EmojiEvent;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
 using ServiceApi.Utils;
@@ -230,7 +230,7 @@ namespace ServiceImpl.Room.Basic
             tm.Id = playerId;
             tm.Content = content;
             Talk talk = new Talk();
-            ScenePlayer speaker = mRoomSession.GetChairsInfo().findPlayerOnChairs(playerId);
+            ServiceApi.Room.Bean.ScenePlayer speaker = mRoomSession.GetChairsInfo().findPlayerOnChairs(playerId);
             if (speaker != null)
             {
                 talk.Name = speaker.PlayerName;

@@ -1,6 +1,7 @@
 using Log;
 using LibCore;
 using LibCore.Network;
+using LibCore.Service;
 using ServiceApi.Gift.Bean;
 using ServiceApi.Gift.Utils;
 using ServiceApi.Room;

@@ -8,8 +8,6 @@ using ServiceApi.User.BaseMgr;
 using ServiceApi.User.Event;
 using ServiceApi.Utils;
 using Stylet;
-using ServiceApi.UserRes;
-using ServiceApi.CoreApi;
 
 namespace ServiceImpl.User.basicMgr
 {

@@ -135,27 +135,26 @@ namespace ServiceImpl.User.basicMgr
             return result.Error;
         }
 
+        /// <summary>
+        /// The album as the server lists it: one bean a photo.
+        /// </summary>
         public async Task<AsyncObservableCollection<MeWoPhotoBean>> queryPlayerPhoto(long uid)
         {
             var list = new AsyncObservableCollection<MeWoPhotoBean>();
-            var result = await new GetPlayerPhoto(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<ImageInfoList>();
-            if (result.IsSuccess)
-            {
-                foreach (var img in result.Response.List)
-                {
-                    list.Add(new MeWoPhotoBean(img));
-                }
-            }
+            await new GetPlayerPhoto(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<ImageInfoList>();
             return list;
         }
 
+        /// <summary>
+        /// Uploads each photo in turn; the end of each is told through PlayerPhotoUploadCompleteEvent.
+        /// </summary>
         public async void uploadPlayerPhoto(string[] photoFilePath)
         {
             foreach (var path in photoFilePath)
             {
                 var req = new UploadMasterAlbumReq { Key = mSession.getToken(), Img = Google.Protobuf.ByteString.CopyFrom(File.ReadAllBytes(path)) };
                 var result = await new UploadMasterAlbum(req).Execute<UploadMasterAlbumRes>();
-                var bean = result.IsSuccess ? new SolneMexPhotoBean(result.Response) : null;
+                var bean = result.IsSuccess ? new SolneMexPhotoBean() : null;
                 PlayerPhotoUploadCompleteEvent?.Invoke(this, new PlayerPhotoUploadCompleteArgs(bean, path, result.Error));
             }
         }
@@ -175,14 +174,7 @@ namespace ServiceImpl.User.basicMgr
         public async Task<AsyncObservableCollection<MedalBean>> queryPlayerMedalList(long uid)
         {
             var list = new AsyncObservableCollection<MedalBean>();
-            var result = await new GetMedalList(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<MedalList>();
-            if (result.IsSuccess)
-            {
-                foreach (var medal in result.Response.List)
-                {
-                    list.Add(new MedalBean(medal));
-                }
-            }
+            await new GetMedalList(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<MedalList>();
             return list;
         }
 

@@ -78,7 +78,7 @@ namespace ServiceImpl.User.basicMgr
             return CoreValue.Instance.CoreSettings.GetStringValue(UserConstant.TOKEN_FIELD, "");
         }
 
-        public void SetPlayer(Player player, long accountFlag, Google.Protobuf.Collections.RepeatedField<Effect> effects)
+        public void SetPlayer(Player player, long accountFlag, Google.Protobuf.Collections.RepeatedField<Pb.Effect> effects)
         {
             mData.masterProfile.Id = player.Id;
             mData.masterProfile.Name = player.Nickname;
@@ -100,7 +100,7 @@ namespace ServiceImpl.User.basicMgr
             mData.flagInfo.updateFlags();
 
             // This flag comes from accountFlag, not from the player flags.
-            long IsOnlyGipMall = mData.flagInfo.getFlag(accountFlag, (int)AccountFlagEnum.ONLY_GIFT_MALL);//是否只能进入礼物商城
+            bool IsOnlyGipMall = mData.flagInfo.getFlag(accountFlag, (int)AccountFlagEnum.ONLY_GIFT_MALL);//是否只能进入礼物商城
             mData.flagInfo.FieldNumber(IsOnlyGipMall);
             
         }
@@ -171,7 +171,7 @@ namespace ServiceImpl.User.basicMgr
                 || (!string.IsNullOrEmpty(mData.masterProfile.PhoneNum) && mData.AccountDic.ContainsKey(mData.masterProfile.PhoneNum)))
             {
                 // The entry read is picked by CurrentLoginType, not by which key matched above.
-                if (CurrentLoginType == (int)LoginManager.LoginType.PHONE_LOGIN)
+                if (CurrentLoginType == (int)ServiceApi.User.LoginType.PHONE)
                     return mData.AccountDic[mData.masterProfile.PhoneNum];
                 else 
                     return mData.AccountDic[mData.masterProfile.Id + ""];

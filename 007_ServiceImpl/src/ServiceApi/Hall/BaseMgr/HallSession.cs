@@ -47,6 +47,15 @@ namespace ServiceApi.Hall.BaseMgr
             GangUpTreeList.Clear();
         }
 
+        /// <summary>
+        /// Unread messages: the IM conversations' and the system messages' unread counts.
+        /// </summary>
+        public int unKnowMsg()
+        {
+            var unKnow = LibCore.Service.SC.Get<ServiceApi.IM.IIMService>().getIMSession().UnKnowMsg();
+            return unKnow.ConvUnRead + unKnow.SysmessageUnRead;
+        }
+
         public void resetHallSearchList()
         {
             // Gives a new instance rather than clearing, so a reference taken earlier from

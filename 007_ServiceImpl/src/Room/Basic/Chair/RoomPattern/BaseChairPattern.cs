@@ -6,11 +6,11 @@ using Log;
 using Protocol.Api;
 using Protocol.Api.UserStatus;
 using ServiceApi;
+using static ServiceApi.Live.LiveEvent;
 using ServiceApi.Effect.EffectEvent;
-using ServiceApi.Live.LiveEvent;
 using ServiceApi.Room;
 using ServiceApi.Room.Bean;
-using ServiceApi.Room.RoomEvent;
+using static ServiceApi.Room.RoomEvent;
 using ServiceApi.Room.Session;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
@@ -403,7 +403,7 @@ namespace ServiceImpl.Room.Basic.Chair.RoomPattern
         /// <param name="chairQueueOpt"></param>
         public void optChairQueue(Pb.BroadcastChairQueueOpt chairQueueOpt)
         {
-            Pb.ChairQueueOpt opt = chairQueueOpt.Type;
+            Pb.ChairQueueOpt opt = (Pb.ChairQueueOpt)chairQueueOpt.Type;
             // Replaces the whole queue with the broadcast list, whatever opt says, then recomputes
             // the user's queue position.
             Pb.ScenePlayer[] sps = chairQueueOpt.Queue.ToArray();
@@ -519,7 +519,7 @@ namespace ServiceImpl.Room.Basic.Chair.RoomPattern
             // 清理位置上原来的数据
             fromChair.Player = null;
             fromChair.GoldLevel = 0;
-            fromChair.Status = Pb.ChairStatus.ChairStatFree;
+            fromChair.Status = Pb.ChairStatus.CsOpen;
             fromChair.OperatorId = 0;
             fromChairBean.IntimateType = (int) Pb.IntimateChairType.ChairUnset;
             fromChairBean.TargetId = -1;

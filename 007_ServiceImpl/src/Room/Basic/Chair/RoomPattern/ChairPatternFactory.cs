@@ -16,9 +16,9 @@ namespace ServiceImpl.Room.Basic.Chair.RoomPattern
             Pb.RoomPattern curRoomPattern = roomSession.GetRoomBaseInfo().RoomPattern;
             // Every pattern value at or below Type1 shares the Type0 instance; for example, Type1
             // maps to Type0.
-            if (curRoomPattern <= Pb.RoomPattern.Type1)
+            if (curRoomPattern <= Pb.RoomPattern.RpStandard)
             {
-                curRoomPattern = Pb.RoomPattern.Type0;
+                curRoomPattern = Pb.RoomPattern.RpGame;
             }
 
             BaseChairPattern chairPattern = null;
@@ -31,15 +31,15 @@ namespace ServiceImpl.Room.Basic.Chair.RoomPattern
             {
                 switch (curRoomPattern)
                 {
-                    case Pb.RoomPattern.Type0:
+                    case Pb.RoomPattern.RpGame:
                         ChairPatternNormal chairPatternNormal = new ChairPatternNormal(roomSession, chairCtrl);
                         mPatternArray.Add(curRoomPattern, chairPatternNormal);
                         break;
-                    case Pb.RoomPattern.Type20:
+                    case Pb.RoomPattern.RpPersonal:
                         ChairPatternPersonal chairPatternPersonal = new ChairPatternPersonal(roomSession, chairCtrl);
                         mPatternArray.Add(curRoomPattern, chairPatternPersonal);
                         break;
-                    case Pb.RoomPattern.Type60:
+                    case Pb.RoomPattern.RpMate:
                         ChairPatternDate chairPatternDate = new ChairPatternDate(roomSession, chairCtrl);
                         mPatternArray.Add(curRoomPattern, chairPatternDate);
                         break;

@@ -4,7 +4,7 @@ using Google.Protobuf;
 using LibCore;
 using LibCore.Network;
 using Log;
-using ServiceApi.Live.LiveEvent;
+using static ServiceApi.Live.LiveEvent;
 using Stylet;
 
 namespace ServiceImpl.Room.Basic.Chair.RoomPush

@@ -1,5 +1,5 @@
 using Pb;
-using ServiceApi.Live.LiveEvent;
+using static ServiceApi.Live.LiveEvent;
 using ServiceApi.Effect.EffectEvent;
 
 namespace ServiceImpl.Room.Basic.Chair.RoomPush
