@@ -1,9 +1,11 @@
 // Stand-in for CefSharp's WPF browser control (a renderer, not rebuilt): it draws nothing and runs no
-// script. Setting Address "loads" it: LoadingStateChanged is raised with IsLoading true, then false.
+// script. Setting Address "loads" it: as a real page loads after its control is shown, LoadingStateChanged
+// is raised later on the control's thread, with IsLoading true, then false.
 using System;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Threading;
 
 namespace CefSharp.Wpf {
     public class ChromiumWebBrowser : Control, IDisposable {
@@ -30,8 +32,10 @@ namespace CefSharp.Wpf {
                 Address = url;
                 return;
             }
-            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(true));
-            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(false));
+            Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new Action(() => {
+                LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(true));
+                LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(false));
+            }));
         }
 
         /// <summary>No script engine here: the response tells so.</summary>
