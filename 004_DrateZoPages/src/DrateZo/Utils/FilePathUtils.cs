@@ -1,0 +1,21 @@
+using Microsoft.Win32;
+
+namespace DrateZo.Utils
+{
+    /// <summary>
+    /// File choosers of the pages.
+    /// </summary>
+    public static class FilePathUtils
+    {
+        private const string PIC_FILTER = "图片|*.jpg;*.jpeg;*.png;*.bmp;*.gif";
+
+        /// <summary>
+        /// Asks for one picture; null when the user cancels.
+        /// </summary>
+        public static string selectPic()
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = PIC_FILTER, Multiselect = false };
+            return dialog.ShowDialog() == true ? dialog.FileName : null;
+        }
+    }
+}
