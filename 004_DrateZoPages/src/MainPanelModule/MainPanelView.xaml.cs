@@ -1,16 +1,9 @@
 using LibCore;
-using DrateZo.LangRes;
 using DrateZo.Pages.BaseModule.NotifyIc;
 using DrateZo.Pages.BaseModule.Widget;
-using DrateZo.Pages.SettingModule;
-using DrateZo.Pages.Web;
-using DrateZo.Setting;
-using DrateZo.Tools;
 using DrateZo.Utils;
-using ServiceApi.Chat.bean;
 using ServiceApi.Hall;
 using ServiceApi.Hall.bean;
-using ServiceApi.SkinManage;
 using ServiceApi.User;
 using System;
 using System.Collections.ObjectModel;

@@ -754,7 +754,7 @@ namespace DrateZo.Pages.MainPanelModule
             this.InitUserData();
             this.InitData();
 
-            Emoji.InitEmojiMap();
+            RoomModule.Emoji.EmojiData.Instance.LoadConfig();
 
             MainTabItemList = SC.Get<IHallService>().getRoomSession().getHallTabItem();
 
@@ -1241,7 +1241,7 @@ namespace DrateZo.Pages.MainPanelModule
         public void Testbtn()
         {
             BillRecordViewModel viewModel = new BillRecordViewModel();
-            viewModel.setListData(BillHistory.Forward);
+            viewModel.setListData(BillHistory.BhAccept);
             BaseModule.BaseMgr.WindowManager.ShowWindow(viewModel);
 
         }

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using LibCore;
 using LibCore.Service;
 using DrateZo.Pages.BaseModule.Widget;
-using DrateZo.Setting;
-using DrateZo.Tools;
 using DrateZo.Utils;
 using Newtonsoft.Json;
 using ServiceApi.Hall;

@@ -25,7 +25,7 @@ namespace DrateZo.Pages.MainPanelModule.RadioFriend
     /// The one radio-friend window: the radio-friend feed with its gifts and the send box, and the
     /// ranking, week-star and find pages. Callers pick the tab with setIndex before showing it.
     /// </summary>
-    public class RadioFriendViewModel : CommonFenlemexViewModel
+    internal class RadioFriendViewModel : CommonFenlemexViewModel
     {
         public static RadioFriendViewModel getInstance()
         {

@@ -1,20 +1,12 @@
-using DrateZo.Pages.LoginModule;
-using DrateZo.Pages.MainPanelModule.ViewModel;
 using DrateZo.Pages.UserModule;
 using DrateZo.Utils;
 using ServiceApi.User;
 using System.Windows;
 using System.Windows.Controls;
 using LibCore.Service;
-using DrateZo.Pages.UpdateModule;
-using DrateZo.Setting;
-using DrateZo.Pages.Web;
-using DrateZo.Pages.XuQiuModule;
 using ServiceApi.Hall;
 using ServiceApi;
-using DrateZo.Pages.SettingModule;
 using LibCore;
-using DrateZo.Pages.MainPanelModule.RankinList;
 using DrateZo.Pages.BaseModule.NotifyIc;
 using System.Windows.Media.Animation;
 using System.Web;
@@ -22,11 +14,6 @@ using System.Web;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using DrateZo.LangRes;
-using DrateZo.Tools;
-using ServiceApi.Chat.bean;
-using ServiceApi.SkinManage;
-using ServiceApi.XuQiu;
 
 namespace DrateZo.Pages.MainPanelModule.View
 {
