@@ -154,6 +154,17 @@ namespace DrateZo.Tests
             Assert.Equal(new long[] { 7, 88 }, found.Select(r => r.RoomID2));
             Assert.Equal("se", hall.getRoomSession().getSearchID());
 
+            // pushed results join the list only for the current keyword
+            Protocol.PushMessageRegister.Init();
+            foreach (var (key, id) in new[] { ("old", 5L), ("se", 9L) })
+            {
+                var more = new SearchPlayers { KeyWord = key };
+                more.List.Add(new SearchPlayerEntry { Id = id, Nickname = "p" + id });
+                StandInBackend.Push(0, new ServerPush { CmdId = 500013, Body = more.ToByteString() }.ToByteArray());
+            }
+            for (int i = 0; i < 100 && found.Count < 3; i++) await Task.Delay(20);
+            Assert.Equal(new long[] { 7, 8, 9 }, found.Select(r => r.RoomID));
+
             Serve(input => null);
             await hall.GetSearchPlayers("other");
             Assert.Empty(hall.getRoomSession().getHallSearchList());
