@@ -25,14 +25,14 @@ namespace DrateZo.Tests
         {
             MarsService.Init();
             ServiceCenter.Instance.Init(false);
-            ServiceCenter.Instance.RegisterService(typeof(IHallService), "ServiceImpl.Hall.HallService");
-            ServiceCenter.Instance.RegisterService(typeof(IRadioFriendService), "ServiceImpl.Hall.RadioFriendService");
-            ServiceCenter.Instance.RegisterService(typeof(ILuckyDrawService), "ServiceImpl.LuckyDraw.LuckyDrawService");
+            new CoreLoader().RegisterService();
         }
 
+        /// <summary>Stops this test's services, so that they observe no later pushes.</summary>
         public void Dispose()
         {
             StandInBackend.Handler = null;
+            ServiceCenter.Instance.DeInit();
         }
 
         /// <summary>Answers each call with what answer gives for its function name; null is a network error.</summary>
