@@ -16,7 +16,7 @@ namespace ServiceApi.Bill.bean
         private bool showCKicon;
         private Visibility isOne;
 
-        public int Id { get; set; }
+        public int ID { get; set; }
         public string Name { get; set; }
         public int Gift_id { get; set; }
         public int Gift_num { get; set; }
@@ -24,6 +24,8 @@ namespace ServiceApi.Bill.bean
         public string Unit_name { get; set; }
         /// <summary>Price of one gift Gift_id (0 while the gift is unknown).</summary>
         public int Giftprice { get; set; }
+        /// <summary>The same price, under the name the order form reads first.</summary>
+        public int Price => Giftprice;
         public string Text_uncheck_color { get; set; }
         public string Text_checked_color { get; set; }
         public string Border_uncheck_color { get; set; }
@@ -43,7 +45,7 @@ namespace ServiceApi.Bill.bean
             {
                 return;
             }
-            Id = conf.Id;
+            ID = conf.Id;
             Name = conf.Name;
             Gift_id = conf.GiftId;
             Gift_num = conf.GiftNum;
