@@ -1,17 +1,14 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Threading;
+using Stylet;
 
 /// <summary>
-/// ObservableCollection that services fill from their own threads while views bind to it. Change
-/// notices are raised on the synchronization context the collection was created on (the UI
-/// thread when created there); where there is none, or when already on it, they are raised inline.
+/// ObservableCollection that services fill from their own threads while views bind to it: change
+/// notices are raised on the UI thread (inline where there is no UI dispatcher).
 /// </summary>
 public class AsyncObservableCollection<T> : System.Collections.ObjectModel.ObservableCollection<T>, IObservableCollection<T>
 {
-    private readonly SynchronizationContext context = SynchronizationContext.Current;
-
     public AsyncObservableCollection()
     {
     }
@@ -38,26 +35,12 @@ public class AsyncObservableCollection<T> : System.Collections.ObjectModel.Obser
 
     protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
     {
-        if (context == null || SynchronizationContext.Current == context)
-        {
-            base.OnCollectionChanged(e);
-        }
-        else
-        {
-            // Send, not Post: the view sees each change before the next one is made.
-            context.Send(_ => base.OnCollectionChanged(e), null);
-        }
+        // Sync, so the view sees each change before the next one is made.
+        Execute.OnUIThreadSync(() => base.OnCollectionChanged(e));
     }
 
     protected override void OnPropertyChanged(PropertyChangedEventArgs e)
     {
-        if (context == null || SynchronizationContext.Current == context)
-        {
-            base.OnPropertyChanged(e);
-        }
-        else
-        {
-            context.Send(_ => base.OnPropertyChanged(e), null);
-        }
+        Execute.OnUIThreadSync(() => base.OnPropertyChanged(e));
     }
 }

@@ -43,7 +43,7 @@ namespace ServiceApi.User.Bean
         public const int FLAG_FIRST_CHARGE = (int)PlayerFlags.PfChargeFirst;
         public const int HighQPlayer = (int)PlayerFlags.PfHighQuality;
         public const int PlayerSinger = (int)PlayerFlags.PfSinger;
-        /// <summary>Mask (not a bit number) of the greeting flag, for testing Flag with &amp;.</summary>
+        /// <summary>Mask (not an index) of the greet bit: the settings window's third-party tab.</summary>
         public const long TripartiteChatEnable = 1L << (int)PlayerFlags.PfGreet;
     }
 
