@@ -3,13 +3,16 @@ using System.Windows;
 namespace DrateZo
 {
     /// <summary>
-    /// The program. AppBootstrapper starts it when the App starts and stops it when it exits.
+    /// The program. AppBootstrapper (AppBootstrapper.cs) starts it when the App starts and stops it
+    /// when it exits.
     /// </summary>
     public partial class App : Application
     {
         public App()
         {
-            new AppBootstrapper().Setup(this);
+            SetupBootstrapper();
         }
+
+        partial void SetupBootstrapper();
     }
 }

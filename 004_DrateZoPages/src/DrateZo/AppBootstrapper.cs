@@ -7,6 +7,14 @@ using Stylet;
 
 namespace DrateZo
 {
+    public partial class App
+    {
+        partial void SetupBootstrapper()
+        {
+            new AppBootstrapper().Setup(this);
+        }
+    }
+
     /// <summary>
     /// Starts the core with the program's config provider and loader, then opens the login window.
     /// On exit it reports the app stop and stops the core.
