@@ -600,7 +600,7 @@ namespace DrateZo.Pages.UserModule
                 SwitchToStartLogin();
                 // Only the timeout message is replaced; other error messages are shown as
                 // received.
-                if (error.ErrorType == ErrorType.TIMEOUT)
+                if (error.ErrorCode == NetworkError.ERROR_CODE_TIMEOUT)
                 {
                     error.ErrorMsg = "网络超时，请检查网络。";
                 }                
