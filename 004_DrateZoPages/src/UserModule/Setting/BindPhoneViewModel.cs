@@ -13,7 +13,7 @@ namespace DrateZo.Pages.UserModule.Setting
     /// Bound phone of the personal settings tab: shows the phone bound to the master and opens
     /// the bind page, or the change page once a phone is bound.
     /// </summary>
-    class BindPhoneViewModel : Screen, IHandle<EventUser.PhoneChange>
+    public class BindPhoneViewModel : Screen, IHandle<EventUser.PhoneChange>
     {
         public BindPhoneViewModel()
         {

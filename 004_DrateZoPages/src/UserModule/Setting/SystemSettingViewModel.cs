@@ -9,7 +9,7 @@ namespace DrateZo.Pages.UserModule.Setting
     /// System settings page: start with Windows (written to the Run key when the settings window
     /// closes) and auto-login of the current account.
     /// </summary>
-    class SystemSettingViewModel : Screen
+    public class SystemSettingViewModel : Screen
     {
         public bool IsStartedPowerOn
         {

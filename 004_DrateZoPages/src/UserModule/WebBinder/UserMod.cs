@@ -11,7 +11,7 @@ namespace DrateZo.Pages.UserModule.WebBinder
     /// The user calls that the web pages (third-party login, bind phone, certification) make into
     /// the client, registered with BindObjManager by UserModule.OnStart.
     /// </summary>
-    class UserMod : IBindObj
+    public class UserMod : IBindObj
     {
         public string GetName()
         {

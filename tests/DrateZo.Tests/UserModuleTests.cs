@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
+using DrateZo.Pages.RoomModule;
+using DrateZo.Pages.RoomModule.Talk;
+using DrateZo.Pages.UserModule;
+using DrateZo.Pages.UserModule.HomePage;
+using DrateZo.Pages.UserModule.Setting;
+using DrateZo.Pages.UserModule.Utils;
+using DrateZo.Pages.UserModule.WebBinder;
+using Google.Protobuf;
+using LibCore;
+using LibCore.Network;
+using LibCore.Service;
+using mars;
+using Pb;
+using ServiceApi.User;
+using ServiceApi.User.Bean;
+using ServiceApi.User.Event;
+using ServiceApi.Utils;
+using ServiceImpl.User;
+using ServiceImpl.User.basicMgr;
+using Stylet;
+using Xunit;
+
+namespace DrateZo.Tests
+{
+    /// <summary>
+    /// The jobs of the login, settings and profile windows, through their view models where those
+    /// hold no WPF type, else through the services they call. The short link is a local HTTP
+    /// server, the long link the Mars stand-in's backend.
+    /// </summary>
+    public class UserModuleTests
+    {
+        const string LOGIN_CGI = "/servlet/user/id-login.go";
+
+        static UserModuleTests()
+        {
+            MarsService.Init();
+            if (CoreValue.Instance.EventAggregator == null)
+            {
+                CoreValue.Instance.EventAggregator = new EventAggregator();
+            }
+        }
+
+        /// <summary>
+        /// While run runs, answers the short-link requests to cgi with the JSON (keeping their
+        /// bodies) and any other with an empty reply.
+        /// </summary>
+        static async Task<T> WithShortLink<T>(string cgi, string json, Func<Task<T>> run, List<byte[]> bodies = null)
+        {
+            int port = 20000 + Environment.ProcessId % 20000;
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            NetworkConfigure.ShortPort = (ushort)port;
+            _ = Task.Run(async () =>
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = await listener.GetContextAsync(); } catch (Exception) { return; }
+                    bool mine = ctx.Request.Url.AbsolutePath == cgi;
+                    var body = new MemoryStream();
+                    ctx.Request.InputStream.CopyTo(body);
+                    if (mine) bodies?.Add(body.ToArray());
+                    byte[] answer = Encoding.UTF8.GetBytes(mine ? json : "");
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try { return await run(); }
+            finally { listener.Close(); }
+        }
+
+        /// <summary>Long-link backend: player 10086 (short id 86) and a refused SetUserInfo when asked.</summary>
+        static TaskAnswer Backend(TaskRuntime task, byte[] request)
+        {
+            RPCInput input = RPCInput.Parser.ParseFrom(request);
+            var player = new Player { Id = 10086, Id2 = 86, Nickname = "小明", Icon = "i/1.png" };
+            IMessage rsp = null;
+            switch (input.Func)
+            {
+                case "Login": rsp = new LoginRes { AccountId = 10086 }; break;
+                case "GetPlayer": rsp = new PlayerRes { Player = player }; break;
+                case "GetMoney": rsp = new AssetsMoneyRes { Money = new AssetsMoney() }; break;
+                case "SetUserInfo":
+                    if (UserInfoReq.Parser.ParseFrom(input.Req).Nickname == "taken")
+                        return TaskAnswer.Ok(new RPCOutput { Ret = 33001, Desc = "昵称已存在" }.ToByteArray());
+                    break;
+            }
+            var output = new RPCOutput();
+            if (rsp != null) output.Rsp = rsp.ToByteString();
+            return TaskAnswer.Ok(output.ToByteArray());
+        }
+
+        static (UserSession, AccountManager, LoginManager) NewUser()
+        {
+            var session = new UserSession();
+            var accounts = new AccountManager(session);
+            return (session, accounts, new LoginManager(session, accounts));
+        }
+
+        /// <summary>The program's user service, started the way the service center starts it.</summary>
+        static IUserService Users()
+        {
+            Directory.CreateDirectory(CoreValue.Instance.AppLogPath);
+            IUserService users = null;
+            try { users = SC.Get<IUserService>(); } catch (NullReferenceException) { ServiceCenter.Instance.Init(false); }
+            if (users == null)
+            {
+                ServiceCenter.Instance.RegisterService(typeof(IUserService), "ServiceImpl.User.UserService");
+                users = SC.Get<IUserService>();
+            }
+            return users;
+        }
+
+        /// <summary>
+        /// Synchronous, so that logout runs on the thread that logged in (the UI thread in the
+        /// program), which holds the one-login-per-account mutex.
+        /// </summary>
+        [Fact]
+        public void Login_OpensSessionRemembersAccount_LogoutEndsIt()
+        {
+            Users();
+            var (session, _, login) = NewUser();
+            MarsService.IsLoginAuthed = false;
+            StandInBackend.Handler = Backend;
+            try
+            {
+                Assert.Null(WithShortLink(LOGIN_CGI, "{\"code\":0,\"key\":\"k1\"}", () => login.requestToken(1, "10086", "pw", true, true)).Result);
+                Assert.Equal("小明", session.GetMasterProfile().Name);
+                Assert.Equal("k1", session.getToken());
+
+                // Remembered with its password and auto-login: the next start's login form reads them.
+                var (next, nextAccounts, _) = NewUser();
+                nextAccounts.InitAccountDic();
+                Assert.Equal("pw", next.GetAccountDic()["10086"].Password);
+                Assert.True(next.GetAccountDic()["10086"].IsAutoLogin);
+
+                login.Logout();
+                Assert.Equal("", session.getToken());
+                Assert.Equal(0, session.GetMasterProfile().Id);
+            }
+            finally
+            {
+                StandInBackend.Handler = null;
+                MarsService.IsLoginAuthed = false;
+            }
+        }
+
+        [Fact]
+        public async Task Login_WrongPassword_GivesTheReasonAndSavesNothing()
+        {
+            var (session, _, login) = NewUser();
+            NetworkError error = await WithShortLink(LOGIN_CGI, "{\"code\":1,\"key\":\"\"}", () => login.requestToken(1, "20001", "bad", true, false));
+            Assert.Contains("密码错误", error.ErrorMsg);
+            Assert.False(session.GetAccountDic().ContainsKey("20001"));
+            Assert.Equal("", CoreValue.Instance.UserID);
+        }
+
+        [Fact]
+        public void RememberedAccounts_LastLoginFirst_ThirdPartyKeptOnlyThisRun()
+        {
+            var (session, accounts, _) = NewUser();
+            accounts.AddAccount(new AccountBean { AccountId = "1", LoginType = 1, LastLoginTime = 100 });
+            accounts.AddAccount(new AccountBean { AccountId = "2", LoginType = 1, LastLoginTime = 300 });
+            accounts.AddAccount(new AccountBean { AccountId = "3", LoginType = 3, LastLoginTime = 200 });
+            var list = new List<AccountBean>(session.GetAccountDic().Values);
+            list.Sort(new ComparAccount());
+            Assert.Equal(new[] { "2", "3", "1" }, list.ConvertAll(a => a.AccountId));
+
+            var (next, nextAccounts, _) = NewUser();
+            nextAccounts.InitAccountDic();
+            Assert.False(next.GetAccountDic().ContainsKey("3"));
+        }
+
+        class ThirdPartListener : IHandle<EventUser.LoginFromThirdPart>
+        {
+            public EventUser.LoginFromThirdPart Got;
+            public void Handle(EventUser.LoginFromThirdPart message) { Got = message; }
+        }
+
+        [Fact]
+        public void ThirdPartyLogin_PageHandsItsTokenToTheLoginWindow()
+        {
+            var listener = new ThirdPartListener();
+            EventBus.Subscribe(listener);
+            new UserMod().LoginFromThirdPart("wx-token", true);
+            EventBus.UnSubscribe(listener);
+            Assert.Equal("wx-token", listener.Got.Token);
+            Assert.True(listener.Got.IsNew);
+        }
+
+        [Fact]
+        public void SystemSettings_AutoLoginTurnsOffButNotOn_StartupIsPerMachine()
+        {
+            IUserService users = Users();
+            users.getUserSession().GetMasterProfile().Id = 777;
+            users.getAccountManager().AddAccount(new AccountBean { AccountId = "777", LoginType = 1, IsAutoLogin = true });
+            var page = new SystemSettingViewModel();
+            Assert.True(page.IsAutoLogin);
+            page.IsAutoLogin = false;
+            page.IsAutoLogin = true;
+            Assert.False(users.getUserSession().GetAccountDic()["777"].IsAutoLogin);
+
+            // Start with Windows is kept in the core settings, which a user's own settings don't hide.
+            CoreValue.Instance.UserID = "777";
+            page.IsStartedPowerOn = true;
+            CoreValue.Instance.UserID = "";
+            Assert.True(new SystemSettingViewModel().IsStartedPowerOn);
+            page.IsStartedPowerOn = false;
+        }
+
+        [Fact]
+        public async Task Profile_CardsShowThePlayer_EditsKeptOnlyWhenAccepted()
+        {
+            IUserService users = Users();
+            StandInBackend.Handler = Backend;
+            try
+            {
+                var card = new VisitingCardViewModel();
+                await card.Load(10086);
+                Assert.Equal("小明的个人名片", card.Title);
+                Assert.Equal("86", card.IdTxt);
+
+                var home = new HomePageViewModel(10086);
+                await home.LoadUser();
+                Assert.Equal("此人很懒，什么都没留下。", home.Mind);
+
+                MasterProfile master = users.getUserSession().GetMasterProfile();
+                Assert.Null(await users.getProfileManager().modifyNickname("小红"));
+                Assert.NotNull(await users.getProfileManager().modifyNickname("taken"));
+                Assert.Equal("小红", master.Name);
+            }
+            finally
+            {
+                StandInBackend.Handler = null;
+            }
+        }
+
+        [Fact]
+        public async Task HeadPortrait_UploadsTheFileAndTakesTheNewIcon()
+        {
+            IUserService users = Users();
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+            var bodies = new List<byte[]>();
+            NetworkError error = await WithShortLink("/res/uploading", "{\"code\":0,\"icon\":\"h/2.png\"}",
+                () => users.getProfileManager().ModifyMasterIcon(file), bodies);
+            Assert.Null(error);
+            Assert.Equal("h/2.png", users.getUserSession().GetMasterProfile().Icon);
+            Assert.Contains(bodies, b => b.Length == 3 && b[2] == 3);
+        }
+
+        [Fact]
+        public void BindPhone_ButtonFollowsTheBoundPhone()
+        {
+            MasterProfile master = Users().getUserSession().GetMasterProfile();
+            master.BindPhoneInfo = null;
+            var page = new BindPhoneViewModel();
+            Assert.Equal("绑定手机", page.ButtonText);
+            master.BindPhoneInfo = new BindPhoneInfo { Phone = "13800000000" };
+            Assert.Equal("更换手机", page.ButtonText);
+        }
+
+        [Fact]
+        public void BigPicture_OneWindowPerSource_LevelBadges()
+        {
+            var pic = new BigPicViewModel(PicType.RoomPublicScreen);
+            pic.SetBigPicUrl("http://127.0.0.1/a.png");
+            Assert.Equal(WindowData.GetBigPicWindowSymbol(1), pic.WindowSymbol);
+            Assert.NotEqual(pic.WindowSymbol, new BigPicViewModel(PicType.VelveVik).WindowSymbol);
+            Assert.Equal("http://127.0.0.1/a.png", pic.BigPicUrl);
+
+            LevelData.Init();
+            Assert.EndsWith("Wealth/Wealth12.png", LevelData.WealthIcon(12));
+            Assert.EndsWith("Charm/Charm0.png", LevelData.CharmIcon(-1));
+        }
+    }
+}
