@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Google.Protobuf;
+using LibCore;
+using LibCore.Network;
+using LibCore.Service;
+using mars;
+using Pb;
+using ServiceApi.Gift;
+using ServiceApi.Hall;
+using ServiceApi.IM;
+using ServiceApi.IM.bean;
+using ServiceApi.Room;
+using ServiceApi.Room.Bean;
+using ServiceApi.User;
+using Xunit;
+
+namespace DrateZo.Tests
+{
+    /// <summary>
+    /// The services of ServiceImpl as the program's service map loads them; the backend is the
+    /// Mars stand-in's handler and, for the calls that go over HTTP, a listener on this machine.
+    /// </summary>
+    public class ServiceImplTests
+    {
+        /// <summary>ServiceApi interface to ServiceImpl class, as the program's register maps them.</summary>
+        internal static readonly Dictionary<Type, string> ServiceMap = new Dictionary<Type, string>
+        {
+            { typeof(IUserService), "ServiceImpl.User.UserService" },
+            { typeof(IIMService), "ServiceImpl.IM.IMService" },
+            { typeof(ServiceApi.Utils.IFenlemexWindowManager), "ServiceImpl.FenlemexWindowManager" },
+            { typeof(IRoomService), "ServiceImpl.Room.RoomService" },
+            { typeof(IGiftService), "ServiceImpl.Gift.GiftService" },
+            { typeof(ServiceApi.Bill.IBillOrderService), "ServiceImpl.Bill.BillOrderService" },
+            { typeof(IHallService), "ServiceImpl.Hall.HallService" },
+            { typeof(ServiceApi.Live.ILiveService), "ServiceImpl.Live.LiveSvr" },
+            { typeof(IRadioFriendService), "ServiceImpl.Hall.RadioFriendService" },
+            { typeof(ServiceApi.Intimate.IIntiFriendService), "ServiceImpl.Intimate.IntiFriendService" },
+            { typeof(ServiceApi.Egg.IEggService), "ServiceImpl.Egg.EggService" },
+            { typeof(ServiceApi.Bag.IBagService), "ServiceImpl.Bag.BagService" },
+            { typeof(ServiceApi.FileUpload.IFileUploadService), "ServiceImpl.FileUpload.FileUploadService" },
+            { typeof(ServiceApi.Store.IStoreService), "ServiceImpl.Store.StoreService" },
+            { typeof(ServiceApi.Report.IReportService), "ServiceImpl.Report.ReportService" },
+            { typeof(ServiceApi.App.IAppService), "ServiceImpl.App.AppService" },
+            { typeof(ServiceApi.App.IAppEventReporterService), "ServiceImpl.App.AppEventReporter_Hiido" },
+            { typeof(ServiceApi.App.IAppUpgrade), "ServiceImpl.App.AppUpgradeService" },
+            { typeof(ServiceApi.Effect.IEffectService), "ServiceImpl.Effect.EffectService" },
+            { typeof(ServiceApi.LuckyDraw.ILuckyDrawService), "ServiceImpl.LuckyDraw.LuckyDrawService" },
+        };
+
+        class Register : AbsServiceRegister
+        {
+            public override Dictionary<Type, string> getServicesMap() { return ServiceMap; }
+            public override Dictionary<Type, string> getTestServicesMap() { return null; }
+            public override void onRegisterSuccess(Type iService) { }
+            public override void onRegisterFail(Type iService) { }
+        }
+
+        /// <summary>Backend answers by function name: the response, or an RPCOutput carrying an error.</summary>
+        static readonly Dictionary<string, Func<RPCInput, IMessage>> Answers = new Dictionary<string, Func<RPCInput, IMessage>>();
+        static readonly Dictionary<string, string> JsonAnswers = new Dictionary<string, string>();
+
+        static ServiceImplTests()
+        {
+            if (CoreValue.Instance.EventAggregator == null)
+            {
+                CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
+            }
+            MarsService.Init();
+            NetworkConfigure.ShortPort = StartHttp();
+            ServiceCenter.Instance.Init(false);
+            ServiceCenter.Instance.RegisterService(new Register());
+            ServiceCenter.Instance.startService(typeof(ServiceApi.App.IAppService));
+        }
+
+        static ushort StartHttp()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    var ctx = http.GetContext();
+                    var body = new MemoryStream();
+                    ctx.Request.InputStream.CopyTo(body);
+                    byte[] reply = ctx.Request.Url.AbsolutePath == "/proxymsg"
+                        ? Reply(body.ToArray())
+                        : Encoding.UTF8.GetBytes(JsonAnswers.TryGetValue(ctx.Request.Url.AbsolutePath, out var json) ? json : "{}");
+                    ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            return (ushort)port;
+        }
+
+        static byte[] Reply(byte[] request)
+        {
+            var input = RPCInput.Parser.ParseFrom(request);
+            IMessage answer = Answers.TryGetValue(input.Func, out var f) ? f(input) : new RPCOutput { Ret = 404, Desc = input.Func };
+            return (answer as RPCOutput ?? new RPCOutput { Rsp = answer.ToByteString() }).ToByteArray();
+        }
+
+        static void Answer<TReq>(string func, Func<TReq, IMessage> f) where TReq : IMessage<TReq>, new()
+        {
+            Answers[func] = input => f(new MessageParser<TReq>(() => new TReq()).ParseFrom(input.Req));
+        }
+
+        static async Task<T> Backend<T>(Func<Task<T>> run)
+        {
+            StandInBackend.Handler = (task, request) => TaskAnswer.Ok(Reply(request));
+            try
+            {
+                return await run();
+            }
+            finally
+            {
+                StandInBackend.Handler = null;
+            }
+        }
+
+        [Fact]
+        public void EveryMappedServiceResolvesThroughSC()
+        {
+            // The window manager's class holds WPF types, so it loads only where WPF runs.
+            foreach (var entry in ServiceMap.Where(e => e.Key != typeof(ServiceApi.Utils.IFenlemexWindowManager)))
+            {
+                var service = typeof(SC).GetMethod("Get").MakeGenericMethod(entry.Key).Invoke(null, null);
+                Assert.Equal(entry.Value, service?.GetType().FullName);
+            }
+        }
+
+        [Fact]
+        public async Task UserService_LoginFailsOnBadPassword_SucceedsIntoTheMasterProfile()
+        {
+            var login = SC.Get<IUserService>().getLoginManager();
+            JsonAnswers["/servlet/user/id-login.go"] = "{\"code\":1}";
+            var bad = await Backend(() => login.requestToken(1, "5001", "wrong", false, false));
+            Assert.Equal(-1, bad.ErrorCode);
+            Assert.False(SC.Get<IUserService>().isLogined());
+
+            JsonAnswers["/servlet/user/id-login.go"] = "{\"code\":0,\"key\":\"tk\"}";
+            Answer<LoginReq>("Login", req => new LoginRes { AccountId = req.Key == "tk" ? 5002 : 0 });
+            Answer<PlayerReq>("GetPlayer", req => new PlayerRes { Player = new Player { Id = req.Id, Nickname = "Ann" } });
+            Answer<ShowBindPhoneIdsReq>("ShowBindPhoneIds", req => new ShowBindPhoneIdsRes());
+            var ok = await Backend(() => login.requestToken(1, "5002", "right", false, false));
+            Assert.Null(ok);
+            Assert.True(SC.Get<IUserService>().isLogined());
+            Assert.Equal("Ann", SC.Get<IUserService>().getUserSession().GetMasterProfile().Name);
+            Assert.Equal(5002, SC.Get<IUserService>().getUserSession().GetMasterProfile().Id);
+        }
+
+        [Fact]
+        public async Task RoomService_EnterRoomFillsTheRoomSession_FailureLeavesItOut()
+        {
+            var room = SC.Get<IRoomService>();
+            var ticket = new RoomTicket();
+            ticket.setRoomId(88);
+            Answers["EnterRoom"] = input => new RPCOutput { Ret = 34004, Desc = "black" };
+            var refused = await Backend(() => room.GetRoomBaseMgr().EnterRoom(ticket));
+            Assert.Equal(34004, refused.ErrorCode);
+            Assert.False(room.GetRoomSession().isEnterRoom());
+
+            Answer<EnterRoomReq>("EnterRoom", req => new EnterRoomRes
+            {
+                RoomId = req.RoomId, Name = "Hall", AdminType = RoomAdminType.RatOwner,
+                Master = new Pb.ScenePlayer { Id = 7, Name = "Owner", Id2 = 0 },
+            });
+            Assert.Null(await Backend(() => room.GetRoomBaseMgr().EnterRoom(ticket)));
+            var info = room.GetRoomSession().GetRoomBaseInfo();
+            Assert.True(room.GetRoomSession().isEnterRoom());
+            Assert.Equal("Hall", info.RoomName);
+            Assert.Equal(88, info.ShowId);
+            Assert.Equal(7, room.GetRoomSession().GetRoomOwnerInfo().ShowId);
+            Assert.True(room.GetRoomSession().GetMasterInfo().IsRoomOwner);
+        }
+
+        [Fact]
+        public async Task GiftService_SendsTheGiftToTheReceiver()
+        {
+            GiftPresentReq seen = null;
+            Answer<GiftPresentReq>("Present", req => { seen = req; return new GiftPresentRes(); });
+            Assert.Null(await Backend(() => SC.Get<IGiftService>().SendGift(42, 3, 2, "")));
+            Assert.Equal(42, seen.ToId);
+            Assert.Equal(3u, seen.GiftEntry);
+            Assert.Equal(2u, seen.GiftNum);
+            var none = await SC.Get<IGiftService>().SendBatchGift(new List<long>(), 3, 1, "");
+            Assert.Equal(ErrorType.Request, none.ErrorType);
+        }
+
+        [Fact]
+        public async Task HallService_LoadsTheFirstThreeTabs()
+        {
+            var hall = (ServiceImpl.Hall.HallService)SC.Get<IHallService>();
+            var res = new NavigationBarV2Res();
+            foreach (var name in new[] { "Home", "Rank", "Team", "More" })
+            {
+                res.Tabs.Add(new NavigationTab { Name = name, Index = res.Tabs.Count + 1 });
+            }
+            Answer<NavigationBarV2Req>("NavigationBarV2", req => res);
+            hall.getRoomSession().ClearHallTabItem();
+            await Backend(() => hall.GetNavigationBar().ContinueWith(t => 0));
+            Assert.Equal(new[] { "Home", "Rank", "Team" }, hall.getRoomSession().getHallTabItem().Select(t => t.TabName));
+            Assert.Equal(2, hall.getTabIndex(3));
+        }
+
+        [Fact]
+        public async Task FriendShip_LoadsFriendsAndFollowsOnlinePushes()
+        {
+            var im = SC.Get<IIMService>();
+            Answer<FriendListReq>("FriendList", req => new FriendListRes
+            {
+                List = { new Friender { Id = 11, Name = "Bob", Type = (int)req.Type, Online = false } },
+            });
+            var friends = (ServiceImpl.IM.BaseMgr.FriendShipService)im.GetFriendShipService();
+            await Backend(async () => { friends.getFriendListFromServer(FriendType.FtFriend); await Task.Delay(500); return 0; });
+            Assert.True(im.getIMSession().isFriend(11));
+            Assert.False(im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
+
+            var online = new ServerPush { CmdId = 200104, Body = new Friender { Id = 11, Online = true, Name = "Bob" }.ToByteString() };
+            StandInBackend.Push(0, online.ToByteArray());
+            await Task.Delay(500);
+            Assert.True(im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
+        }
+
+        [Fact]
+        public async Task SendMsg_PutsTheTextAtTheTopOfItsConversation_ReceivedTextCountsUnread()
+        {
+            var im = SC.Get<IIMService>();
+            var conv = im.GetTIMService().GetConversation(new FriendItem { Id = 21, Name = "Cat" });
+            im.GetSendMsgService().SendTextMessage(conv, "hello");
+            Assert.Equal("hello", conv.LastMsg);
+            Assert.Equal("hello", conv.RecordMsgLst[0].Content);
+            Assert.Same(conv, im.getIMSession().getConvMsgRecordList()[0]);
+
+            ((ServiceImpl.IM.BaseMgr.TIMService)im.GetTIMService()).initSDK(20);
+            int unread = im.getIMSession().UnKnowMsg().ConvUnRead;
+            LibIMSDK.IMSDKComponent._RecvNewMsgCallbackWrap("[{\"message_conv_id\":\"21\",\"message_sender\":\"21\",\"message_client_time\":" +
+                DateTimeOffset.Now.ToUnixTimeSeconds() + ",\"message_elem_array\":[{\"text_elem_content\":\"hi back\"}]}]");
+            await Task.Delay(300);
+            Assert.Equal("hi back", conv.LastMsg);
+            Assert.Equal(1, conv.conv_unread_num);
+            Assert.Equal(unread + 1, im.getIMSession().UnKnowMsg().ConvUnRead);
+        }
+    }
+}
