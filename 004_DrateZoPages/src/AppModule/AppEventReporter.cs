@@ -19,7 +19,7 @@ namespace DrateZo.Pages.AppModule
 
             _browserModel.PageLoadingStateChanged += OnWebPageLoadingStateChanged;
 
-            _reporterSvc = Service.SC.Get<IAppEventReporterService>();
+            _reporterSvc = LibCore.Service.SC.Get<IAppEventReporterService>();
             // Without the service, only page events are reported; login and logout go nowhere.
             if (_reporterSvc != null) {
                 _reporterSvc.ReportChannelName(CoreValue.Instance.ChannelName);
@@ -46,6 +46,13 @@ namespace DrateZo.Pages.AppModule
         async void doReport(string category, string action, string label = "") {
             // Callers never wait; the script result is only logged.
             Log.L.info("AppEventReporter " + await _browserModel.ExcuteJscriptAsync("clientEventStat(\"" + category + "\", \"" + action + "\", \"" + label + "\")"));
+        }
+
+        /// <summary>
+        /// Opens the hidden reporting page; each finished load of it reports an app start.
+        /// </summary>
+        public void ShowPage() {
+            WindowMgr.WindowManager.ShowWindow(_browserModel);
         }
 
         public void AppStart() {

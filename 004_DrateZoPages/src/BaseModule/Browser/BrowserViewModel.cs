@@ -3,13 +3,11 @@ using System.Threading.Tasks;
 using System.Windows.Threading;
 using CefSharp;
 using LibCore;
-using LibCore.Utils;
 using LibCoreUtils.Utils;
 using DrateZo.CefBrowser;
 using DrateZo.Pages.BaseModule.Browser.Binder;
 using DrateZo.Utils;
 using Stylet;
-using StyletIoC;
 
 namespace DrateZo.Pages.BaseModule.Browser
 {
