@@ -44,6 +44,7 @@ namespace DrateZo.Tests
             Assert.NotNull(ModuleMgr.Get<AppModule>());
             Assert.NotNull(ModuleMgr.Get<AppEventReporter>());
             Assert.NotNull(ModuleMgr.Get<BagModule>());
+            Assert.NotNull(ModuleMgr.Get<Pages.UserModule.UserModule>());
         }
     }
 }
