@@ -34,7 +34,13 @@ namespace DrateZo.Pages.BaseModule.NotifyIc
 
         private NotifyIconManager()
         {
-            _blinkTimer.Tick += (s, e) => notifyIcon.Icon = notifyIcon.Icon == null ? _icon : null;
+            _blinkTimer.Tick += (s, e) =>
+            {
+                if (notifyIcon != null)
+                {
+                    notifyIcon.Icon = notifyIcon.Icon == null ? _icon : null;
+                }
+            };
         }
 
         public void Init()
