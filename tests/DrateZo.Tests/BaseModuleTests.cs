@@ -25,6 +25,24 @@ namespace DrateZo.Tests
         }
 
         [Fact]
+        public void BrowserPage_TakesItsAddressAsSymbolAndItsStyleFromThePage()
+        {
+            var page = new BrowserViewModel("http://127.0.0.1/pcweb/index.html#/wallet/recharge", "{\"Title\":\"充值\",\"Width\":400,\"CanChangeSize\":true}");
+            Assert.Equal(page.Address, page.WindowSymbol);
+            Assert.Equal("充值", page.webStyle.Title);
+            Assert.Equal(400, page.webStyle.Width);
+            Assert.True(page.webStyle.CanChangeSize);
+            Assert.Null(new BrowserViewModel("http://127.0.0.1/", "").webStyle);
+        }
+
+        [Fact]
+        public void Toast_BlankTextShowsNothing()
+        {
+            Pages.BaseModule.Widget.CustomToast.MzToastViewModel.Show(" \t");
+            Pages.BaseModule.Widget.CustomToast.MzToastViewModel.Show(null);
+        }
+
+        [Fact]
         public void CmdlineArgs_RoomIdIsTheLastValidValue()
         {
             var args = new AppCmdlineArgsMgr(new[] { "app.exe", "-room_id", "12", "-room_id", "x", "-room_id", "34", "-room_id" });
