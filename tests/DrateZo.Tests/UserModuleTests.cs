@@ -76,7 +76,10 @@ namespace DrateZo.Tests
             finally { listener.Close(); }
         }
 
-        /// <summary>Long-link backend: player 10086 (short id 86) and a refused SetUserInfo when asked.</summary>
+        /// <summary>
+        /// Long-link backend: player 10086 (short id 86), nickname changes but "taken"; any other
+        /// call gets no answer (a network error), so other running services stay out of the way.
+        /// </summary>
         static TaskAnswer Backend(TaskRuntime task, byte[] request)
         {
             RPCInput input = RPCInput.Parser.ParseFrom(request);
@@ -91,6 +94,7 @@ namespace DrateZo.Tests
                     if (UserInfoReq.Parser.ParseFrom(input.Req).Nickname == "taken")
                         return TaskAnswer.Ok(new RPCOutput { Ret = 33001, Desc = "昵称已存在" }.ToByteArray());
                     break;
+                default: return null;
             }
             var output = new RPCOutput();
             if (rsp != null) output.Rsp = rsp.ToByteString();
