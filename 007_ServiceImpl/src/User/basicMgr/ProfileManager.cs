@@ -58,6 +58,8 @@ namespace ServiceImpl.User.basicMgr
                     CharmLevel = res.Player.CharmLevel,
                     Exp = res.Player.OnlineExp,
                     CreateAt = res.Player.CreateAt,
+                    Flag = res.Player.Flags,
+                    Flag2 = res.Player.Flags2,
                     Effects = ConvertUtils.GetEffects(res.Effect.ToList())
                 };
             }

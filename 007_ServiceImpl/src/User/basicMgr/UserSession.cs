@@ -89,6 +89,8 @@ namespace ServiceImpl.User.basicMgr
             mData.masterProfile.Sex = player.Sex;
             mData.masterProfile.Id2 = player.Id2;
             mData.masterProfile.Icon = player.Icon;
+            mData.masterProfile.Flag = player.Flags;
+            mData.masterProfile.Flag2 = player.Flags2;
             mData.masterProfile.CreateAt = player.CreateAt;
             mData.masterProfile.Exp = player.OnlineExp;
             // Certification is read straight from player.Flags, since flagInfo is only filled
