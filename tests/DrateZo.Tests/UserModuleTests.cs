@@ -83,7 +83,7 @@ namespace DrateZo.Tests
         static TaskAnswer Backend(TaskRuntime task, byte[] request)
         {
             RPCInput input = RPCInput.Parser.ParseFrom(request);
-            var player = new Player { Id = 10086, Id2 = 86, Nickname = "小明", Icon = "i/1.png" };
+            var player = new Player { Id = 10086, Id2 = 86, Nickname = "小明", Icon = "i/1.png", Flags = 1L << UserFlag.HighQPlayer };
             IMessage rsp = null;
             switch (input.Func)
             {
@@ -230,6 +230,7 @@ namespace DrateZo.Tests
                 await card.Load(10086);
                 Assert.Equal("小明的个人名片", card.Title);
                 Assert.Equal("86", card.IdTxt);
+                Assert.True(new FlagInfo().getFlag(card.User.Flag, UserFlag.HighQPlayer));
 
                 var home = new HomePageViewModel(10086);
                 await home.LoadUser();
