@@ -889,15 +889,16 @@ namespace DrateZo.Pages.UserModule
         /// 响应第三方登录成功
         /// </summary>
         /// <param name="message"></param>
-        public void Handle(EventUser.LoginFromThirdPart message)
+        public async void Handle(EventUser.LoginFromThirdPart message)
         {
             if(null != message)
             {
                 SC.Get<IUserService>().getUserSession().SetIsNew(message.IsNew);
 
-                // Blocks on Result until the bind-phone lookup finishes; an error shows a toast
-                // and stops before the long login starts.
-                NetworkError error = SC.Get<IUserService>().getLoginManager().GetBindPhoneIds(message.Token).Result;
+                // Waits for the bind-phone lookup (awaited: blocking the UI thread on it would
+                // stop its own continuations); an error shows a toast and stops before the long
+                // login starts.
+                NetworkError error = await SC.Get<IUserService>().getLoginManager().GetBindPhoneIds(message.Token);
 
                 if (error != null)
                 {
