@@ -20,7 +20,6 @@ using ServiceApi.Utils;
 using Stylet;
 using System;
 using System.Diagnostics;
-using System.Reflection;
 using System.Windows;
 using ServiceApi.Intimate;
 using System.Web;
@@ -68,8 +67,8 @@ namespace DrateZo.Pages.UserModule
             NotifyIconManager.notifyIcon.Dispose();
             Application.Current.Shutdown();
             // Application.Shutdown does not end the process at once, so this launch of the same
-            // executable still runs.
-            Process.Start(Assembly.GetExecutingAssembly().Location);
+            // executable still runs. The executable is the process's, not DrateZo.dll.
+            Process.Start(Environment.ProcessPath);
         }
 
         public static void ModifyAutoLogin(bool isAutoLogin)
