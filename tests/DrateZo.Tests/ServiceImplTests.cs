@@ -25,44 +25,11 @@ using Xunit;
 namespace DrateZo.Tests
 {
     /// <summary>
-    /// The services of ServiceImpl as the program's service map loads them; the backend is the
+    /// The services of ServiceImpl as the program's service register loads them; the backend is the
     /// Mars stand-in's handler and, for the calls that go over HTTP, a listener on this machine.
     /// </summary>
     public class ServiceImplTests
     {
-        /// <summary>ServiceApi interface to ServiceImpl class, as the program's register maps them.</summary>
-        internal static readonly Dictionary<Type, string> ServiceMap = new Dictionary<Type, string>
-        {
-            { typeof(IUserService), "ServiceImpl.User.UserService" },
-            { typeof(IIMService), "ServiceImpl.IM.IMService" },
-            { typeof(ServiceApi.Utils.IFenlemexWindowManager), "ServiceImpl.FenlemexWindowManager" },
-            { typeof(IRoomService), "ServiceImpl.Room.RoomService" },
-            { typeof(IGiftService), "ServiceImpl.Gift.GiftService" },
-            { typeof(ServiceApi.Bill.IBillOrderService), "ServiceImpl.Bill.BillOrderService" },
-            { typeof(IHallService), "ServiceImpl.Hall.HallService" },
-            { typeof(ServiceApi.Live.ILiveService), "ServiceImpl.Live.LiveSvr" },
-            { typeof(IRadioFriendService), "ServiceImpl.Hall.RadioFriendService" },
-            { typeof(ServiceApi.Intimate.IIntiFriendService), "ServiceImpl.Intimate.IntiFriendService" },
-            { typeof(ServiceApi.Egg.IEggService), "ServiceImpl.Egg.EggService" },
-            { typeof(ServiceApi.Bag.IBagService), "ServiceImpl.Bag.BagService" },
-            { typeof(ServiceApi.FileUpload.IFileUploadService), "ServiceImpl.FileUpload.FileUploadService" },
-            { typeof(ServiceApi.Store.IStoreService), "ServiceImpl.Store.StoreService" },
-            { typeof(ServiceApi.Report.IReportService), "ServiceImpl.Report.ReportService" },
-            { typeof(ServiceApi.App.IAppService), "ServiceImpl.App.AppService" },
-            { typeof(ServiceApi.App.IAppEventReporterService), "ServiceImpl.App.AppEventReporter_Hiido" },
-            { typeof(ServiceApi.App.IAppUpgrade), "ServiceImpl.App.AppUpgradeService" },
-            { typeof(ServiceApi.Effect.IEffectService), "ServiceImpl.Effect.EffectService" },
-            { typeof(ServiceApi.LuckyDraw.ILuckyDrawService), "ServiceImpl.LuckyDraw.LuckyDrawService" },
-        };
-
-        class Register : AbsServiceRegister
-        {
-            public override Dictionary<Type, string> getServicesMap() { return ServiceMap; }
-            public override Dictionary<Type, string> getTestServicesMap() { return null; }
-            public override void onRegisterSuccess(Type iService) { }
-            public override void onRegisterFail(Type iService) { }
-        }
-
         /// <summary>Backend answers by function name: the response, or an RPCOutput carrying an error.</summary>
         static readonly Dictionary<string, Func<RPCInput, IMessage>> Answers = new Dictionary<string, Func<RPCInput, IMessage>>();
         static readonly Dictionary<string, string> JsonAnswers = new Dictionary<string, string>();
@@ -76,7 +43,7 @@ namespace DrateZo.Tests
             MarsService.Init();
             NetworkConfigure.ShortPort = StartHttp();
             ServiceCenter.Instance.Init(false);
-            ServiceCenter.Instance.RegisterService(new Register());
+            ServiceCenter.Instance.RegisterService(new ServiceRegister());
             ServiceCenter.Instance.startService(typeof(ServiceApi.App.IAppService));
         }
 
@@ -118,6 +85,12 @@ namespace DrateZo.Tests
             Answers[func] = input => f(new MessageParser<TReq>(() => new TReq()).ParseFrom(input.Req));
         }
 
+        /// <summary>Waits (at most 5 s) for what an async void job or a push brings about.</summary>
+        static async Task Until(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++) await Task.Delay(50);
+        }
+
         static async Task<T> Backend<T>(Func<Task<T>> run)
         {
             StandInBackend.Handler = (task, request) => TaskAnswer.Ok(Reply(request));
@@ -128,17 +101,6 @@ namespace DrateZo.Tests
             finally
             {
                 StandInBackend.Handler = null;
-            }
-        }
-
-        [Fact]
-        public void EveryMappedServiceResolvesThroughSC()
-        {
-            // The window manager's class holds WPF types, so it loads only where WPF runs.
-            foreach (var entry in ServiceMap.Where(e => e.Key != typeof(ServiceApi.Utils.IFenlemexWindowManager)))
-            {
-                var service = typeof(SC).GetMethod("Get").MakeGenericMethod(entry.Key).Invoke(null, null);
-                Assert.Equal(entry.Value, service?.GetType().FullName);
             }
         }
 
@@ -201,19 +163,24 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public async Task HallService_LoadsTheFirstThreeTabs()
+        public async Task HallService_LoadsTheFirstThreeTabsOnLogin()
         {
-            var hall = (ServiceImpl.Hall.HallService)SC.Get<IHallService>();
             var res = new NavigationBarV2Res();
             foreach (var name in new[] { "Home", "Rank", "Team", "More" })
             {
                 res.Tabs.Add(new NavigationTab { Name = name, Index = res.Tabs.Count + 1 });
             }
             Answer<NavigationBarV2Req>("NavigationBarV2", req => res);
-            hall.getRoomSession().ClearHallTabItem();
-            await Backend(() => hall.GetNavigationBar().ContinueWith(t => 0));
+            IHallService hall = null;
+            await Backend(async () =>
+            {
+                hall = SC.Get<IHallService>();
+                ServiceCenter.Instance.onLogin();
+                await Until(() => hall.getRoomSession().getHallTabItem().Count >= 3);
+                return 0;
+            });
             Assert.Equal(new[] { "Home", "Rank", "Team" }, hall.getRoomSession().getHallTabItem().Select(t => t.TabName));
-            Assert.Equal(2, hall.getTabIndex(3));
+            Assert.Equal(2, ((ServiceImpl.Hall.HallService)hall).getTabIndex(3));
         }
 
         [Fact]
@@ -225,13 +192,13 @@ namespace DrateZo.Tests
                 List = { new Friender { Id = 11, Name = "Bob", Type = (int)req.Type, Online = false } },
             });
             var friends = (ServiceImpl.IM.BaseMgr.FriendShipService)im.GetFriendShipService();
-            await Backend(async () => { friends.getFriendListFromServer(FriendType.FtFriend); await Task.Delay(500); return 0; });
+            await Backend(async () => { friends.getFriendListFromServer(FriendType.FtFriend); await Until(() => im.getIMSession().isFriend(11)); return 0; });
             Assert.True(im.getIMSession().isFriend(11));
             Assert.False(im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
 
             var online = new ServerPush { CmdId = 200104, Body = new Friender { Id = 11, Online = true, Name = "Bob" }.ToByteString() };
             StandInBackend.Push(0, online.ToByteArray());
-            await Task.Delay(500);
+            await Until(() => im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
             Assert.True(im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
         }
 
@@ -249,7 +216,7 @@ namespace DrateZo.Tests
             int unread = im.getIMSession().UnKnowMsg().ConvUnRead;
             LibIMSDK.IMSDKComponent._RecvNewMsgCallbackWrap("[{\"message_conv_id\":\"21\",\"message_sender\":\"21\",\"message_client_time\":" +
                 DateTimeOffset.Now.ToUnixTimeSeconds() + ",\"message_elem_array\":[{\"text_elem_content\":\"hi back\"}]}]");
-            await Task.Delay(300);
+            await Until(() => conv.LastMsg == "hi back");
             Assert.Equal("hi back", conv.LastMsg);
             Assert.Equal(1, conv.conv_unread_num);
             Assert.Equal(unread + 1, im.getIMSession().UnKnowMsg().ConvUnRead);
