@@ -1,6 +1,6 @@
 using DrateZo.Pages.BaseModule.Dialog;
 using DrateZo.Pages.RoomModule.Top.Setting;
-using ServiceApi.Room.RoomEvent;
+using static ServiceApi.Room.RoomEvent;
 using ServiceApi.Room.Session;
 using Stylet;
 

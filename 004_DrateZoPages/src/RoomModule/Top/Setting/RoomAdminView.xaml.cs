@@ -12,5 +12,13 @@ namespace DrateZo.Pages.RoomModule.Top.Setting {
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The row's button carries its admin in Tag, which DeleteAdmin takes as sender.
+        /// </summary>
+        private void DeleteAdmin_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            ((RoomAdminViewModel)DataContext).DeleteAdmin(((System.Windows.FrameworkElement)sender).Tag);
+        }
     }
 }

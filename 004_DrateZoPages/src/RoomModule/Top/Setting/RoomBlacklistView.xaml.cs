@@ -17,6 +17,14 @@ namespace DrateZo.Pages.RoomModule.Top.Setting
         }
 
         /// <summary>
+        /// The row's button carries its friend item in Tag, which DeleteBlack takes as sender.
+        /// </summary>
+        private void DeleteBlack_Click(object sender, RoutedEventArgs e)
+        {
+            ((RoomBlacklistViewModel)DataContext).DeleteBlack(((FrameworkElement)sender).Tag);
+        }
+
+        /// <summary>
         /// Selection changes in the list need no action; the handler does nothing.
         /// </summary>
         private void ListView_SelectionChanged(object sender, SelectionChangedEventArgs e) {

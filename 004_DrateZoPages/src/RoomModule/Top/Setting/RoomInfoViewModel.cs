@@ -5,7 +5,7 @@ using DrateZo.Pages.BaseModule.Dialog;
 using Pb;
 using ServiceApi.Room;
 using ServiceApi.Room.Bean;
-using ServiceApi.Room.RoomEvent;
+using static ServiceApi.Room.RoomEvent;
 using Stylet;
 
 namespace DrateZo.Pages.RoomModule.Top.Setting
