@@ -1,7 +1,6 @@
 using System;
 using LibCore.Service;
 using ServiceApi.Egg;
-using ServiceApi.Event;
 
 namespace DrateZo.Pages.EggModule
 {

@@ -4,8 +4,9 @@ using LibCore;
 using LibCore.Service;
 using DrateZo.Pages.BaseModule.Widget.CustomToast;
 using Pb;
+using Protocol.Api.OldApi;
 using ServiceApi.Egg;
-using ServiceApi.Egg.EggEvent;
+using static ServiceApi.Egg.EggEvent;
 using ServiceApi.Gift;
 using ServiceApi.User;
 using ServiceApi.Utils;
@@ -137,7 +138,7 @@ namespace DrateZo.Pages.EggModule
         {
             SC.Get<IEggService>().SetEggStatus(status);
             OnPropertyChanged(nameof(EggImg));
-            EventBus.Publish(new EggEvent.CrackEggStatusChanged(status, 0, animatonStatus));
+            EventBus.Publish(new EggEvent.CrackEggStatusChanged(status, 0, (int)animatonStatus));
         }
 
         /// <summary>

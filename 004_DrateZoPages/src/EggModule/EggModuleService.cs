@@ -10,8 +10,7 @@ using ServiceApi.Room.Bean;
 using ServiceApi.Room;
 using Stylet;
 using LibCoreUtils;
-using LibCore.Net;
-using ServiceApi.Egg.EggEvent;
+using static ServiceApi.Egg.EggEvent;
 
 namespace DrateZo.Pages.EggModule
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using LibCore.Network;
+using Service = LibCore.Service;
 using DrateZo.Pages.BaseModule.Widget.CustomToast;
 using ServiceApi.Gift.Bean;
 using static DrateZo.Pages.RoomModule.Action.RoomAction;
@@ -914,17 +915,17 @@ namespace DrateZo.Pages.GiftModule
         {
             switch (IntiType)
             {
-                case Pb.IntimateType.CloseFriend:
+                case Pb.IntimateType.Initmate:
                     return "亲密挚友";
-                case Pb.IntimateType.CareFriend:
+                case Pb.IntimateType.Love:
                     return "长情挚友";
-                case Pb.IntimateType.UnChangedFriend:
+                case Pb.IntimateType.Loyal:
                     return "不渝挚友";
-                case Pb.IntimateType.EverFriend:
+                case Pb.IntimateType.Honor:
                     return "永恒挚友";
-                case Pb.IntimateType.AngleFriend:
+                case Pb.IntimateType.Angel:
                     return "天使挚友";
-                case Pb.IntimateType.OnlyFriend:
+                case Pb.IntimateType.Only:
                     return "唯一挚友";
                 default:
                     // Unknown types give an empty string, so messages built from it show no type

@@ -14,13 +14,11 @@ using ServiceApi.Bag;
 using ServiceApi.Egg;
 using ServiceApi.Gift;
 using ServiceApi.Room;
-using ServiceApi.Share;
 using ServiceApi.Utils;
 using Stylet;
 using System;
 using System.Drawing;
 using System.Windows;
-using DrateZo.Pages.LuckyDraw.Views;
 using ServiceApi.Room.Session;
 
 using System.Windows.Controls;

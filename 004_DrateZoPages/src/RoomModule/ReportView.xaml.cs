@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using LibCore.Log;
-using LibCore.Rsa;
-using DrateZo.Pages.LogonModule;
 
 namespace DrateZo.Pages.RoomModule
 {

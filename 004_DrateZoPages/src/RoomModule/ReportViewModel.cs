@@ -1,4 +1,3 @@
-using LibCore.Logcat;
 using LibCore.Service;
 using LibCoreUtils.Utils;
 using DrateZo.Pages.BaseModule.Dialog;
@@ -9,7 +8,6 @@ using ServiceApi.Report;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
 using Stylet;
-using Log = LibCore.Logcat.Log;
 
 namespace DrateZo.Pages.RoomModule
 {

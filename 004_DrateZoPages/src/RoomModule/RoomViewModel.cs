@@ -4,8 +4,6 @@ using LibCore;
 using LibCore.Network;
 using LibCore.Service;
 using DrateZo.Pages.BaseModule.Dialog;
-using DrateZo.Pages.GiftModule.Animation;
-using DrateZo.Pages.RoomModule.Bottom;
 using DrateZo.Pages.RoomModule.Top;
 using ServiceApi.Room;
 using ServiceApi.Room.Bean;
@@ -21,19 +19,13 @@ namespace DrateZo.Pages.RoomModule
     /// 房间窗口: chairs, chair queue, user list and ranking from the room session, with the talk
     /// panel and the bottom bar. Mouse push-to-talk follows the room's speak setting.
     /// </summary>
-    public class RoomViewModel : Utils.CommonFenlemexViewModel, IHandle<LeaveRoomSuccess>,
+    partial class RoomViewModel : Utils.CommonFenlemexViewModel, IHandle<LeaveRoomSuccess>,
         IHandle<LeftDownSpeakAction>, IHandle<LeftUpNoSpeakAction>, IHandle<RightDownSpeakAction>, IHandle<RightUpNoSpeakAction>
     {
         /// <summary>
         /// The window manager finds the room window under this symbol.
         /// </summary>
         public const string WINDOW_SYMBOL = "RoomViewModel";
-
-        private readonly GiftAnimationMgr giftAnimationMgr;
-
-        public PackMsgViewModel PackMsgViewModel { get; private set; }
-
-        public BottomOperationViewModel BottomOperationViewModel { get; private set; }
 
         private static IRoomSession Session => SC.Get<IRoomService>().GetRoomSession();
 
@@ -53,9 +45,7 @@ namespace DrateZo.Pages.RoomModule
         {
             WindowSymbol = WINDOW_SYMBOL;
             EventBus.Subscribe(this);
-            giftAnimationMgr = new GiftAnimationMgr();
-            PackMsgViewModel = new PackMsgViewModel(giftAnimationMgr);
-            BottomOperationViewModel = new BottomOperationViewModel();
+            CreatePanels();
             SC.Get<IRoomService>().GetRoomBaseMgr().GetRankListCtrl().GetRoomWealthDay();
             SC.Get<IRoomService>().GetRoomBaseMgr().GetRankListCtrl().GetRoomCharmDay();
         }
@@ -69,7 +59,7 @@ namespace DrateZo.Pages.RoomModule
             {
                 return;
             }
-            ShowError(await SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().sitChair(MasterInfo.getMyId(), chair.ChairId));
+            ShowError(await SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().sitChair(MasterInfo.getMyId(), chair.Chair.ChairId));
         }
 
         /// <summary>
@@ -102,7 +92,7 @@ namespace DrateZo.Pages.RoomModule
             {
                 return;
             }
-            ShowError(await SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().setChairStatus(chair.ChairId, chair.Status == Pb.ChairStatus.CsClose));
+            ShowError(await SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().setChairStatus(chair.Chair.ChairId, chair.Chair.Status == Pb.ChairStatus.CsClose));
         }
 
         public void ShowChannelInfo()
@@ -142,6 +132,13 @@ namespace DrateZo.Pages.RoomModule
             SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().setChairSpeakOnOff(speak);
         }
 
+        /// <summary>
+        /// The talk panel and the bottom bar (RoomViewModel.Panels.cs).
+        /// </summary>
+        partial void CreatePanels();
+
+        partial void ClosePanels();
+
         private static void ShowError(NetworkError error)
         {
             if (error != null)
@@ -153,9 +150,7 @@ namespace DrateZo.Pages.RoomModule
         protected override void OnClose()
         {
             EventBus.UnSubscribe(this);
-            giftAnimationMgr.DoClose();
-            PackMsgViewModel.DoClose();
-            BottomOperationViewModel.DoClose();
+            ClosePanels();
             base.OnClose();
         }
     }

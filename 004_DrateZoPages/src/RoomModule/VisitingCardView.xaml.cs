@@ -14,7 +14,7 @@ namespace DrateZo.Pages.RoomModule
             InitializeComponent();
 
             // Must follow InitializeComponent, which assigns btnEnterMasterRoom.
-            btnEnterMasterRoom.GetHover();
+            ElementForeground.GetHover(btnEnterMasterRoom);
         }
 
         public void DragMoveSettingWindow(object sender, MouseButtonEventArgs e)

@@ -55,7 +55,7 @@ namespace DrateZo.Pages.GiftModule.Animation
             {
                 return;
             }
-            var type = animation.GiftBgType == (int)GiftBgType.GiftBgTypeRunwy ? GiftViewType.BlackGold : GiftViewType.Banner;
+            var type = animation.GiftBgType == (int)GiftBgType.Runwy ? GiftViewType.BlackGold : GiftViewType.Banner;
             viewModels[type].Add(animation);
         }
 

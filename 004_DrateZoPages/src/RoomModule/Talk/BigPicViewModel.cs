@@ -1,5 +1,5 @@
 using System;
-using DrateZo.Utils;
+
 
 namespace DrateZo.Pages.RoomModule.Talk
 {
@@ -16,7 +16,7 @@ namespace DrateZo.Pages.RoomModule.Talk
     /// <summary>
     /// 大图: a window that shows one picture at full size.
     /// </summary>
-    public class BigPicViewModel : CommonFenlemexViewModel
+    public class BigPicViewModel : Utils.CommonFenlemexViewModel
     {
         private string bigPicUrl;
 

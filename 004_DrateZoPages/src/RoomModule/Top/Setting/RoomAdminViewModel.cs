@@ -9,7 +9,6 @@ using ServiceApi.User;
 using ServiceApi.User.Bean;
 using Stylet;
 using Log;
-using DrateZo.Main;
 
 namespace DrateZo.Pages.RoomModule.Top.Setting
 {
@@ -110,7 +109,7 @@ namespace DrateZo.Pages.RoomModule.Top.Setting
             }
 
             var error = await LibCore.Service.SC.Get<IRoomService>()
-                .GetRoomBaseMgr().getSettingCtrl().SetRoomAdmin(userbean.Id, Pb.RoomAdminType.Admin);
+                .GetRoomBaseMgr().getSettingCtrl().SetRoomAdmin(userbean.Id, Pb.RoomAdminType.RatAdmin);
             // A null error means success; the Admins list is not changed here.
             if (error != null) {
                 ErrorDialogManager.GetInstance().ShowCommonErrorDialog(error.ErrorMsg);
@@ -122,9 +121,9 @@ namespace DrateZo.Pages.RoomModule.Top.Setting
             // throw.
             var admin = (ScenePlayer)sender;
             L.info(this, "DeleteAdmin: {0}", admin.PlayerId);
-            // Revokes by calling SetRoomAdmin with BeginManager instead of Admin.
+            // Revokes by calling SetRoomAdmin with RatNormal instead of RatAdmin.
             var error = await LibCore.Service.SC.Get<IRoomService>()
-                .GetRoomBaseMgr().getSettingCtrl().SetRoomAdmin(admin.PlayerId, Pb.RoomAdminType.BeginManager);
+                .GetRoomBaseMgr().getSettingCtrl().SetRoomAdmin(admin.PlayerId, Pb.RoomAdminType.RatNormal);
             if (error != null) {
                 ErrorDialogManager.GetInstance().ShowCommonErrorDialog(error.ErrorMsg);
             }

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using DrateZo.Pages.BaseModule.Dialog;
 using DrateZo.Pages.RoomModule.Top.Setting;
 using Log;
-using DrateZo.Main;
 using ServiceApi.IM;
 using ServiceApi.IM.bean;
 using ServiceApi.Room;
@@ -83,18 +82,18 @@ namespace DrateZo.Pages.RoomModule.Top.Setting
                 ErrorDialogManager.GetInstance().ShowCommonErrorDialog("ID无效");
                 return;
             }
-            // Sends the parsed playerId with AddBlock; the BlackList is not changed here.
+            // Sends the parsed playerId with Block; the BlackList is not changed here.
             var error = await LibCore.Service.SC.Get<IIMService>().GetFriendShipService()
-                .modifyFriendShip(playerId, Pb.OperType.AddBlock);
+                .modifyFriendShip(playerId, Pb.OperType.Block);
             if (error != null) {
                 ErrorDialogManager.GetInstance().ShowCommonErrorDialog(error.ErrorMsg);
             }
         }
         public async void DeleteBlack(object sender) {
-            // sender must be the FriendItem of the clicked row; RmBlock then lifts the block.
+            // sender must be the FriendItem of the clicked row; Unblock then lifts the block.
             var friend = (FriendItem)sender;
             var error = await LibCore.Service.SC.Get<IIMService>().GetFriendShipService()
-                .modifyFriendShip(friend.Id, Pb.OperType.RmBlock);
+                .modifyFriendShip(friend.Id, Pb.OperType.Unblock);
             if (error != null) {
                 ErrorDialogManager.GetInstance().ShowCommonErrorDialog(error.ErrorMsg);
             }
