@@ -33,6 +33,8 @@ namespace DrateZo
                 { typeof(ServiceApi.Intimate.IIntiFriendService), "ServiceImpl.Intimate.IntiFriendService" },
                 { typeof(ServiceApi.Live.ILiveService), "ServiceImpl.Live.LiveSvr" },
                 { typeof(ServiceApi.Report.IReportService), "ServiceImpl.Report.ReportService" },
+                { typeof(ServiceApi.Room.IRoomModuleService), "DrateZo.Pages.RoomModule.RoomModuleService" },
+                { typeof(ServiceApi.Egg.IEggModuleService), "DrateZo.Pages.EggModule.EggModuleService" },
             };
         }
 
