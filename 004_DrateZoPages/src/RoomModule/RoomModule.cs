@@ -18,6 +18,7 @@ namespace DrateZo.Pages.RoomModule
             BindObjManager.Instance.RegisterObj(new RoomMod());
 
             SC.Start(typeof (IRoomModuleService));
+            SC.Start(typeof(ServiceApi.Egg.IEggModuleService));
             EmojiData.Instance.LoadConfig();
             EggData.Instance.LoadConfig();
 
