@@ -10,6 +10,7 @@ using LibCore.Service;
 using mars;
 using Pb;
 using ServiceApi.Room;
+using ServiceApi.Room.Session;
 using ServiceApi.User;
 using Xunit;
 
@@ -22,6 +23,7 @@ namespace DrateZo.Tests
     public class RoomModuleTests
     {
         const long Me = 1001, Owner = 2002, Guest = 3003, RoomId = 88;
+        const int ChatPush = 100125;
 
         static readonly ConcurrentDictionary<string, Func<RPCInput, IMessage>> Answers = new ConcurrentDictionary<string, Func<RPCInput, IMessage>>();
         static readonly ConcurrentQueue<RPCInput> Requests = new ConcurrentQueue<RPCInput>();
@@ -32,12 +34,14 @@ namespace DrateZo.Tests
             MarsService.Init();
             ServiceCenter.Instance.Init(false);
             new CoreLoader().RegisterService();
+            SC.Start(typeof(ServiceApi.App.IAppService));
             SC.Get<IUserService>().getUserSession().GetMasterProfile().Id = Me;
         }
 
         public RoomModuleTests()
         {
             Answers.Clear();
+            Answers["GetFlowerInfo"] = _ => new FlowerInfoRes { Info = new OnlineFlower() };
             while (Requests.TryDequeue(out _)) { }
             StandInBackend.Handler = (task, bytes) =>
             {
@@ -72,19 +76,140 @@ namespace DrateZo.Tests
             return await ((RoomModuleService)SC.Get<IRoomModuleService>()).EnterRoomAsync(RoomId, 0, "", RoomConstant.DEFAULT_FOLLOW_TYPE);
         }
 
+        /// <summary>A push of the current room, as the server sends it.</summary>
+        static void Push(int cmdId, IMessage body)
+        {
+            var push = new ServerPush { CmdId = cmdId, Body = body.ToByteString() };
+            push.Opt.Add("roomid", RoomId.ToString());
+            StandInBackend.Push(0, push.ToByteArray());
+        }
+
+        static async Task Until(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                await Task.Delay(50);
+            }
+            Assert.True(done());
+        }
+
+        static IRoomSession Session => SC.Get<IRoomService>().GetRoomSession();
+
         [Fact]
         public async Task EnterRoom_FillsTheRoomSession()
         {
             var error = await Enter(Room(RoomPattern.RpStandard, Owner, Me));
 
             Assert.Null(error);
-            var session = SC.Get<IRoomService>().GetRoomSession();
+            var session = Session;
             Assert.True(session.isEnterRoom());
             Assert.Equal(RoomId, session.GetRoomBaseInfo().RoomId);
             Assert.Equal("room", session.GetRoomBaseInfo().RoomName);
             Assert.Equal(RoomId, Requests.Select(r => EnterRoomReq.Parser.ParseFrom(r.Req)).First(r => r.RoomId != 0).RoomId);
             Assert.Equal(Owner, session.GetChairsInfo().getChairBeans()[0].Chair.Player.PlayerId);
             Assert.True(session.GetMasterInfo().IsOnChair);
+        }
+
+        [Fact]
+        public async Task ChatLine_ReachesTheTalkList()
+        {
+            await Enter(Room(RoomPattern.RpStandard, Owner, Me));
+            Answers["SendChat"] = input =>
+            {
+                var chat = ChatReq.Parser.ParseFrom(input.Req);
+                Push(ChatPush, new BroadcastChat { PlayerId = Me, Name = "me", Chat = chat });
+                return new ChatRes();
+            };
+
+            var error = await SC.Get<IRoomService>().GetRoomBaseMgr().getTalkCtrl()
+                .SendChat(new TalkMessage { Content = "hello", Data = new ServiceApi.Room.Bean.Talk() });
+
+            Assert.Null(error);
+            await Until(() => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Content == "hello" && m.Id == Me));
+        }
+
+        [Fact]
+        public async Task SitChair_UpdatesTheChairs()
+        {
+            await Enter(Room(RoomPattern.RpStandard, Owner, Guest));
+            Answers["SitChair"] = input =>
+            {
+                var req = ChairSitReq.Parser.ParseFrom(input.Req);
+                Push(Protocol.Api.Chair.BroadcastChair.CMDID, new BroadcastChair { ChairId = req.ChairId, Chair = new Chair { Id = req.ChairId, Player = Player(req.TargetId) } });
+                return new ChairSitRes();
+            };
+
+            Assert.Null(await SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().sitChair(Me, 4));
+
+            await Until(() => Session.GetChairsInfo().getChairBeans()[4].Chair.Player?.PlayerId == Me);
+            Assert.True(Session.GetMasterInfo().IsOnChair);
+            Assert.Equal(4, Session.GetChairsInfo().findChairIdByPlayerId(Me));
+        }
+
+        [Fact]
+        public async Task ChairPatterns_PersonalRoomsSeatTheUserOnlyOnTheBroadcastChair()
+        {
+            await Enter(Room(RoomPattern.RpPersonal, Owner, Guest, 0, Me));
+            Assert.False(Session.GetMasterInfo().IsOnChair);
+            Assert.False(Session.GetChairsInfo().IsNeedRankChair);
+
+            SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
+            await Enter(Room(RoomPattern.RpPersonal, Owner, Me));
+            Assert.True(Session.GetMasterInfo().IsOnChair);
+
+            SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
+            await Enter(Room(RoomPattern.RpStandard, Owner, Guest, 0, Me));
+            Assert.True(Session.GetMasterInfo().IsOnChair);
+        }
+
+        [Fact]
+        public async Task Gift_GoesToTheChosenReceivers()
+        {
+            await Enter(Room(RoomPattern.RpStandard, Owner, Me, Guest));
+            GiftBatchPresentReq sent = null;
+            Answers["BatchPresent"] = input => { sent = GiftBatchPresentReq.Parser.ParseFrom(input.Req); return new GiftPresentRes(); };
+
+            var receivers = Session.GetGiftReceiverInfo().GetGiftReceivers().Select(r => r.PlayerId).ToList();
+            var error = await SC.Get<ServiceApi.Gift.IGiftService>().SendBatchGift(receivers, 12, 3, "");
+
+            Assert.Null(error);
+            Assert.Equal(new[] { Owner, Guest }, sent.ToIds);
+            Assert.Equal(12u, sent.GiftEntry);
+            Assert.Equal(3u, sent.GiftNum);
+        }
+
+        [Fact]
+        public async Task GiftReceivers_LeaveOutTheUserAndEmptyChairs_AndNoneIsRefusedLocally()
+        {
+            await Enter(Room(RoomPattern.RpStandard, 0, Me, 0, Guest));
+            Assert.Equal(new[] { Guest }, Session.GetGiftReceiverInfo().GetGiftReceivers().Select(r => r.PlayerId));
+
+            int before = Requests.Count;
+            var error = await SC.Get<ServiceApi.Gift.IGiftService>().SendBatchGift(new System.Collections.Generic.List<long>(), 12, 1, "");
+            Assert.NotNull(error);
+            Assert.Equal(before, Requests.Count);
+        }
+
+        [Fact]
+        public async Task RoomSetting_SavedReachesTheSession()
+        {
+            await Enter(Room(RoomPattern.RpStandard, Owner, Me));
+            SetRoomReq sent = null;
+            Answers["SetRoom"] = input =>
+            {
+                sent = SetRoomReq.Parser.ParseFrom(input.Req);
+                Push(Protocol.Api.RoomSetting.BroadcastRoomSet.CMDID, new BroadcastRoomSet { RoomId = RoomId, Name = sent.Name, Greeting = sent.Greeting, Password = sent.Password, Pattern = sent.Pattern });
+                return new SetRoomRes();
+            };
+            var bean = new ServiceApi.Room.Bean.RoomSettingBean();
+            bean.setRoomName("new name").setRoomGreeting("hi all").setRoomPsw("123").setRoomPattern(Session.GetRoomBaseInfo().RoomPattern);
+
+            Assert.Null(await SC.Get<IRoomService>().GetRoomBaseMgr().getSettingCtrl().SetRoom(bean));
+
+            Assert.Equal("new name", sent.Name);
+            await Until(() => Session.GetRoomBaseInfo().RoomName == "new name");
+            Assert.Equal("hi all", Session.GetRoomBaseInfo().RoomGreeting);
+            Assert.Equal("123", Session.GetRoomBaseInfo().Password);
         }
     }
 }
