@@ -19,7 +19,6 @@ namespace DrateZo
             ModuleMgr.Register(new Pages.AppModule.AppModule());
             ModuleMgr.Register(new Pages.AppModule.AppEventReporter());
             ModuleMgr.Register(new Pages.BagModule.BagModule());
-            ModuleMgr.Register(new Pages.RoomModule.RoomModule());
         }
     }
 }
