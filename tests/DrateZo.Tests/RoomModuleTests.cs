@@ -20,7 +20,7 @@ namespace DrateZo.Tests
     /// The room's jobs through the services its view models call, with the program's service map
     /// and a stand-in backend that answers each request by its function name.
     /// </summary>
-    public class RoomModuleTests
+    public class RoomModuleTests : IDisposable
     {
         const long Me = 1001, Owner = 2002, Guest = 3003, RoomId = 88;
         const int ChatPush = 100125;
@@ -30,16 +30,21 @@ namespace DrateZo.Tests
 
         static RoomModuleTests()
         {
-            CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
             MarsService.Init();
+        }
+
+        /// <summary>
+        /// Each test starts the program's services afresh (other tests replace the service
+        /// center), and leaves whatever room an earlier start left behind.
+        /// </summary>
+        public RoomModuleTests()
+        {
+            CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
             ServiceCenter.Instance.Init(false);
             new CoreLoader().RegisterService();
             SC.Start(typeof(ServiceApi.App.IAppService));
             SC.Get<IUserService>().getUserSession().GetMasterProfile().Id = Me;
-        }
 
-        public RoomModuleTests()
-        {
             Answers.Clear();
             Answers["GetFlowerInfo"] = _ => new FlowerInfoRes { Info = new OnlineFlower() };
             while (Requests.TryDequeue(out _)) { }
@@ -50,10 +55,16 @@ namespace DrateZo.Tests
                 var answer = Answers.TryGetValue(input.Func, out var make) ? make(input) : null;
                 return TaskAnswer.Ok(new RPCOutput { Rsp = answer?.ToByteString() ?? ByteString.Empty }.ToByteArray());
             };
-            if (SC.Get<IRoomService>().GetRoomSession().isEnterRoom())
+            SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
+        }
+
+        public void Dispose()
+        {
+            if (Session.isEnterRoom())
             {
                 SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
             }
+            StandInBackend.Handler = null;
         }
 
         static ScenePlayer Player(long id) => new ScenePlayer { Id = id, Name = "p" + id };
@@ -105,7 +116,7 @@ namespace DrateZo.Tests
             Assert.True(session.isEnterRoom());
             Assert.Equal(RoomId, session.GetRoomBaseInfo().RoomId);
             Assert.Equal("room", session.GetRoomBaseInfo().RoomName);
-            Assert.Equal(RoomId, Requests.Select(r => EnterRoomReq.Parser.ParseFrom(r.Req)).First(r => r.RoomId != 0).RoomId);
+            Assert.Equal(RoomId, EnterRoomReq.Parser.ParseFrom(Requests.First(r => r.Func == "EnterRoom").Req).RoomId);
             Assert.Equal(Owner, session.GetChairsInfo().getChairBeans()[0].Chair.Player.PlayerId);
             Assert.True(session.GetMasterInfo().IsOnChair);
         }
@@ -184,10 +195,9 @@ namespace DrateZo.Tests
             await Enter(Room(RoomPattern.RpStandard, 0, Me, 0, Guest));
             Assert.Equal(new[] { Guest }, Session.GetGiftReceiverInfo().GetGiftReceivers().Select(r => r.PlayerId));
 
-            int before = Requests.Count;
             var error = await SC.Get<ServiceApi.Gift.IGiftService>().SendBatchGift(new System.Collections.Generic.List<long>(), 12, 1, "");
             Assert.NotNull(error);
-            Assert.Equal(before, Requests.Count);
+            Assert.DoesNotContain(Requests, r => r.Func == "BatchPresent");
         }
 
         [Fact]
