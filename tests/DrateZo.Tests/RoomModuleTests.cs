@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading.Tasks;
+using DrateZo.Pages.EggModule;
 using DrateZo.Pages.RoomModule;
 using Google.Protobuf;
 using LibCore;
@@ -220,6 +221,66 @@ namespace DrateZo.Tests
             await Until(() => Session.GetRoomBaseInfo().RoomName == "new name");
             Assert.Equal("hi all", Session.GetRoomBaseInfo().RoomGreeting);
             Assert.Equal("123", Session.GetRoomBaseInfo().Password);
+        }
+
+        const int EggRecordPush = 401101;
+
+        static CrackEggRecord EggRecord(long playerId, long roomId, long award, string msg) =>
+            new CrackEggRecord { PlayerId = (ulong)playerId, PlayerNickname = "p" + playerId, RoomId = roomId, AwardNum = award, Msg = msg };
+
+        /// <summary>An egg result as the egg push hands it on, so the settings apply in order.</summary>
+        static void EggResult(long playerId, long roomId, long award, string msg) =>
+            EventBus.Publish(new ServiceApi.Egg.EggEvent.EggRecordEvent(EggRecord(playerId, roomId, award, msg)));
+
+        static bool Talked(string content) => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Content == content);
+
+        [Fact]
+        public async Task CrackEgg_PutsTheResultInTheTalkList()
+        {
+            await Enter(Room(RoomPattern.RpStandard, Owner, Me));
+            SC.Start(typeof(ServiceApi.Egg.IEggModuleService));
+            CrackEggReq sent = null;
+            Answers["CrackEgg"] = input =>
+            {
+                sent = CrackEggReq.Parser.ParseFrom(input.Req);
+                Push(EggRecordPush, EggRecord(Me, RoomId, 2, "%@砸出了%g"));
+                return new CrackEggRes();
+            };
+
+            Assert.Null(await SC.Get<ServiceApi.Egg.IEggService>().CrackEggAsync(true));
+
+            Assert.True(sent.Open);
+            await Until(() => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Type == RoomTalkType.EGG && m.Id == Me && m.Data.EggMsg.Msg2 == "砸出了"));
+        }
+
+        [Fact]
+        public async Task EggResults_AreFilteredByTheTalkSettings()
+        {
+            await Enter(Room(RoomPattern.RpStandard, Owner, Me));
+            SC.Start(typeof(ServiceApi.Egg.IEggModuleService));
+            SC.Get<IUserService>().getUserSession().GetMasterProfile().RoomId = RoomId;
+            try
+            {
+                EggResult(Guest, RoomId, 0, "guest won nothing");
+                EggResult(Me, RoomId, 1, "");
+                CrackEggMsgSetting.ShowCrackEggMsgOnlySelf = true;
+                EggResult(Guest, RoomId, 5, "guest won");
+                CrackEggMsgSetting.ShowCrackEggMsgOnlySelf = false;
+                CrackEggMsgSetting.ShowCrackEggMsgInRoom = true;
+                EggResult(Guest, RoomId + 1, 5, "other room");
+                EggResult(Me, RoomId, 0, "I won nothing");
+
+                await Until(() => Talked("I won nothing"));
+                Assert.False(Talked("guest won nothing"));
+                Assert.False(Talked("guest won"));
+                Assert.False(Talked("other room"));
+                Assert.DoesNotContain(Session.GetTalkInfo().GetTalkMessages(), m => m.Type == RoomTalkType.EGG && m.Content == "");
+            }
+            finally
+            {
+                CrackEggMsgSetting.ShowCrackEggMsgOnlySelf = false;
+                CrackEggMsgSetting.ShowCrackEggMsgInRoom = false;
+            }
         }
     }
 }
