@@ -17,6 +17,7 @@ namespace DrateZo
             {
                 { typeof(ServiceApi.Utils.IFenlemexWindowManager), "ServiceImpl.FenlemexWindowManager" },
                 { typeof(ServiceApi.App.IAppService), "ServiceImpl.App.AppService" },
+                { typeof(ServiceApi.App.IAppEventReporterService), "ServiceImpl.App.AppEventReporter_Hiido" },
                 { typeof(ServiceApi.User.IUserService), "ServiceImpl.User.UserService" },
                 { typeof(ServiceApi.IM.IIMService), "ServiceImpl.IM.IMService" },
                 { typeof(ServiceApi.Room.IRoomService), "ServiceImpl.Room.RoomService" },
