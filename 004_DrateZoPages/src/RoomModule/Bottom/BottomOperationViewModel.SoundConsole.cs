@@ -99,7 +99,7 @@ namespace DrateZo.Pages.RoomModule.Bottom
         public void ShowAdvancedSetting()
         {
             BaseModule.BaseMgr.WindowManager.ShowWindow(SettingViewModel.getInstance());
-            SettingViewModel.getInstance().SwitchSetting(SettingType.VoiceSettingEnum);
+            SettingViewModel.getInstance().SwitchSetting(SettingViewModel.SettingType.VoiceSettingEnum);
         }
 
         /// <summary>

@@ -197,7 +197,7 @@ namespace DrateZo.Pages.RoomModule.Bottom
 
         private void ReportConnectStatus(int status, int long_status)
         {
-            if (long_status == (int)ConnectStatus.ConnosvrConnectSucceed)
+            if (long_status == (int)MarsNetStatus.kConnected)
             {
                 IsNetAvailable = true;
             }
@@ -433,13 +433,13 @@ namespace DrateZo.Pages.RoomModule.Bottom
         {
             switch (SC.Get<ILiveService>().CurrentAccompanyType)
             {
-                case AccompanyType.AC_SERVICEZD:
+                case AccompanyType.ACCOMPANY_TYPE_MFILE:
                     SC.Get<ILiveService>().stopAccompany(0);
                     break;
-                case AccompanyType.AC_SYSTEM:
+                case AccompanyType.ACCOMPANY_TYPE_SYSTEM:
                     SC.Get<ILiveService>().StopSystemAccompany();
                     break;
-                case AccompanyType.AC_PLAYER:
+                case AccompanyType.ACCOMPANY_TYPE_PLAYER:
                     SC.Get<ILiveService>().StopPlayerAccompany();
                     break;
             }
