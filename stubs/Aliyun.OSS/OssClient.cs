@@ -1,46 +1,31 @@
-// Stand-in for the Aliyun OSS client: a plain HTTP PUT of the object to <endpoint>/<bucket>/<key>,
-// with the metadata headers and the STS token. The storage server itself is not rebuilt.
-using System;
+// Stand-in for the Aliyun OSS client: the storage server is not rebuilt and nothing is sent over
+// the network. PutObject stores the object under <temp>/oss/<bucket>/<key>, with its metadata
+// headers beside it in <key>.headers, and answers 200 with an empty callback body.
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
-using System.Net.Http;
 
 namespace Aliyun.OSS
 {
     public class OssClient
     {
-        private readonly string _endpoint;
-        private readonly string _accessKeyId;
-        private readonly string _securityToken;
-
         public OssClient(string endpoint, string accessKeyId, string accessKeySecret, string securityToken)
         {
-            _endpoint = endpoint.TrimEnd('/');
-            _accessKeyId = accessKeyId;
-            _securityToken = securityToken;
         }
+
+        private static readonly string StorageRoot = Path.Combine(Path.GetTempPath(), "oss");
 
         public PutObjectResult PutObject(PutObjectRequest request)
         {
-            using (var http = new HttpClient())
+            string path = Path.Combine(StorageRoot, request.BucketName ?? "", request.Key.Replace('\\', '/'));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var file = File.Create(path))
             {
-                var msg = new HttpRequestMessage(HttpMethod.Put, _endpoint + "/" + request.BucketName + "/" + request.Key.Replace('\\', '/'));
-                msg.Content = new StreamContent(request.Content);
-                foreach (var h in request.Metadata.Headers)
-                {
-                    msg.Headers.TryAddWithoutValidation(h.Key, h.Value);
-                }
-                if (!string.IsNullOrEmpty(_securityToken))
-                {
-                    msg.Headers.TryAddWithoutValidation("x-oss-security-token", _securityToken);
-                }
-                var rsp = http.Send(msg);
-                var body = new MemoryStream();
-                rsp.Content.ReadAsStream().CopyTo(body);
-                body.Position = 0;
-                return new PutObjectResult { HttpStatusCode = rsp.StatusCode, ResponseStream = body };
+                request.Content.CopyTo(file);
             }
+            File.WriteAllLines(path + ".headers", request.Metadata.Headers.Select(h => h.Key + ": " + h.Value));
+            return new PutObjectResult { HttpStatusCode = HttpStatusCode.OK, ResponseStream = new MemoryStream() };
         }
     }
 
