@@ -383,7 +383,7 @@ namespace DrateZo.Pages.RoomModule
             if (!EnableRoomActivity) return;
 
             var activity = (await SC.Get<IRoomService>().GetRoomBaseMgr().getActivityCtrl().GetValidActivity())[0];
-            LibCore.Log.L.info($@"Room Activity selected id={activity.Id} name={activity.Name} url={activity.Resource.ActivityUrl}");
+            Log.L.info($@"Room Activity selected id={activity.Id} name={activity.Name} url={activity.Resource.ActivityUrl}");
             _RoomActivityResource = activity.Resource;
             RoomActivityEntryIcon = _RoomActivityResource.EnterBackground;
         }
