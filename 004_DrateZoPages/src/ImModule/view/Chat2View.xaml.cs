@@ -1,9 +1,6 @@
 using LibCore.Service;
 using DrateZo.Pages;
-using DrateZo.Pages.ImModule.Function;
-using DrateZo.Pages.MainModule;
 using DrateZo.Utils;
-using Protocol.MessageBody;
 using ServiceApi.IM;
 using ServiceApi.IM.bean;
 using ServiceApi.Utils;
@@ -17,29 +14,17 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Stylet;
-using LibCoreUtils.Tiptop;
 using System.Web;
 using LibCoreUtils.Utils;
-using DrateZo.Config;
 using DrateZo.Pages.BaseModule.Behavior;
-using DrateZo.Pages.BaseModule.Widget.CustomMenu;
-using DrateZo.Pages.MainModule.Util;
 using DrateZo.Pages.RoomModule.Talk;
-using DrateZo.Service;
-using DrateZo.Utils.Services;
 using DrateZo.Pages.BaseModule.Widget.CustomToast;
-using Ext;
 using System.Drawing.Imaging;
 using LibGMESDK;
 using System.Threading.Tasks;
-using DrateZo.Utils.IMUtils;
 using System.Windows.Media;
 using System.Diagnostics.Eventing.Reader;
-using LibCore.Database.Entity.Im;
-using ServiceApi.Utils.Services;
 using Microsoft.Win32;
-using DrateZo.Pages.RoomModule.MicPage;
-using ServiceApi.Utils.Services.Http;
 
 namespace DrateZo.Pages.ImModule.view
 {
