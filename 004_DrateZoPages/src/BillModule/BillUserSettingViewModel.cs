@@ -8,6 +8,7 @@ using ServiceApi.FileUpload;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
 using DrateZo.Pages.BaseModule.Widget;
+using CustomToast = DrateZo.Pages.BaseModule.Widget.CustomToast;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

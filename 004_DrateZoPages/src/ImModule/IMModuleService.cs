@@ -4,6 +4,7 @@ using Log;
 using DrateZo.Pages.BaseModule;
 using DrateZo.Pages.BaseModule.Dialog;
 using DrateZo.Pages.BaseModule.Widget;
+using CustomToast = DrateZo.Pages.BaseModule.Widget.CustomToast;
 using DrateZo.Pages.ImModule.SayHello;
 using DrateZo.Pages.ImModule.view;
 using Pb;
@@ -82,7 +83,7 @@ namespace DrateZo.Pages.ImModule
             SC.Get<IFenlemexWindowManager>().ActiveWindow(ChatViews[0].WindowSymbol);
 
             //清空通知栏
-            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.IMMsg + "" + conv.conv_id);
+            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.IM + "" + conv.conv_id);
         }
 
         public void InvokeAllIcoEvent()
@@ -118,7 +119,7 @@ namespace DrateZo.Pages.ImModule
             if (isTaskbar)
             {
                 // Keyed per conversation so OpenChatWindow can clear just that entry.
-                NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.IMMsg + "" + message.Conv.conv_id, NotifyType.IMMsg, message.Conv.friendItem.Head, NotifyMessage, message.Conv);
+                NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.IM + "" + message.Conv.conv_id, NotifyType.IM, message.Conv.friendItem.Head, NotifyMessage, message.Conv);
                 BaseModule.NotifyIc.NotifyIconManager.Instance.AddMouseEventHandler(message.Conv.Id, notifyIconBean);
             }
 
@@ -144,7 +145,7 @@ namespace DrateZo.Pages.ImModule
             string content = string.Format("快和{0}个新人打招呼吧", SC.Get<IIMService>().GetSayHelloService().getSayHelloSession().getNewUserList().Count);
             // One shared HaloMsg key, so all greetings merge into one entry that NotifyGreet
             // clears at once.
-            NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.HaloMsg.ToString(), NotifyType.HaloMsg, message.Conv.friendItem.Head, NotifyGreet, message.Conv, content);
+            NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.IM_GREET.ToString(), NotifyType.IM_GREET, message.Conv.friendItem.Head, NotifyGreet, message.Conv, content);
             BaseModule.NotifyIc.NotifyIconManager.Instance.AddMouseEventHandler(message.Conv.Id, notifyIconBean);
         }
 
@@ -155,7 +156,7 @@ namespace DrateZo.Pages.ImModule
             SC.Get<IFenlemexWindowManager>().ActiveWindow(sayHelloViewModel.WindowSymbol);
 
             //清空通知栏
-            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.HaloMsg.ToString());
+            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.IM_GREET.ToString());
         }
 
         public void Handle(ModifyFriendShipEvent message)

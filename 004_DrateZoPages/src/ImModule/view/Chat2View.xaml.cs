@@ -23,7 +23,6 @@ using System.Drawing.Imaging;
 using LibGMESDK;
 using System.Threading.Tasks;
 using System.Windows.Media;
-using System.Diagnostics.Eventing.Reader;
 using Microsoft.Win32;
 
 namespace DrateZo.Pages.ImModule.view

@@ -7,7 +7,6 @@ using LibCoreUtils.Utils;
 using ServiceApi.IM;
 using ServiceApi.IM.bean;
 using ServiceApi.Room;
-using Log = ServiceApi.Log;
 
 namespace DrateZo.Pages.ImModule.viewmodel
 {
