@@ -229,20 +229,20 @@ namespace DrateZo.Pages.BillModule
             if (billPlayerInfo == null) return;
             switch (billPlayerInfo.CheckInfo.Status)
             {
-                case BillPlayerCheckStatus.VPlayerUninited:
-                case BillPlayerCheckStatus.VPlayerSuccess:
-                case BillPlayerCheckStatus.VPlayerFailed:             ///审核失败  
-                case BillPlayerCheckStatus.VPlayerNone:
+                case BillPlayerCheckStatus.BpcReCheckedFail:
+                case BillPlayerCheckStatus.BpcCheckedSucc:
+                case BillPlayerCheckStatus.BpcCheckedFail:             ///审核失败  
+                case BillPlayerCheckStatus.BpcNone:
                     {
                         SettingStatus = BillOrderSettingStatus.Show;    //显示
-                        if (billPlayerInfo.Status == BillPlayerStatus.VBillstatusUninit)
+                        if (billPlayerInfo.Status == BillPlayerStatus.BpNone)
                         {
                             SettingStatus = BillOrderSettingStatus.Setting;    //未设置 打开设置界面
                         }
                         break;
                     }
-                case BillPlayerCheckStatus.VPlayerChecking:           //审核中
-                case BillPlayerCheckStatus.VPlayerChecked:
+                case BillPlayerCheckStatus.BpcChecking:           //审核中
+                case BillPlayerCheckStatus.BpcReChecking:
                     {
                         SettingStatus = BillOrderSettingStatus.Checking;
                         break;
@@ -345,7 +345,7 @@ namespace DrateZo.Pages.BillModule
             {
                 foreach (var file in files)
                 {
-                    SC.Get<IFileUploadService>().UploadAsync(file, UploadType.UploadTypeBillPic);
+                    SC.Get<IFileUploadService>().UploadAsync(file, UploadType.BillPicture);
                 }
             });
            
@@ -421,7 +421,7 @@ namespace DrateZo.Pages.BillModule
         /// </summary>
         private async void EnableBillOrder(bool enable)
         {
-            var status = enable ? BillPlayerStatus.VBillstatusOk : BillPlayerStatus.VBillstatusRest;
+            var status = enable ? BillPlayerStatus.BpOpen : BillPlayerStatus.BpClose;
             var orderService = SC.Get<IBillOrderService>();
             bool result = await orderService.SetPlayerStatus(status);
             if (!result)
@@ -736,7 +736,7 @@ namespace DrateZo.Pages.BillModule
         public void UploadVoicAacFile(string localFilePath)
         {
             var service = SC.Get<IFileUploadService>();
-            service.UploadAsync(localFilePath, UploadType.UploadTypeAAC);
+            service.UploadAsync(localFilePath, UploadType.BillVoice);
         }
     }
 

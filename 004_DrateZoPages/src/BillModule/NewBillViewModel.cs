@@ -103,7 +103,7 @@ namespace DrateZo.Pages.BillModule
         private async void OnButton(OrderButtonMsg button)
         {
             if (button == null) return;
-            if (button.ButtonType == OrderButtonType.BmtBack)
+            if (button.ButtonType == OrderButtonType.OrderButtionNormal)
             {
                 NetworkError error = await SC.Get<IBillOrderService>().SendBtnMsg(button.CallbackData);
                 if (error != null)
@@ -112,7 +112,7 @@ namespace DrateZo.Pages.BillModule
                     return;
                 }
             }
-            else if (button.ButtonType == OrderButtonType.BmtRouter)
+            else if (button.ButtonType == OrderButtonType.OrderButtionRouter)
             {
                 RoutingPro.onRouting(button.RouterUrl);
             }

@@ -163,7 +163,7 @@ namespace DrateZo.Pages.ImModule
         {
             switch (message.OperType)
             {
-                case OperType.Add:
+                case OperType.Follow:
                     // Type 2 gets the new-friend toast; any other type gets the follow toast.
                     if (message.Friender.Type == 2)
                     {
@@ -174,13 +174,13 @@ namespace DrateZo.Pages.ImModule
                         CustomToast.MzToastViewModel.Show("已关注");
                     }
                     break;
-                case OperType.Delete:
+                case OperType.Unfollow:
                     CustomToast.MzToastViewModel.Show("已取消关注");
                     break;
-                case OperType.Black:
+                case OperType.Block:
                     CustomToast.MzToastViewModel.Show("已拉入黑名单");
                     break;
-                case OperType.CancelBlack:
+                case OperType.Unblock:
                     CustomToast.MzToastViewModel.Show("已取消拉黑");
                     break;
                 default:

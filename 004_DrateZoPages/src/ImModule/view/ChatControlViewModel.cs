@@ -391,7 +391,7 @@ namespace DrateZo.Pages.ImModule.view
                         {
                             Log.L.info("你点击了yes");
                             SC.Get<IIMService>().GetFriendShipService().modifyFriendShip(
-                            greetBean.playId, OperType.Focus);
+                            greetBean.playId, OperType.Follow);
                         })
                          .build().ShowWindow();
                 }

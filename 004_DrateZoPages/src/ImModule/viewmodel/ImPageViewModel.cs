@@ -391,7 +391,7 @@ namespace DrateZo.Pages.ImModule.viewmodel
                     .ConfirmAction(async () =>
                     {
                         var error1 = await LibCore.Service.SC.Get<IBillOrderService>()
-                            .OrderOper(bill.ID.ToString(), BillOrderOper.DeliverRefuse);
+                            .OrderOper(bill.ID.ToString(), BillOrderOper.BoRefuse);
                         if (error1 != null)
                         {
                             MzToastViewModel.Show(error1.ErrorMsg);
@@ -411,7 +411,7 @@ namespace DrateZo.Pages.ImModule.viewmodel
                 // Accepting has no confirmation step. The success toast shows only when OrderOper
                 // returns no error.
                 var error = await LibCore.Service.SC.Get<IBillOrderService>()
-                    .OrderOper(bill.ID.ToString(), BillOrderOper.DeliverAccept);
+                    .OrderOper(bill.ID.ToString(), BillOrderOper.BoAccept);
                 if (error != null)
                 {
                     MzToastViewModel.Show(error.ErrorMsg);
@@ -433,7 +433,7 @@ namespace DrateZo.Pages.ImModule.viewmodel
             {
                 // Success shows nothing here; only a returned error is shown.
                 var error = await LibCore.Service.SC.Get<IBillOrderService>()
-                    .OrderOper(bill.ID.ToString(), BillOrderOper.DoneDeliver);
+                    .OrderOper(bill.ID.ToString(), BillOrderOper.BoDeliver);
                 if (error != null)
                 {
                     MzToastViewModel.Show(error.ErrorMsg);
@@ -452,13 +452,13 @@ namespace DrateZo.Pages.ImModule.viewmodel
             if (bill != null)
             {
                 
-                    if (bill.Button1.ButtonType == OrderButtonType.BmtBack)
+                    if (bill.Button1.ButtonType == OrderButtonType.OrderButtionNormal)
                     {
                         onBillButton(bill.Button1.CallbackData);
                     }
                     else
                     {
-                        if (bill.Button1.ButtonType == OrderButtonType.BmtRouter)
+                        if (bill.Button1.ButtonType == OrderButtonType.OrderButtionRouter)
                         {
                             RoutingPro.onRouting(bill.Button1.RouterUrl);
                         }
@@ -476,13 +476,13 @@ namespace DrateZo.Pages.ImModule.viewmodel
             if (bill != null)
             {
               
-                    if (bill.Button2.ButtonType == OrderButtonType.BmtBack)
+                    if (bill.Button2.ButtonType == OrderButtonType.OrderButtionNormal)
                     {
                         onBillButton(bill.Button2.CallbackData);
                     }
                     else
                     {
-                        if (bill.Button2.ButtonType == OrderButtonType.BmtRouter)
+                        if (bill.Button2.ButtonType == OrderButtonType.OrderButtionRouter)
                         {
                             RoutingPro.onRouting(bill.Button2.RouterUrl);
                         }
@@ -603,7 +603,7 @@ namespace DrateZo.Pages.ImModule.viewmodel
         {
             var _item = (FriendItem)fitem;
             // Removes the friendship at once; no confirmation is asked here.
-            LibCore.Service.SC.Get<IIMService>().GetFriendShipService().modifyFriendShip(_item.Id, Pb.OperType.Remove);
+            LibCore.Service.SC.Get<IIMService>().GetFriendShipService().modifyFriendShip(_item.Id, Pb.OperType.Unfollow);
         }
 
 
