@@ -1,0 +1,240 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Google.Protobuf;
+using LibCore;
+using LibCore.Network;
+using LibCore.Service;
+using LibIMSDK;
+using mars;
+using Pb;
+using ServiceApi.Bill;
+using ServiceApi.Bill.bean;
+using ServiceApi.IM;
+using ServiceApi.IM.bean;
+using ServiceApi.IM.bean.ImElem;
+using ServiceApi.IM.Event;
+using ServiceApi.User;
+using Stylet;
+using Xunit;
+
+namespace DrateZo.Tests
+{
+    /// <summary>
+    /// The IM and order jobs through the services the IM and bill pages call, with the program's
+    /// service map, the IM SDK's message callback and a stand-in backend answering by function name.
+    /// </summary>
+    public class ImBillTests
+    {
+        const long Me = 5001;
+        static long clientTime = DateTimeOffset.Now.ToUnixTimeSeconds();
+
+        static ImBillTests()
+        {
+            CoreValue.Instance.EventAggregator = new EventAggregator();
+            MarsService.Init();
+            Protocol.PushMessageRegister.Init();
+            ServiceCenter.Instance.Init(false);
+            new CoreLoader().RegisterService();
+            var master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
+            master.Id = Me;
+            master.Name = "me";
+            StandInBackend.Handler = Backend;
+            SC.Get<IIMService>().onLogin();
+        }
+
+        /// <summary>The IM login (signature answered by the backend) has completed.</summary>
+        public ImBillTests()
+        {
+            System.Threading.SpinWait.SpinUntil(() => ((ServiceImpl.IM.BaseMgr.TIMService)Im.GetTIMService()).IsLogined, 5000);
+        }
+
+        /// <summary>Answers the IM signature and the skill config; any other call gets an empty answer.</summary>
+        static TaskAnswer Backend(TaskRuntime task, byte[] request)
+        {
+            var input = RPCInput.Parser.ParseFrom(request);
+            IMessage answer = null;
+            if (input.Func == "UserSig") answer = new UserSigRes { Sig = "sig" };
+            if (input.Func == "GetBillConf") answer = new BillConfRes { Skills = { { 7, new BillSkillConf { Id = 7, Name = "sing" } } } };
+            if (input.Func == "BillOrder") Placed = BillOrderReq.Parser.ParseFrom(input.Req);
+            return TaskAnswer.Ok(new RPCOutput { Rsp = answer?.ToByteString() ?? ByteString.Empty }.ToByteArray());
+        }
+
+        static BillOrderReq Placed;
+
+        class Catcher<T> : IHandle<T>
+        {
+            public TaskCompletionSource<T> Got = new TaskCompletionSource<T>();
+            public void Handle(T message) { Got.TrySetResult(message); }
+        }
+
+        static async Task<T> WaitFor<T>(Action cause)
+        {
+            var catcher = new Catcher<T>();
+            EventBus.Subscribe(catcher);
+            try
+            {
+                cause();
+                return await catcher.Got.Task.WaitAsync(TimeSpan.FromSeconds(5));
+            }
+            finally
+            {
+                EventBus.UnSubscribe(catcher);
+            }
+        }
+
+        static void Push(int cmdId, IMessage body)
+        {
+            StandInBackend.Push(0, new ServerPush { CmdId = cmdId, Body = body.ToByteString() }.ToByteArray());
+        }
+
+        static OrderMsg OrderPush(string id, BillOrder_Status status)
+        {
+            var order = new Pb.BillOrder { Id = id, Status = status, SkillInfo = new BillSkillConf { Id = 7 } };
+            return new OrderMsg
+            {
+                IsPopup = true,
+                GenerationData = order.ToByteString(),
+                Buttons = { new OrderButton { Text = "接单", Type = OrderButtonType.OrderButtionNormal } },
+            };
+        }
+
+        /// <summary>A message from a friend as the IM SDK hands it over.</summary>
+        static void Deliver(long from, string text, long time)
+        {
+            IMSDKComponent._RecvNewMsgCallbackWrap("[{\"message_conv_id\":\"" + from + "\",\"message_sender\":\"" + from + "\",\"message_client_time\":" + time
+                + ",\"message_elem_array\":[{\"elem_type\":0,\"text_elem_content\":\"" + text + "\"}]}]");
+        }
+
+        static Task<EventIM.RevMessageEvent> Receive(long from, string text, long time)
+        {
+            return WaitFor<EventIM.RevMessageEvent>(() => Deliver(from, text, time));
+        }
+
+        static IIMService Im => SC.Get<IIMService>();
+
+        static Conversation FriendConv(long id)
+        {
+            var friend = new FriendItem { Id = id, Name = "f" + id };
+            Im.getIMSession().getFriendList().Add(friend);
+            return Im.GetTIMService().GetConversation(friend);
+        }
+
+        [Fact]
+        public void Im_ConversationWithAFriendHeadsTheList()
+        {
+            var older = FriendConv(6001);
+            var conv = FriendConv(6002);
+            var list = Im.getIMSession().getConvMsgRecordList();
+            Assert.Same(conv, list[0]);
+            Assert.Same(older, list[1]);
+            Assert.Same(conv, Im.GetTIMService().GetConversation(new FriendItem { Id = 6002 }));
+            Assert.Equal("f6002", conv.friendItem.Name);
+        }
+
+        [Fact]
+        public void Im_SentTextIsStoredAndShownAsSent()
+        {
+            var conv = FriendConv(6101);
+            FriendConv(6102);
+            Im.GetSendMsgService().SendTextMessage(conv, "hello");
+
+            var sent = conv.newMsgLst.Last();
+            Assert.Equal("hello", sent.Content);
+            Assert.True(sent.Message.message_is_from_self);
+            Assert.False(sent.Is_SendFailed);
+            Assert.Same(sent, conv.RecordMsgLst[0]);
+            Assert.Equal("hello", conv.LastMsg);
+            Assert.Same(conv, Im.getIMSession().getConvMsgRecordList()[0]);
+        }
+
+        [Fact]
+        public async Task Im_ReceivedMessageIsCountedUnread()
+        {
+            FriendConv(6201);
+            int before = Im.getIMSession().UnKnowMsg().ConvUnRead;
+            var ev = await Receive(6201, "hi", ++clientTime);
+
+            Assert.Equal("6201", ev.Id);
+            Assert.Same(ev.Conv, Im.getIMSession().getConvMsgRecordList()[0]);
+            Assert.Equal("hi", ev.Conv.LastMsg);
+            Assert.Equal(1, ev.Conv.conv_unread_num);
+            Assert.Equal(before + 1, Im.getIMSession().UnKnowMsg().ConvUnRead);
+        }
+
+        [Fact]
+        public async Task ImUnread_OpenChatNotCounted_RepeatDropped_ReadingClears()
+        {
+            var conv = FriendConv(6301);
+            var unknow = Im.getIMSession().UnKnowMsg();
+            long time = ++clientTime;
+            await Receive(6301, "one", time);
+            await Receive(6301, "two", ++clientTime);
+            Assert.Equal(2, conv.conv_unread_num);
+
+            int total = unknow.ConvUnRead;
+            Deliver(6301, "one", time);
+            Assert.Equal(2, conv.newMsgLst.Count);
+            Assert.Equal(2, conv.conv_unread_num);
+
+            Im.GetTIMService().UpLoadMsg(conv);
+            Assert.Equal(0, conv.conv_unread_num);
+            Assert.Equal(total - 2, unknow.ConvUnRead);
+
+            conv.IsTalking = true;
+            await Receive(6301, "three", ++clientTime);
+            Assert.Equal(0, conv.conv_unread_num);
+            Assert.Equal(total - 2, unknow.ConvUnRead);
+        }
+
+        [Fact]
+        public void ImMessageType_TextAndGreetingAsTheChatViewTellsThemApart()
+        {
+            var conv = FriendConv(6401);
+            Im.GetSendMsgService().SendTextMessage(conv, "hey");
+            Im.GetSendMsgService().SendGreetMessage(conv, "来玩");
+
+            var text = conv.newMsgLst[0].Message.message_elem_array.Last();
+            var greet = (CustomElem)conv.newMsgLst[1].Message.message_elem_array.Last();
+            Assert.Equal((int)Elem.ElemType.Text, text.elem_type);
+            Assert.Equal((int)Elem.ElemType.Custom, greet.elem_type);
+            Assert.Equal(((int)CustomElem.customMsgType.SayHello).ToString(), greet.custom_elem_desc);
+            Assert.Contains("来玩", greet.custom_elem_data);
+        }
+
+        [Fact]
+        public async Task Bill_PlacedThenItsStatusChangeReachesTheHallList()
+        {
+            var bills = SC.Get<IBillOrderService>();
+            Assert.Null(await bills.BuyOrderOper(42, 7, 3, "快点"));
+            Assert.Equal(42, Placed.ToPlayerId);
+            Assert.Equal(7, Placed.SkillId);
+            Assert.Equal(3, Placed.Num);
+
+            var bean = await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("o1", BillOrder_Status.BostatusAccept)));
+            Assert.True(bean.IsPopup);
+            Assert.Equal("接单", bean.Button1.Text);
+            Assert.Equal(BillOrder_Status.BostatusAccept, bean.Billdata.Status);
+            Assert.Same(bean.Billdata, bills.getSession().getHallBillSession()[0]);
+        }
+
+        [Fact]
+        public async Task BillPushes_KnownOrderUpdatedInPlace_NewOrderFirst_UnreadCountForwarded()
+        {
+            var hall = SC.Get<IBillOrderService>().getSession().getHallBillSession();
+            await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("a", BillOrder_Status.BostatusOrder)));
+            await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("b", BillOrder_Status.BostatusOrder)));
+            var a = hall[1];
+            int count = hall.Count;
+            await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("a", BillOrder_Status.BostatusConfirmDeliver)));
+
+            Assert.Equal(count, hall.Count);
+            Assert.Equal(new[] { "b", "a" }, new[] { hall[0].ID, hall[1].ID });
+            Assert.Same(a, hall[1]);
+            Assert.Equal(BillOrder_Status.BostatusConfirmDeliver, a.Status);
+
+            var red = await WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = 4 }));
+            Assert.Equal(4, red.m_OrderMsg);
+        }
+    }
+}
