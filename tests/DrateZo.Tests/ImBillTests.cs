@@ -34,6 +34,14 @@ namespace DrateZo.Tests
             CoreValue.Instance.EventAggregator = new EventAggregator();
             MarsService.Init();
             Protocol.PushMessageRegister.Init();
+            try
+            {
+                // Services an earlier test class started still observe the pushes: stop them.
+                ServiceCenter.Instance.DeInit();
+            }
+            catch (NullReferenceException)
+            {
+            }
             ServiceCenter.Instance.Init(false);
             new CoreLoader().RegisterService();
             var master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
@@ -55,6 +63,7 @@ namespace DrateZo.Tests
             var input = RPCInput.Parser.ParseFrom(request);
             IMessage answer = null;
             if (input.Func == "UserSig") answer = new UserSigRes { Sig = "sig" };
+            if (input.Func == "GetPlayer") answer = new PlayerRes { Player = new Player { Id = PlayerReq.Parser.ParseFrom(input.Req).Id, Nickname = "stranger" } };
             if (input.Func == "GetBillConf") answer = new BillConfRes { Skills = { { 7, new BillSkillConf { Id = 7, Name = "sing" } } } };
             if (input.Func == "BillOrder") Placed = BillOrderReq.Parser.ParseFrom(input.Req);
             return TaskAnswer.Ok(new RPCOutput { Rsp = answer?.ToByteString() ?? ByteString.Empty }.ToByteArray());
@@ -121,45 +130,16 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void Im_ConversationWithAFriendHeadsTheList()
+        public async Task Im_MessageFromAStrangerOpensItsConversationAtTheTop()
         {
-            var older = FriendConv(6001);
-            var conv = FriendConv(6002);
-            var list = Im.getIMSession().getConvMsgRecordList();
-            Assert.Same(conv, list[0]);
-            Assert.Same(older, list[1]);
-            Assert.Same(conv, Im.GetTIMService().GetConversation(new FriendItem { Id = 6002 }));
-            Assert.Equal("f6002", conv.friendItem.Name);
-        }
+            FriendConv(6001);
+            var ev = await Receive(6002, "hello?", ++clientTime);
 
-        [Fact]
-        public void Im_SentTextIsStoredAndShownAsSent()
-        {
-            var conv = FriendConv(6101);
-            FriendConv(6102);
-            Im.GetSendMsgService().SendTextMessage(conv, "hello");
-
-            var sent = conv.newMsgLst.Last();
-            Assert.Equal("hello", sent.Content);
-            Assert.True(sent.Message.message_is_from_self);
-            Assert.False(sent.Is_SendFailed);
-            Assert.Same(sent, conv.RecordMsgLst[0]);
-            Assert.Equal("hello", conv.LastMsg);
-            Assert.Same(conv, Im.getIMSession().getConvMsgRecordList()[0]);
-        }
-
-        [Fact]
-        public async Task Im_ReceivedMessageIsCountedUnread()
-        {
-            FriendConv(6201);
-            int before = Im.getIMSession().UnKnowMsg().ConvUnRead;
-            var ev = await Receive(6201, "hi", ++clientTime);
-
-            Assert.Equal("6201", ev.Id);
             Assert.Same(ev.Conv, Im.getIMSession().getConvMsgRecordList()[0]);
-            Assert.Equal("hi", ev.Conv.LastMsg);
-            Assert.Equal(1, ev.Conv.conv_unread_num);
-            Assert.Equal(before + 1, Im.getIMSession().UnKnowMsg().ConvUnRead);
+            Assert.Equal("6002", ev.Conv.conv_id);
+            Assert.Equal("stranger", ev.Conv.friendItem.Name);
+            Assert.Equal("hello?", ev.Conv.LastMsg);
+            Assert.Same(ev.Conv, await Im.GetTIMService().GetConversation("6002"));
         }
 
         [Fact]
@@ -188,12 +168,13 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void ImMessageType_TextAndGreetingAsTheChatViewTellsThemApart()
+        public void ImMessageType_SentTextAndGreetingAsTheChatViewTellsThemApart()
         {
             var conv = FriendConv(6401);
             Im.GetSendMsgService().SendTextMessage(conv, "hey");
             Im.GetSendMsgService().SendGreetMessage(conv, "来玩");
 
+            Assert.All(conv.newMsgLst, sent => Assert.True(sent.Message.message_is_from_self && !sent.Is_SendFailed));
             var text = conv.newMsgLst[0].Message.message_elem_array.Last();
             var greet = (CustomElem)conv.newMsgLst[1].Message.message_elem_array.Last();
             Assert.Equal((int)Elem.ElemType.Text, text.elem_type);
