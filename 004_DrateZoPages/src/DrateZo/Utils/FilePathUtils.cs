@@ -17,5 +17,14 @@ namespace DrateZo.Utils
             OpenFileDialog dialog = new OpenFileDialog { Filter = PIC_FILTER, Multiselect = false };
             return dialog.ShowDialog() == true ? dialog.FileName : null;
         }
+
+        /// <summary>
+        /// Asks for any number of pictures; null when the user cancels.
+        /// </summary>
+        public static string[] selectMultiPic()
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = PIC_FILTER, Multiselect = true };
+            return dialog.ShowDialog() == true ? dialog.FileNames : null;
+        }
     }
 }
