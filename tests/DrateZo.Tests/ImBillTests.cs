@@ -34,14 +34,6 @@ namespace DrateZo.Tests
             CoreValue.Instance.EventAggregator = new EventAggregator();
             MarsService.Init();
             Protocol.PushMessageRegister.Init();
-            try
-            {
-                // Services an earlier test class started still observe the pushes: stop them.
-                ServiceCenter.Instance.DeInit();
-            }
-            catch (NullReferenceException)
-            {
-            }
             ServiceCenter.Instance.Init(false);
             new CoreLoader().RegisterService();
             var master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
@@ -183,6 +175,31 @@ namespace DrateZo.Tests
             Assert.Contains("来玩", greet.custom_elem_data);
         }
 
+        class Collector<T> : IHandle<T>
+        {
+            public System.Collections.Generic.List<T> Got = new System.Collections.Generic.List<T>();
+            public void Handle(T message) { Got.Add(message); }
+        }
+
+        /// <summary>
+        /// Pushes the order messages, then an unread order count: pushes are handled one after
+        /// another, so once the count arrives every service observing them has handled the orders.
+        /// Returns the order notices published (services earlier test classes started publish too).
+        /// </summary>
+        static async Task<System.Collections.Generic.List<OrderMsgBean>> PushOrders(params OrderMsg[] orders)
+        {
+            var notices = new Collector<OrderMsgBean>();
+            EventBus.Subscribe(notices);
+            foreach (var order in orders)
+            {
+                Push((int)BillCmdId.BillOrderMsgCmdId, order);
+            }
+            var red = await WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = orders.Length }));
+            EventBus.UnSubscribe(notices);
+            Assert.Equal(orders.Length, red.m_OrderMsg);
+            return notices.Got;
+        }
+
         [Fact]
         public async Task Bill_PlacedThenItsStatusChangeReachesTheHallList()
         {
@@ -192,30 +209,28 @@ namespace DrateZo.Tests
             Assert.Equal(7, Placed.SkillId);
             Assert.Equal(3, Placed.Num);
 
-            var bean = await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("o1", BillOrder_Status.BostatusAccept)));
-            Assert.True(bean.IsPopup);
-            Assert.Equal("接单", bean.Button1.Text);
-            Assert.Equal(BillOrder_Status.BostatusAccept, bean.Billdata.Status);
-            Assert.Same(bean.Billdata, bills.getSession().getHallBillSession()[0]);
+            var hall = bills.getSession().getHallBillSession();
+            var notices = await PushOrders(OrderPush("o1", BillOrder_Status.BostatusAccept));
+            Assert.Equal("o1", hall[0].ID);
+            Assert.Equal(BillOrder_Status.BostatusAccept, hall[0].Status);
+            var notice = Assert.Single(notices, n => n.Billdata == hall[0]);
+            Assert.True(notice.IsPopup);
+            Assert.Equal("接单", notice.Button1.Text);
         }
 
         [Fact]
         public async Task BillPushes_KnownOrderUpdatedInPlace_NewOrderFirst_UnreadCountForwarded()
         {
             var hall = SC.Get<IBillOrderService>().getSession().getHallBillSession();
-            await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("a", BillOrder_Status.BostatusOrder)));
-            await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("b", BillOrder_Status.BostatusOrder)));
+            await PushOrders(OrderPush("a", BillOrder_Status.BostatusOrder), OrderPush("b", BillOrder_Status.BostatusOrder));
             var a = hall[1];
             int count = hall.Count;
-            await WaitFor<OrderMsgBean>(() => Push((int)BillCmdId.BillOrderMsgCmdId, OrderPush("a", BillOrder_Status.BostatusConfirmDeliver)));
+            await PushOrders(OrderPush("a", BillOrder_Status.BostatusConfirmDeliver));
 
             Assert.Equal(count, hall.Count);
             Assert.Equal(new[] { "b", "a" }, new[] { hall[0].ID, hall[1].ID });
             Assert.Same(a, hall[1]);
             Assert.Equal(BillOrder_Status.BostatusConfirmDeliver, a.Status);
-
-            var red = await WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = 4 }));
-            Assert.Equal(4, red.m_OrderMsg);
         }
     }
 }

@@ -20,6 +20,7 @@ namespace DrateZo
             ModuleMgr.Register(new Pages.AppModule.AppEventReporter());
             ModuleMgr.Register(new Pages.BagModule.BagModule());
             ModuleMgr.Register(new Pages.UserModule.UserModule());
+            ModuleMgr.Register(new Pages.ImModule.ImModule());
         }
     }
 }
