@@ -24,6 +24,25 @@ namespace LibCoreUtils.Utils
             return text != null && Regex.IsMatch(text, @"[\u4e00-\u9fa5]");
         }
 
+        /// <summary>
+        /// Why a picture cannot be sent in a chat, or "" when it can: the IM sends jpg, png, gif
+        /// and bmp files.
+        /// </summary>
+        public static string IsCanSendImageFormat(string path)
+        {
+            switch (Path.GetExtension(path ?? "").ToLowerInvariant())
+            {
+                case ".jpg":
+                case ".jpeg":
+                case ".png":
+                case ".gif":
+                case ".bmp":
+                    return "";
+                default:
+                    return "只能发送jpg、png、gif、bmp格式的图片";
+            }
+        }
+
         private static BitmapSource Load(string path)
         {
             using (var stream = File.OpenRead(path))
