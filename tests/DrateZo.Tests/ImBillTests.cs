@@ -65,13 +65,14 @@ namespace DrateZo.Tests
 
         class Catcher<T> : IHandle<T>
         {
+            public Func<T, bool> Wanted = m => true;
             public TaskCompletionSource<T> Got = new TaskCompletionSource<T>();
-            public void Handle(T message) { Got.TrySetResult(message); }
+            public void Handle(T message) { if (Wanted(message)) Got.TrySetResult(message); }
         }
 
-        static async Task<T> WaitFor<T>(Action cause)
+        static async Task<T> WaitFor<T>(Action cause, Func<T, bool> wanted = null)
         {
-            var catcher = new Catcher<T>();
+            var catcher = new Catcher<T> { Wanted = wanted ?? (m => true) };
             EventBus.Subscribe(catcher);
             try
             {
@@ -182,10 +183,20 @@ namespace DrateZo.Tests
         }
 
         /// <summary>
-        /// Pushes the order messages, then an unread order count: pushes are handled one after
-        /// another, so once the count arrives every service observing them has handled the orders.
-        /// Returns the order notices published (services earlier test classes started publish too).
+        /// Pushes are handled one after another: once an order count pushed now arrives, every
+        /// service observing the pushes before it (services earlier test classes started too) has
+        /// handled them.
         /// </summary>
+        static Task Settle()
+        {
+            SC.Get<IBillOrderService>();
+            long mark = ++settleMark;
+            return WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = mark }), r => r.m_OrderMsg == mark);
+        }
+
+        static long settleMark = 1000;
+
+        /// <summary>Pushes the order messages; returns the order notices published.</summary>
         static async Task<System.Collections.Generic.List<OrderMsgBean>> PushOrders(params OrderMsg[] orders)
         {
             var notices = new Collector<OrderMsgBean>();
@@ -194,9 +205,8 @@ namespace DrateZo.Tests
             {
                 Push((int)BillCmdId.BillOrderMsgCmdId, order);
             }
-            var red = await WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = orders.Length }));
+            await Settle();
             EventBus.UnSubscribe(notices);
-            Assert.Equal(orders.Length, red.m_OrderMsg);
             return notices.Got;
         }
 
@@ -231,6 +241,8 @@ namespace DrateZo.Tests
             Assert.Equal(new[] { "b", "a" }, new[] { hall[0].ID, hall[1].ID });
             Assert.Same(a, hall[1]);
             Assert.Equal(BillOrder_Status.BostatusConfirmDeliver, a.Status);
+
+            await WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = 4 }), r => r.m_OrderMsg == 4);
         }
     }
 }

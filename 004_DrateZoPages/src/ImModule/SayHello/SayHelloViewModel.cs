@@ -1,6 +1,4 @@
 using System;
-using System.Collections.ObjectModel;
-using System.Linq;
 using DrateZo.Pages.BaseModule.Widget.CustomToast;
 using DrateZo.Pages.UserModule;
 using DrateZo.Utils;
@@ -13,27 +11,21 @@ using ServiceApi.IM.bean;
 namespace DrateZo.Pages.ImModule.SayHello
 {
     /// <summary>
-    /// The greeting window ("SayHelloViewModel", one at a time): the new users offered for
-    /// greeting by the novice broadcast, and the stranger conversations. Greeting sends the chosen
-    /// quick word to the offered users through the server; ignoring declines the offer.
+    /// The greeting window ("SayHelloViewModel", one at a time), opened from the greeting entry
+    /// of the conversation list or its tray notice: the new users offered for greeting by the
+    /// novice broadcast. Greeting sends the chosen quick word to them through the server; ignoring
+    /// declines the offer.
     /// </summary>
     public class SayHelloViewModel : CommonFenlemexViewModel
     {
         public SayHelloViewModel()
         {
             WindowSymbol = "SayHelloViewModel";
-            GreetConvs = new ObservableCollection<Conversation>(SC.Get<IIMService>().getIMSession().getConvMsgRecordList()
-                .Where(c => c.conv_type == LibIMSDK.ConversationType.Stranger.ToString()));
         }
 
         private ISayHelloService SayHelloService => SC.Get<IIMService>().GetSayHelloService();
 
         public AsyncObservableCollection<BeGreetedNewUserItem> NewUserList => SayHelloService.getSayHelloSession().getNewUserList();
-
-        /// <summary>
-        /// Stranger conversations at the time the window opened.
-        /// </summary>
-        public ObservableCollection<Conversation> GreetConvs { get; private set; }
 
         /// <summary>
         /// The quick word chosen in the greeting settings, else the first system word.
@@ -77,11 +69,6 @@ namespace DrateZo.Pages.ImModule.SayHello
                 return;
             }
             SayHelloService.getSayHelloSession().ClearNewUserList();
-        }
-
-        public void OpenChat(Conversation conv)
-        {
-            ImModule.ShowChatWindow(conv);
         }
 
         public void HeadClicked(long id)
