@@ -35,6 +35,27 @@ namespace DrateZo.Pages.RoomModule.Talk
             }
         }
 
+        /// <summary>
+        /// Paging to the previous or next picture; the chat's viewer shows one picture, with both off.
+        /// </summary>
+        public bool IsEnablePageUp { get; set; }
+        public bool IsEnablePageDown { get; set; }
+
+        private object bottomUserControl;
+        /// <summary>
+        /// The view model of the bar shown under the picture (the chat's save bar), or null.
+        /// </summary>
+        public object BottomUserControl
+        {
+            get { return bottomUserControl; }
+            set
+            {
+                if (Equals(bottomUserControl, value)) return;
+                bottomUserControl = value;
+                OnPropertyChanged(nameof(BottomUserControl));
+            }
+        }
+
         public BigPicViewModel(PicType type)
         {
             Type = type;
