@@ -76,11 +76,14 @@ namespace DrateZo.Tests
             finally { listener.Close(); }
         }
 
-        /// <summary>Long-link backend: player 10086 (short id 86) and a refused SetUserInfo when asked.</summary>
+        /// <summary>
+        /// Long-link backend: player 10086 (short id 86), nickname changes but "taken"; any other
+        /// call gets no answer (a network error), so other running services stay out of the way.
+        /// </summary>
         static TaskAnswer Backend(TaskRuntime task, byte[] request)
         {
             RPCInput input = RPCInput.Parser.ParseFrom(request);
-            var player = new Player { Id = 10086, Id2 = 86, Nickname = "小明", Icon = "i/1.png" };
+            var player = new Player { Id = 10086, Id2 = 86, Nickname = "小明", Icon = "i/1.png", Flags = 1L << UserFlag.HighQPlayer };
             IMessage rsp = null;
             switch (input.Func)
             {
@@ -91,6 +94,7 @@ namespace DrateZo.Tests
                     if (UserInfoReq.Parser.ParseFrom(input.Req).Nickname == "taken")
                         return TaskAnswer.Ok(new RPCOutput { Ret = 33001, Desc = "昵称已存在" }.ToByteArray());
                     break;
+                default: return null;
             }
             var output = new RPCOutput();
             if (rsp != null) output.Rsp = rsp.ToByteString();
@@ -226,6 +230,7 @@ namespace DrateZo.Tests
                 await card.Load(10086);
                 Assert.Equal("小明的个人名片", card.Title);
                 Assert.Equal("86", card.IdTxt);
+                Assert.True(new FlagInfo().getFlag(card.User.Flag, UserFlag.HighQPlayer));
 
                 var home = new HomePageViewModel(10086);
                 await home.LoadUser();

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using LibCore;
 using LibCore.Service;
 using DrateZo.Pages.BaseModule.Widget;
-using DrateZo.Setting;
-using DrateZo.Tools;
 using DrateZo.Utils;
 using Newtonsoft.Json;
 using ServiceApi.Hall;
@@ -85,6 +83,17 @@ namespace DrateZo.Pages.MainPanelModule.RadioFriend
         public void ShowCard2(RadioGiftItem item)
         {
             UserModule.UserModule.ShowVisitingCard(item.Recv_id);
+        }
+    }
+
+    /// <summary>
+    /// The "my gifts" panel of the radio-friend window; its DataContext is a MyRadioGiftViewModel.
+    /// </summary>
+    public partial class RadioGiftView : UserControl
+    {
+        public RadioGiftView()
+        {
+            this.InitializeComponent();
         }
     }
 
