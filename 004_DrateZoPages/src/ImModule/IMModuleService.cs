@@ -3,15 +3,15 @@ using LibCore.Service;
 using Log;
 using DrateZo.Pages.BaseModule;
 using DrateZo.Pages.BaseModule.Dialog;
-using DrateZo.Pages.BaseModule.Dialog.Bean;
 using DrateZo.Pages.BaseModule.Widget;
+using CustomToast = DrateZo.Pages.BaseModule.Widget.CustomToast;
 using DrateZo.Pages.ImModule.SayHello;
 using DrateZo.Pages.ImModule.view;
 using Pb;
 using ServiceApi.App.Bean;
 using ServiceApi.IM;
 using ServiceApi.IM.bean;
-using ServiceApi.IM.Event.EventIM;
+using static ServiceApi.IM.Event.EventIM;
 using ServiceApi.User;
 using ServiceApi.Utils;
 using Stylet;
@@ -83,7 +83,7 @@ namespace DrateZo.Pages.ImModule
             SC.Get<IFenlemexWindowManager>().ActiveWindow(ChatViews[0].WindowSymbol);
 
             //清空通知栏
-            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.IMMsg + "" + conv.conv_id);
+            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.IM + "" + conv.conv_id);
         }
 
         public void InvokeAllIcoEvent()
@@ -119,7 +119,7 @@ namespace DrateZo.Pages.ImModule
             if (isTaskbar)
             {
                 // Keyed per conversation so OpenChatWindow can clear just that entry.
-                NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.IMMsg + "" + message.Conv.conv_id, NotifyType.IMMsg, message.Conv.friendItem.Head, NotifyMessage, message.Conv);
+                NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.IM + "" + message.Conv.conv_id, NotifyType.IM, message.Conv.friendItem.Head, NotifyMessage, message.Conv);
                 BaseModule.NotifyIc.NotifyIconManager.Instance.AddMouseEventHandler(message.Conv.Id, notifyIconBean);
             }
 
@@ -145,7 +145,7 @@ namespace DrateZo.Pages.ImModule
             string content = string.Format("快和{0}个新人打招呼吧", SC.Get<IIMService>().GetSayHelloService().getSayHelloSession().getNewUserList().Count);
             // One shared HaloMsg key, so all greetings merge into one entry that NotifyGreet
             // clears at once.
-            NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.HaloMsg.ToString(), NotifyType.HaloMsg, message.Conv.friendItem.Head, NotifyGreet, message.Conv, content);
+            NotifyIconBean notifyIconBean = new NotifyIconBean(NotifyType.IM_GREET.ToString(), NotifyType.IM_GREET, message.Conv.friendItem.Head, NotifyGreet, message.Conv, content);
             BaseModule.NotifyIc.NotifyIconManager.Instance.AddMouseEventHandler(message.Conv.Id, notifyIconBean);
         }
 
@@ -156,14 +156,14 @@ namespace DrateZo.Pages.ImModule
             SC.Get<IFenlemexWindowManager>().ActiveWindow(sayHelloViewModel.WindowSymbol);
 
             //清空通知栏
-            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.HaloMsg.ToString());
+            BaseModule.NotifyIc.NotifyIconManager.Instance.RemoveEventHandler(NotifyType.IM_GREET.ToString());
         }
 
         public void Handle(ModifyFriendShipEvent message)
         {
             switch (message.OperType)
             {
-                case OperType.Add:
+                case OperType.Follow:
                     // Type 2 gets the new-friend toast; any other type gets the follow toast.
                     if (message.Friender.Type == 2)
                     {
@@ -174,13 +174,13 @@ namespace DrateZo.Pages.ImModule
                         CustomToast.MzToastViewModel.Show("已关注");
                     }
                     break;
-                case OperType.Delete:
+                case OperType.Unfollow:
                     CustomToast.MzToastViewModel.Show("已取消关注");
                     break;
-                case OperType.Black:
+                case OperType.Block:
                     CustomToast.MzToastViewModel.Show("已拉入黑名单");
                     break;
-                case OperType.CancelBlack:
+                case OperType.Unblock:
                     CustomToast.MzToastViewModel.Show("已取消拉黑");
                     break;
                 default:

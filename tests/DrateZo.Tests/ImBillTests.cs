@@ -1,0 +1,248 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Google.Protobuf;
+using LibCore;
+using LibCore.Network;
+using LibCore.Service;
+using LibIMSDK;
+using mars;
+using Pb;
+using ServiceApi.Bill;
+using ServiceApi.Bill.bean;
+using ServiceApi.IM;
+using ServiceApi.IM.bean;
+using ServiceApi.IM.bean.ImElem;
+using ServiceApi.IM.Event;
+using ServiceApi.User;
+using Stylet;
+using Xunit;
+
+namespace DrateZo.Tests
+{
+    /// <summary>
+    /// The IM and order jobs through the services the IM and bill pages call, with the program's
+    /// service map, the IM SDK's message callback and a stand-in backend answering by function name.
+    /// </summary>
+    public class ImBillTests
+    {
+        const long Me = 5001;
+        static long clientTime = DateTimeOffset.Now.ToUnixTimeSeconds();
+
+        static ImBillTests()
+        {
+            CoreValue.Instance.EventAggregator = new EventAggregator();
+            MarsService.Init();
+            Protocol.PushMessageRegister.Init();
+            ServiceCenter.Instance.Init(false);
+            new CoreLoader().RegisterService();
+            var master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
+            master.Id = Me;
+            master.Name = "me";
+            StandInBackend.Handler = Backend;
+            SC.Get<IIMService>().onLogin();
+        }
+
+        /// <summary>The IM login (signature answered by the backend) has completed.</summary>
+        public ImBillTests()
+        {
+            System.Threading.SpinWait.SpinUntil(() => ((ServiceImpl.IM.BaseMgr.TIMService)Im.GetTIMService()).IsLogined, 5000);
+        }
+
+        /// <summary>Answers the IM signature and the skill config; any other call gets an empty answer.</summary>
+        static TaskAnswer Backend(TaskRuntime task, byte[] request)
+        {
+            var input = RPCInput.Parser.ParseFrom(request);
+            IMessage answer = null;
+            if (input.Func == "UserSig") answer = new UserSigRes { Sig = "sig" };
+            if (input.Func == "GetPlayer") answer = new PlayerRes { Player = new Player { Id = PlayerReq.Parser.ParseFrom(input.Req).Id, Nickname = "stranger" } };
+            if (input.Func == "GetBillConf") answer = new BillConfRes { Skills = { { 7, new BillSkillConf { Id = 7, Name = "sing" } } } };
+            if (input.Func == "BillOrder") Placed = BillOrderReq.Parser.ParseFrom(input.Req);
+            return TaskAnswer.Ok(new RPCOutput { Rsp = answer?.ToByteString() ?? ByteString.Empty }.ToByteArray());
+        }
+
+        static BillOrderReq Placed;
+
+        class Catcher<T> : IHandle<T>
+        {
+            public Func<T, bool> Wanted = m => true;
+            public TaskCompletionSource<T> Got = new TaskCompletionSource<T>();
+            public void Handle(T message) { if (Wanted(message)) Got.TrySetResult(message); }
+        }
+
+        static async Task<T> WaitFor<T>(Action cause, Func<T, bool> wanted = null)
+        {
+            var catcher = new Catcher<T> { Wanted = wanted ?? (m => true) };
+            EventBus.Subscribe(catcher);
+            try
+            {
+                cause();
+                return await catcher.Got.Task.WaitAsync(TimeSpan.FromSeconds(5));
+            }
+            finally
+            {
+                EventBus.UnSubscribe(catcher);
+            }
+        }
+
+        static void Push(int cmdId, IMessage body)
+        {
+            StandInBackend.Push(0, new ServerPush { CmdId = cmdId, Body = body.ToByteString() }.ToByteArray());
+        }
+
+        static OrderMsg OrderPush(string id, BillOrder_Status status)
+        {
+            var order = new Pb.BillOrder { Id = id, Status = status, SkillInfo = new BillSkillConf { Id = 7 } };
+            return new OrderMsg
+            {
+                IsPopup = true,
+                GenerationData = order.ToByteString(),
+                Buttons = { new OrderButton { Text = "接单", Type = OrderButtonType.OrderButtionNormal } },
+            };
+        }
+
+        /// <summary>A message from a friend as the IM SDK hands it over.</summary>
+        static void Deliver(long from, string text, long time)
+        {
+            IMSDKComponent._RecvNewMsgCallbackWrap("[{\"message_conv_id\":\"" + from + "\",\"message_sender\":\"" + from + "\",\"message_client_time\":" + time
+                + ",\"message_elem_array\":[{\"elem_type\":0,\"text_elem_content\":\"" + text + "\"}]}]");
+        }
+
+        static Task<EventIM.RevMessageEvent> Receive(long from, string text, long time)
+        {
+            return WaitFor<EventIM.RevMessageEvent>(() => Deliver(from, text, time));
+        }
+
+        static IIMService Im => SC.Get<IIMService>();
+
+        static Conversation FriendConv(long id)
+        {
+            var friend = new FriendItem { Id = id, Name = "f" + id };
+            Im.getIMSession().getFriendList().Add(friend);
+            return Im.GetTIMService().GetConversation(friend);
+        }
+
+        [Fact]
+        public async Task Im_MessageFromAStrangerOpensItsConversationAtTheTop()
+        {
+            FriendConv(6001);
+            var ev = await Receive(6002, "hello?", ++clientTime);
+
+            Assert.Same(ev.Conv, Im.getIMSession().getConvMsgRecordList()[0]);
+            Assert.Equal("6002", ev.Conv.conv_id);
+            Assert.Equal("stranger", ev.Conv.friendItem.Name);
+            Assert.Equal("hello?", ev.Conv.LastMsg);
+            Assert.Same(ev.Conv, await Im.GetTIMService().GetConversation("6002"));
+        }
+
+        [Fact]
+        public async Task ImUnread_OpenChatNotCounted_RepeatDropped_ReadingClears()
+        {
+            var conv = FriendConv(6301);
+            var unknow = Im.getIMSession().UnKnowMsg();
+            long time = ++clientTime;
+            await Receive(6301, "one", time);
+            await Receive(6301, "two", ++clientTime);
+            Assert.Equal(2, conv.conv_unread_num);
+
+            int total = unknow.ConvUnRead;
+            Deliver(6301, "one", time);
+            Assert.Equal(2, conv.newMsgLst.Count);
+            Assert.Equal(2, conv.conv_unread_num);
+
+            Im.GetTIMService().UpLoadMsg(conv);
+            Assert.Equal(0, conv.conv_unread_num);
+            Assert.Equal(total - 2, unknow.ConvUnRead);
+
+            conv.IsTalking = true;
+            await Receive(6301, "three", ++clientTime);
+            Assert.Equal(0, conv.conv_unread_num);
+            Assert.Equal(total - 2, unknow.ConvUnRead);
+        }
+
+        [Fact]
+        public void ImMessageType_SentTextAndGreetingAsTheChatViewTellsThemApart()
+        {
+            var conv = FriendConv(6401);
+            Im.GetSendMsgService().SendTextMessage(conv, "hey");
+            Im.GetSendMsgService().SendGreetMessage(conv, "来玩");
+
+            Assert.All(conv.newMsgLst, sent => Assert.True(sent.Message.message_is_from_self && !sent.Is_SendFailed));
+            var text = conv.newMsgLst[0].Message.message_elem_array.Last();
+            var greet = (CustomElem)conv.newMsgLst[1].Message.message_elem_array.Last();
+            Assert.Equal((int)Elem.ElemType.Text, text.elem_type);
+            Assert.Equal((int)Elem.ElemType.Custom, greet.elem_type);
+            Assert.Equal(((int)CustomElem.customMsgType.SayHello).ToString(), greet.custom_elem_desc);
+            Assert.Contains("来玩", greet.custom_elem_data);
+        }
+
+        class Collector<T> : IHandle<T>
+        {
+            public System.Collections.Generic.List<T> Got = new System.Collections.Generic.List<T>();
+            public void Handle(T message) { Got.Add(message); }
+        }
+
+        /// <summary>
+        /// Pushes are handled one after another: once an order count pushed now arrives, every
+        /// service observing the pushes before it (services earlier test classes started too) has
+        /// handled them.
+        /// </summary>
+        static Task Settle()
+        {
+            SC.Get<IBillOrderService>();
+            long mark = ++settleMark;
+            return WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = mark }), r => r.m_OrderMsg == mark);
+        }
+
+        static long settleMark = 1000;
+
+        /// <summary>Pushes the order messages; returns the order notices published.</summary>
+        static async Task<System.Collections.Generic.List<OrderMsgBean>> PushOrders(params OrderMsg[] orders)
+        {
+            var notices = new Collector<OrderMsgBean>();
+            EventBus.Subscribe(notices);
+            foreach (var order in orders)
+            {
+                Push((int)BillCmdId.BillOrderMsgCmdId, order);
+            }
+            await Settle();
+            EventBus.UnSubscribe(notices);
+            return notices.Got;
+        }
+
+        [Fact]
+        public async Task Bill_PlacedThenItsStatusChangeReachesTheHallList()
+        {
+            var bills = SC.Get<IBillOrderService>();
+            Assert.Null(await bills.BuyOrderOper(42, 7, 3, "快点"));
+            Assert.Equal(42, Placed.ToPlayerId);
+            Assert.Equal(7, Placed.SkillId);
+            Assert.Equal(3, Placed.Num);
+
+            var hall = bills.getSession().getHallBillSession();
+            var notices = await PushOrders(OrderPush("o1", BillOrder_Status.BostatusAccept));
+            Assert.Equal("o1", hall[0].ID);
+            Assert.Equal(BillOrder_Status.BostatusAccept, hall[0].Status);
+            var notice = Assert.Single(notices, n => n.Billdata == hall[0]);
+            Assert.True(notice.IsPopup);
+            Assert.Equal("接单", notice.Button1.Text);
+        }
+
+        [Fact]
+        public async Task BillPushes_KnownOrderUpdatedInPlace_NewOrderFirst_UnreadCountForwarded()
+        {
+            var hall = SC.Get<IBillOrderService>().getSession().getHallBillSession();
+            await PushOrders(OrderPush("a", BillOrder_Status.BostatusOrder), OrderPush("b", BillOrder_Status.BostatusOrder));
+            var a = hall[1];
+            int count = hall.Count;
+            await PushOrders(OrderPush("a", BillOrder_Status.BostatusConfirmDeliver));
+
+            Assert.Equal(count, hall.Count);
+            Assert.Equal(new[] { "b", "a" }, new[] { hall[0].ID, hall[1].ID });
+            Assert.Same(a, hall[1]);
+            Assert.Equal(BillOrder_Status.BostatusConfirmDeliver, a.Status);
+
+            await WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = 4 }), r => r.m_OrderMsg == 4);
+        }
+    }
+}
