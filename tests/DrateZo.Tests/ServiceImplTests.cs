@@ -147,6 +147,7 @@ namespace DrateZo.Tests
             Assert.Equal(88, info.ShowId);
             Assert.Equal(7, room.GetRoomSession().GetRoomOwnerInfo().ShowId);
             Assert.True(room.GetRoomSession().GetMasterInfo().IsRoomOwner);
+            room.GetRoomBaseMgr().leaveRoom();
         }
 
         [Fact]
