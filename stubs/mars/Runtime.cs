@@ -92,11 +92,10 @@ namespace mars
     public static class MarsRuntimeComponent
     {
         internal static IMarsCallback Callback { get; private set; }
-        public static bool IsForeground { get; private set; }
 
         public static void Init(IMarsCallback callback) { Callback = callback; }
         public static void OnCreate() { }
-        public static void OnForeground(bool isForeground) { IsForeground = isForeground; }
+        public static void OnForeground(bool isForeground) { }
 
         public static void OnDestroy()
         {
@@ -113,20 +112,10 @@ namespace mars
 
         private static bool sLongLinkConnected;
 
-        public static uint ClientVersion { get; private set; }
-        public static string LonglinkHost { get; private set; }
-        public static ushort[] LonglinkPorts { get; private set; }
-        public static ushort ShortlinkPort { get; private set; }
-
-        public static void SetClientVersion(uint version) { ClientVersion = version; }
-
-        public static void SetLonglinkSvrAddr(string host, ushort[] ports)
-        {
-            LonglinkHost = host;
-            LonglinkPorts = ports;
-        }
-
-        public static void SetShortlinkSvrAddr(ushort port) { ShortlinkPort = port; }
+        // No network here: the server addresses and the client version are not used.
+        public static void SetClientVersion(uint version) { }
+        public static void SetLonglinkSvrAddr(string host, ushort[] ports) { }
+        public static void SetShortlinkSvrAddr(ushort port) { }
 
         /// <summary>The long link counts as connected while a backend handler is installed.</summary>
         public static void MakesureLonglinkConnected()
