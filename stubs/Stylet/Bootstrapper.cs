@@ -5,16 +5,13 @@ using System.Windows;
 namespace Stylet {
     /// <summary>
     /// Starts the program: Setup(app) hooks the App's Startup and Exit. Start sets the UI dispatcher
-    /// for Execute, makes the EventAggregator and WindowManager, then calls OnStart, Configure,
+    /// for Execute, makes the EventAggregator and WindowManager, then calls OnStart,
     /// shows RootViewModel's window (Launch) and calls OnLaunch. OnExit runs when the App exits.
     /// </summary>
     public abstract class Bootstrapper<TRootViewModel> where TRootViewModel : class {
         private TRootViewModel rootViewModel;
 
         protected Application Application { get; private set; }
-
-        /// <summary>The command-line arguments given to Start.</summary>
-        public string[] Args { get; private set; }
 
         public IEventAggregator EventAggregator { get; protected set; }
 
@@ -25,31 +22,22 @@ namespace Stylet {
             rootViewModel ?? (rootViewModel = (TRootViewModel)Activator.CreateInstance(typeof(TRootViewModel), true));
 
         public void Setup(Application application) {
-            Application = application ?? throw new ArgumentNullException(nameof(application));
+            Application = application;
             application.Startup += (s, e) => Start(e.Args);
             application.Exit += (s, e) => OnExit(e);
         }
 
         public virtual void Start(string[] args) {
-            Args = args ?? new string[0];
-            if (Application == null) {
-                Application = Application.Current;
-            }
             Execute.Dispatcher = new ApplicationDispatcher(Application.Dispatcher);
             EventAggregator = EventAggregator ?? new EventAggregator();
             WindowManager = WindowManager ?? new WindowManager();
             OnStart();
-            Configure();
             Launch();
             OnLaunch();
         }
 
-        /// <summary>First hook of Start, before Configure.</summary>
+        /// <summary>First hook of Start, before the first window opens.</summary>
         protected virtual void OnStart() {
-        }
-
-        /// <summary>Sets the program up before the first window opens.</summary>
-        protected virtual void Configure() {
         }
 
         /// <summary>Shows the root view model's window.</summary>
