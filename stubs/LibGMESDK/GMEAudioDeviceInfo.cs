@@ -4,6 +4,5 @@ namespace LibGMESDK
     public class GMEAudioDeviceInfo
     {
         public string DeviceId { get; set; }
-        public string DeviceName { get; set; }
     }
 }
