@@ -61,8 +61,6 @@ namespace FileDownloader
 
         public void DownloadFileAsync(Uri source, string fileName)
         {
-            if (source == null) throw new ArgumentNullException(nameof(source));
-            if (string.IsNullOrEmpty(fileName)) throw new ArgumentNullException(nameof(fileName));
             Task.Run(() => Download(source, fileName));
         }
 
