@@ -37,9 +37,6 @@ namespace Stylet {
         private readonly object gate = new object();
 
         public void Subscribe(IHandle handler) {
-            if (handler == null) {
-                throw new ArgumentNullException(nameof(handler));
-            }
             lock (gate) {
                 if (subscribers.Any(s => s.Is(handler))) {
                     return;
@@ -49,9 +46,6 @@ namespace Stylet {
         }
 
         public void Unsubscribe(IHandle handler) {
-            if (handler == null) {
-                throw new ArgumentNullException(nameof(handler));
-            }
             lock (gate) {
                 subscribers.RemoveAll(s => s.Is(handler) || !s.IsAlive);
             }
@@ -62,12 +56,6 @@ namespace Stylet {
         }
 
         public void PublishWithDispatcher(object message, Action<Action> dispatcher) {
-            if (message == null) {
-                throw new ArgumentNullException(nameof(message));
-            }
-            if (dispatcher == null) {
-                throw new ArgumentNullException(nameof(dispatcher));
-            }
             Subscriber[] targets;
             lock (gate) {
                 subscribers.RemoveAll(s => !s.IsAlive);
