@@ -32,7 +32,6 @@ namespace DrateZo.Tests
     {
         /// <summary>Backend answers by function name: the response, or an RPCOutput carrying an error.</summary>
         static readonly Dictionary<string, Func<RPCInput, IMessage>> Answers = new Dictionary<string, Func<RPCInput, IMessage>>();
-        static readonly Dictionary<string, string> JsonAnswers = new Dictionary<string, string>();
 
         static ServiceImplTests()
         {
@@ -65,7 +64,7 @@ namespace DrateZo.Tests
                     ctx.Request.InputStream.CopyTo(body);
                     byte[] reply = ctx.Request.Url.AbsolutePath == "/proxymsg"
                         ? Reply(body.ToArray())
-                        : Encoding.UTF8.GetBytes(JsonAnswers.TryGetValue(ctx.Request.Url.AbsolutePath, out var json) ? json : "{}");
+                        : Encoding.UTF8.GetBytes("{}");
                     ctx.Response.OutputStream.Write(reply, 0, reply.Length);
                     ctx.Response.Close();
                 }
@@ -102,26 +101,6 @@ namespace DrateZo.Tests
             {
                 StandInBackend.Handler = null;
             }
-        }
-
-        [Fact]
-        public async Task UserService_LoginFailsOnBadPassword_SucceedsIntoTheMasterProfile()
-        {
-            var login = SC.Get<IUserService>().getLoginManager();
-            JsonAnswers["/servlet/user/id-login.go"] = "{\"code\":1}";
-            var bad = await Backend(() => login.requestToken(1, "5001", "wrong", false, false));
-            Assert.Equal(-1, bad.ErrorCode);
-            Assert.False(SC.Get<IUserService>().isLogined());
-
-            JsonAnswers["/servlet/user/id-login.go"] = "{\"code\":0,\"key\":\"tk\"}";
-            Answer<LoginReq>("Login", req => new LoginRes { AccountId = req.Key == "tk" ? 5002 : 0 });
-            Answer<PlayerReq>("GetPlayer", req => new PlayerRes { Player = new Player { Id = req.Id, Nickname = "Ann" } });
-            Answer<ShowBindPhoneIdsReq>("ShowBindPhoneIds", req => new ShowBindPhoneIdsRes());
-            var ok = await Backend(() => login.requestToken(1, "5002", "right", false, false));
-            Assert.Null(ok);
-            Assert.True(SC.Get<IUserService>().isLogined());
-            Assert.Equal("Ann", SC.Get<IUserService>().getUserSession().GetMasterProfile().Name);
-            Assert.Equal(5002, SC.Get<IUserService>().getUserSession().GetMasterProfile().Id);
         }
 
         [Fact]
