@@ -14,8 +14,8 @@ namespace ServiceImpl.Room.Basic.Chair.RoomPattern
         public static BaseChairPattern getRoomPatternImpl(RoomSession roomSession, ChairCtrl chairCtrl)
         {
             Pb.RoomPattern curRoomPattern = roomSession.GetRoomBaseInfo().RoomPattern;
-            // Every pattern value at or below Type1 shares the Type0 instance; for example, Type1
-            // maps to Type0.
+            // Every pattern value at or below RpStandard shares the RpGame instance; for example,
+            // RpStandard maps to RpGame.
             if (curRoomPattern <= Pb.RoomPattern.RpStandard)
             {
                 curRoomPattern = Pb.RoomPattern.RpGame;
