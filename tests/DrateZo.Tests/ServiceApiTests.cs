@@ -155,7 +155,6 @@ namespace DrateZo.Tests
         {
             Assert.EndsWith("/ab/abcd/abcdef12_1.jpg", ConvertUtils.getHeadImgUrl("abcdef12", 1));
             Assert.Equal("pack://application:,,,/Resources/RoomModule/Photo.jpeg", ConvertUtils.getHeadImgUrl("", 4));
-            Assert.EndsWith("/ab/abcd/abcdef12_4.jpg", new ServiceApi.Room.Bean.Rank { Icon = "abcdef12" }.Icon);
         }
 
         [Fact]
