@@ -1,8 +1,8 @@
-using System;
 using System.IO;
 using System.Linq;
 using DrateZo.Pages.AppModule;
 using DrateZo.Pages.BagModule;
+using DrateZo.Pages.BaseModule.Browser;
 using LibCore;
 using LibCore.Network;
 using LibCore.Service;
@@ -13,8 +13,11 @@ namespace DrateZo.Tests
     public class StartTests
     {
         /// <summary>
-        /// The App's start without its windows: the Product hosts come from network_const_cfg.json,
-        /// every service of the map resolves and every module of the loader is registered.
+        /// The App's start without its windows: Core.Init with the program's config provider and
+        /// loader reads the Product hosts from network_const_cfg.json; then the two steps of
+        /// Core.Start that come before the modules' own OnStart (which sets up WPF handlers): every
+        /// service of the map resolves, every module of the loader is registered. BaseModule's start
+        /// binds the pages' objects.
         /// </summary>
         [Fact]
         public void Start_ReadsTheHostsFileAndJoinsEveryServiceAndModule()
@@ -27,17 +30,19 @@ namespace DrateZo.Tests
                 "{\"NetworkCfg\":{\"Enable\":true,\"LongLinkIP\":\"127.0.0.1\",\"LongLinkPort\":8082,\"ShortLinkIP\":\"127.0.0.1\",\"ShortLinkPort\":9,"
                 + "\"CDNHost\":\"http://127.0.0.1\"},\"LoginCfg\":{\"WebPageHost\":\"http://127.0.0.1/pc\"}}");
 
-            Core.Init(new ConfigProvider(), new CoreLoader());
-            Core.Start();
+            var loader = new CoreLoader();
+            Core.Init(new ConfigProvider(), loader);
+            loader.RegisterService();
+            loader.RegisterModule();
 
             Assert.Equal("127.0.0.1", NetworkConfigure.LongHost);
             Assert.Equal(8082, NetworkConfigure.LongPort);
             Assert.Equal("http://127.0.0.1/pc", Pages.BaseModule.WebPageConst.WebPageHost);
 
-            // The window manager's class names WPF types in its members, so it does not load here.
+            // The window manager and the IM pages' service build WPF types, so they do not load here.
+            var onlyOnWindows = new[] { typeof(ServiceApi.Utils.IFenlemexWindowManager), typeof(ServiceApi.IM.IIMModuleService) };
             var get = typeof(SC).GetMethod(nameof(SC.Get));
-            var unresolved = new ServiceRegister().getServicesMap().Keys
-                .Where(t => t != typeof(ServiceApi.Utils.IFenlemexWindowManager))
+            var unresolved = new ServiceRegister().getServicesMap().Keys.Except(onlyOnWindows)
                 .Where(t => get.MakeGenericMethod(t).Invoke(null, null) == null).ToList();
             Assert.Empty(unresolved);
 
@@ -45,6 +50,12 @@ namespace DrateZo.Tests
             Assert.NotNull(ModuleMgr.Get<AppEventReporter>());
             Assert.NotNull(ModuleMgr.Get<BagModule>());
             Assert.NotNull(ModuleMgr.Get<Pages.UserModule.UserModule>());
+            Assert.NotNull(ModuleMgr.Get<Pages.RoomModule.RoomModule>());
+            Assert.NotNull(ModuleMgr.Get<Pages.ImModule.ImModule>());
+
+            ModuleMgr.Get<Pages.BaseModule.BaseModule>().OnStart();
+            Assert.IsType<Pages.BaseModule.WebBinder.BaseMod>(BindObjManager.Instance.GetObj("BaseMod"));
+            Assert.IsType<Pages.BaseModule.Browser.Binder.BoundObject>(BindObjManager.Instance.GetObj("boundAsync"));
         }
     }
 }

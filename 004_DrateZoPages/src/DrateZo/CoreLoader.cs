@@ -16,10 +16,12 @@ namespace DrateZo
 
         public void RegisterModule()
         {
+            ModuleMgr.Register(new Pages.BaseModule.BaseModule());
             ModuleMgr.Register(new Pages.AppModule.AppModule());
             ModuleMgr.Register(new Pages.AppModule.AppEventReporter());
             ModuleMgr.Register(new Pages.BagModule.BagModule());
             ModuleMgr.Register(new Pages.UserModule.UserModule());
+            ModuleMgr.Register(new Pages.RoomModule.RoomModule());
             ModuleMgr.Register(new Pages.ImModule.ImModule());
         }
     }

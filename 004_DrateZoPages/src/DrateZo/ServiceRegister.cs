@@ -36,6 +36,7 @@ namespace DrateZo
                 { typeof(ServiceApi.Live.ILiveService), "ServiceImpl.Live.LiveSvr" },
                 { typeof(ServiceApi.Report.IReportService), "ServiceImpl.Report.ReportService" },
                 { typeof(ServiceApi.Room.IRoomModuleService), "DrateZo.Pages.RoomModule.RoomModuleService" },
+                { typeof(ServiceApi.IM.IIMModuleService), "DrateZo.Pages.ImModule.IMModuleService" },
                 { typeof(ServiceApi.Egg.IEggModuleService), "DrateZo.Pages.EggModule.EggModuleService" },
             };
         }
