@@ -24,7 +24,7 @@ namespace DrateZo.Tests
     /// The IM and order jobs through the services the IM and bill pages call, with the program's
     /// service map, the IM SDK's message callback and a stand-in backend answering by function name.
     /// </summary>
-    public class ImBillTests
+    public class ImBillTests : IDisposable
     {
         const long Me = 5001;
         static long clientTime = DateTimeOffset.Now.ToUnixTimeSeconds();
@@ -46,7 +46,13 @@ namespace DrateZo.Tests
         /// <summary>The IM login (signature answered by the backend) has completed.</summary>
         public ImBillTests()
         {
+            StandInBackend.Handler = Backend;
             System.Threading.SpinWait.SpinUntil(() => ((ServiceImpl.IM.BaseMgr.TIMService)Im.GetTIMService()).IsLogined, 5000);
+        }
+
+        public void Dispose()
+        {
+            StandInBackend.Handler = null;
         }
 
         /// <summary>Answers the IM signature and the skill config; any other call gets an empty answer.</summary>
