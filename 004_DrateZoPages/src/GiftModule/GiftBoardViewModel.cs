@@ -2,19 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using LibCore.Network;
+using Service = LibCore.Service;
 using DrateZo.Pages.BaseModule.Widget.CustomToast;
 using ServiceApi.Gift.Bean;
-using DrateZo.Pages.RoomModule.Action.RoomAction;
+using static DrateZo.Pages.RoomModule.Action.RoomAction;
 using ServiceApi.Gift;
-using ServiceApi.Gift.GiftEvent;
+using static ServiceApi.Gift.GiftEvent;
 using ServiceApi.Room;
 using ServiceApi.Room.Bean;
 using ServiceApi.Intimate;
 using Stylet;
 using LibCore;
 using ServiceApi.Intimate.Bean;
-using ServiceApi.Intimate.EventIntimate;
-using ServiceApi.Room.RoomEvent;
+using static ServiceApi.Intimate.EventIntimate;
+using static ServiceApi.Room.RoomEvent;
 using ServiceApi.Utils;
 using ServiceApi.Bag;
 using ServiceApi.User;
@@ -914,17 +915,17 @@ namespace DrateZo.Pages.GiftModule
         {
             switch (IntiType)
             {
-                case Pb.IntimateType.CloseFriend:
+                case Pb.IntimateType.Initmate:
                     return "亲密挚友";
-                case Pb.IntimateType.CareFriend:
+                case Pb.IntimateType.Love:
                     return "长情挚友";
-                case Pb.IntimateType.UnChangedFriend:
+                case Pb.IntimateType.Loyal:
                     return "不渝挚友";
-                case Pb.IntimateType.EverFriend:
+                case Pb.IntimateType.Honor:
                     return "永恒挚友";
-                case Pb.IntimateType.AngleFriend:
+                case Pb.IntimateType.Angel:
                     return "天使挚友";
-                case Pb.IntimateType.OnlyFriend:
+                case Pb.IntimateType.Only:
                     return "唯一挚友";
                 default:
                     // Unknown types give an empty string, so messages built from it show no type

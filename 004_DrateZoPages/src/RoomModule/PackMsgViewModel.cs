@@ -14,13 +14,11 @@ using ServiceApi.Bag;
 using ServiceApi.Egg;
 using ServiceApi.Gift;
 using ServiceApi.Room;
-using ServiceApi.Share;
 using ServiceApi.Utils;
 using Stylet;
 using System;
 using System.Drawing;
 using System.Windows;
-using DrateZo.Pages.LuckyDraw.Views;
 using ServiceApi.Room.Session;
 
 using System.Windows.Controls;
@@ -385,7 +383,7 @@ namespace DrateZo.Pages.RoomModule
             if (!EnableRoomActivity) return;
 
             var activity = (await SC.Get<IRoomService>().GetRoomBaseMgr().getActivityCtrl().GetValidActivity())[0];
-            LibCore.Log.L.info($@"Room Activity selected id={activity.Id} name={activity.Name} url={activity.Resource.ActivityUrl}");
+            Log.L.info($@"Room Activity selected id={activity.Id} name={activity.Name} url={activity.Resource.ActivityUrl}");
             _RoomActivityResource = activity.Resource;
             RoomActivityEntryIcon = _RoomActivityResource.EnterBackground;
         }
