@@ -25,14 +25,14 @@ namespace DrateZo.Tests
         {
             MarsService.Init();
             ServiceCenter.Instance.Init(false);
-            ServiceCenter.Instance.RegisterService(typeof(IHallService), "ServiceImpl.Hall.HallService");
-            ServiceCenter.Instance.RegisterService(typeof(IRadioFriendService), "ServiceImpl.Hall.RadioFriendService");
-            ServiceCenter.Instance.RegisterService(typeof(ILuckyDrawService), "ServiceImpl.LuckyDraw.LuckyDrawService");
+            new CoreLoader().RegisterService();
         }
 
+        /// <summary>Stops this test's services, so that they observe no later pushes.</summary>
         public void Dispose()
         {
             StandInBackend.Handler = null;
+            ServiceCenter.Instance.DeInit();
         }
 
         /// <summary>Answers each call with what answer gives for its function name; null is a network error.</summary>
@@ -153,6 +153,17 @@ namespace DrateZo.Tests
             Assert.Equal(new[] { "seven", "eight" }, found.Select(r => r.Name));
             Assert.Equal(new long[] { 7, 88 }, found.Select(r => r.RoomID2));
             Assert.Equal("se", hall.getRoomSession().getSearchID());
+
+            // pushed results join the list only for the current keyword
+            Protocol.PushMessageRegister.Init();
+            foreach (var (key, id) in new[] { ("old", 5L), ("se", 9L) })
+            {
+                var more = new SearchPlayers { KeyWord = key };
+                more.List.Add(new SearchPlayerEntry { Id = id, Nickname = "p" + id });
+                StandInBackend.Push(0, new ServerPush { CmdId = 500013, Body = more.ToByteString() }.ToByteArray());
+            }
+            for (int i = 0; i < 100 && found.Count < 3; i++) await Task.Delay(20);
+            Assert.Equal(new long[] { 7, 8, 9 }, found.Select(r => r.RoomID));
 
             Serve(input => null);
             await hall.GetSearchPlayers("other");
