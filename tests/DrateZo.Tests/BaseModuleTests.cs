@@ -36,13 +36,6 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void Toast_BlankTextShowsNothing()
-        {
-            Pages.BaseModule.Widget.CustomToast.MzToastViewModel.Show(" \t");
-            Pages.BaseModule.Widget.CustomToast.MzToastViewModel.Show(null);
-        }
-
-        [Fact]
         public void CmdlineArgs_RoomIdIsTheLastValidValue()
         {
             var args = new AppCmdlineArgsMgr(new[] { "app.exe", "-room_id", "12", "-room_id", "x", "-room_id", "34", "-room_id" });

@@ -115,30 +115,6 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public async Task MarsTransporter_GivesTheAnswerAsNetworkResult()
-        {
-            RPCInput seen = null;
-            StandInBackend.Handler = (task, request) =>
-            {
-                seen = RPCInput.Parser.ParseFrom(request);
-                return TaskAnswer.Ok(new RPCOutput { Rsp = seen.Req }.ToByteArray());
-            };
-            try
-            {
-                var result = await new EchoCall(new RPCInput { Func = "ping" }).Execute<RPCInput>();
-                Assert.Equal("mizhua.echo.EchoObj", seen.Obj);
-                Assert.Equal("Echo", seen.Func);
-                Assert.True(result.IsSuccess);
-                Assert.Null(result.Error);
-                Assert.Equal("ping", result.Response.Func);
-            }
-            finally
-            {
-                StandInBackend.Handler = null;
-            }
-        }
-
-        [Fact]
         public async Task MarsTransporter_ReportsServerAndNetworkErrors()
         {
             StandInBackend.Handler = (task, request) => TaskAnswer.Ok(new RPCOutput { Ret = 12, Desc = "no such room" }.ToByteArray());

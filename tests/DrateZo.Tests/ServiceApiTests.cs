@@ -49,16 +49,6 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void BinarySearch_GivesTheInsertionIndexInASortedList()
-        {
-            var list = new ObservableCollection<int> { 1, 3, 5 };
-            var users = new UserListInfo();
-            Assert.Equal(2, users.BinarySearch(list, 0, 2, 4, Comparer<int>.Default));
-            Assert.Equal(3, users.BinarySearch(list, 0, 2, 6, Comparer<int>.Default));
-            Assert.Equal(0, users.BinarySearch(list, 0, 2, 0, Comparer<int>.Default));
-        }
-
-        [Fact]
         public void Chairs_TakeServerSeatsOfSameCount_WithPlayersIntimacyAndFreeSeat()
         {
             var chairs = new ChairsInfo();

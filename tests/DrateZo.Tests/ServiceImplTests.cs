@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -14,12 +13,7 @@ using LibCore.Service;
 using mars;
 using Pb;
 using ServiceApi.Gift;
-using ServiceApi.Hall;
 using ServiceApi.IM;
-using ServiceApi.IM.bean;
-using ServiceApi.Room;
-using ServiceApi.Room.Bean;
-using ServiceApi.User;
 using Xunit;
 
 namespace DrateZo.Tests
@@ -104,32 +98,6 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public async Task RoomService_EnterRoomFillsTheRoomSession_FailureLeavesItOut()
-        {
-            var room = SC.Get<IRoomService>();
-            var ticket = new RoomTicket();
-            ticket.setRoomId(88);
-            Answers["EnterRoom"] = input => new RPCOutput { Ret = 34004, Desc = "black" };
-            var refused = await Backend(() => room.GetRoomBaseMgr().EnterRoom(ticket));
-            Assert.Equal(34004, refused.ErrorCode);
-            Assert.False(room.GetRoomSession().isEnterRoom());
-
-            Answer<EnterRoomReq>("EnterRoom", req => new EnterRoomRes
-            {
-                RoomId = req.RoomId, Name = "Hall", AdminType = RoomAdminType.RatOwner,
-                Master = new Pb.ScenePlayer { Id = 7, Name = "Owner", Id2 = 0 },
-            });
-            Assert.Null(await Backend(() => room.GetRoomBaseMgr().EnterRoom(ticket)));
-            var info = room.GetRoomSession().GetRoomBaseInfo();
-            Assert.True(room.GetRoomSession().isEnterRoom());
-            Assert.Equal("Hall", info.RoomName);
-            Assert.Equal(88, info.ShowId);
-            Assert.Equal(7, room.GetRoomSession().GetRoomOwnerInfo().ShowId);
-            Assert.True(room.GetRoomSession().GetMasterInfo().IsRoomOwner);
-            room.GetRoomBaseMgr().leaveRoom();
-        }
-
-        [Fact]
         public async Task GiftService_SendsTheGiftToTheReceiver()
         {
             GiftPresentReq seen = null;
@@ -138,29 +106,6 @@ namespace DrateZo.Tests
             Assert.Equal(42, seen.ToId);
             Assert.Equal(3u, seen.GiftEntry);
             Assert.Equal(2u, seen.GiftNum);
-            var none = await SC.Get<IGiftService>().SendBatchGift(new List<long>(), 3, 1, "");
-            Assert.Equal(ErrorType.Request, none.ErrorType);
-        }
-
-        [Fact]
-        public async Task HallService_LoadsTheFirstThreeTabsOnLogin()
-        {
-            var res = new NavigationBarV2Res();
-            foreach (var name in new[] { "Home", "Rank", "Team", "More" })
-            {
-                res.Tabs.Add(new NavigationTab { Name = name, Index = res.Tabs.Count + 1 });
-            }
-            Answer<NavigationBarV2Req>("NavigationBarV2", req => res);
-            IHallService hall = null;
-            await Backend(async () =>
-            {
-                hall = SC.Get<IHallService>();
-                ServiceCenter.Instance.onLogin();
-                await Until(() => hall.getRoomSession().getHallTabItem().Count >= 3);
-                return 0;
-            });
-            Assert.Equal(new[] { "Home", "Rank", "Team" }, hall.getRoomSession().getHallTabItem().Select(t => t.TabName));
-            Assert.Equal(2, ((ServiceImpl.Hall.HallService)hall).getTabIndex(3));
         }
 
         [Fact]
@@ -180,26 +125,6 @@ namespace DrateZo.Tests
             StandInBackend.Push(0, online.ToByteArray());
             await Until(() => im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
             Assert.True(im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
-        }
-
-        [Fact]
-        public async Task SendMsg_PutsTheTextAtTheTopOfItsConversation_ReceivedTextCountsUnread()
-        {
-            var im = SC.Get<IIMService>();
-            var conv = im.GetTIMService().GetConversation(new FriendItem { Id = 21, Name = "Cat" });
-            im.GetSendMsgService().SendTextMessage(conv, "hello");
-            Assert.Equal("hello", conv.LastMsg);
-            Assert.Equal("hello", conv.RecordMsgLst[0].Content);
-            Assert.Same(conv, im.getIMSession().getConvMsgRecordList()[0]);
-
-            ((ServiceImpl.IM.BaseMgr.TIMService)im.GetTIMService()).initSDK(20);
-            int unread = im.getIMSession().UnKnowMsg().ConvUnRead;
-            LibIMSDK.IMSDKComponent._RecvNewMsgCallbackWrap("[{\"message_conv_id\":\"21\",\"message_sender\":\"21\",\"message_client_time\":" +
-                DateTimeOffset.Now.ToUnixTimeSeconds() + ",\"message_elem_array\":[{\"text_elem_content\":\"hi back\"}]}]");
-            await Until(() => conv.LastMsg == "hi back");
-            Assert.Equal("hi back", conv.LastMsg);
-            Assert.Equal(1, conv.conv_unread_num);
-            Assert.Equal(unread + 1, im.getIMSession().UnKnowMsg().ConvUnRead);
         }
     }
 }

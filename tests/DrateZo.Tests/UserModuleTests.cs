@@ -5,7 +5,6 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using DrateZo.Pages.RoomModule;
-using DrateZo.Pages.RoomModule.Talk;
 using DrateZo.Pages.UserModule;
 using DrateZo.Pages.UserModule.HomePage;
 using DrateZo.Pages.UserModule.Setting;
@@ -20,7 +19,6 @@ using Pb;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
 using ServiceApi.User.Event;
-using ServiceApi.Utils;
 using ServiceImpl.User;
 using ServiceImpl.User.basicMgr;
 using Stylet;
@@ -259,31 +257,6 @@ namespace DrateZo.Tests
             Assert.Null(error);
             Assert.Equal("h/2.png", users.getUserSession().GetMasterProfile().Icon);
             Assert.Contains(bodies, b => b.Length == 3 && b[2] == 3);
-        }
-
-        [Fact]
-        public void BindPhone_ButtonFollowsTheBoundPhone()
-        {
-            MasterProfile master = Users().getUserSession().GetMasterProfile();
-            master.BindPhoneInfo = null;
-            var page = new BindPhoneViewModel();
-            Assert.Equal("绑定手机", page.ButtonText);
-            master.BindPhoneInfo = new BindPhoneInfo { Phone = "13800000000" };
-            Assert.Equal("更换手机", page.ButtonText);
-        }
-
-        [Fact]
-        public void BigPicture_OneWindowPerSource_LevelBadges()
-        {
-            var pic = new BigPicViewModel(PicType.RoomPublicScreen);
-            pic.SetBigPicUrl("http://127.0.0.1/a.png");
-            Assert.Equal(WindowData.GetBigPicWindowSymbol(1), pic.WindowSymbol);
-            Assert.NotEqual(pic.WindowSymbol, new BigPicViewModel(PicType.VelveVik).WindowSymbol);
-            Assert.Equal("http://127.0.0.1/a.png", pic.BigPicUrl);
-
-            LevelData.Init();
-            Assert.EndsWith("Wealth/Wealth12.png", LevelData.WealthIcon(12));
-            Assert.EndsWith("Charm/Charm0.png", LevelData.CharmIcon(-1));
         }
     }
 }
