@@ -32,10 +32,8 @@ namespace DrateZo.Tests
         static ImBillTests()
         {
             CoreValue.Instance.EventAggregator = new EventAggregator();
-            MarsService.Init();
             Protocol.PushMessageRegister.Init();
-            ServiceCenter.Instance.Init(false);
-            new CoreLoader().RegisterService();
+            TestSetup.StartServices();
             var master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
             master.Id = Me;
             master.Name = "me";

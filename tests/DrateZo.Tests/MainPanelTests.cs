@@ -23,9 +23,7 @@ namespace DrateZo.Tests
     {
         public MainPanelTests()
         {
-            MarsService.Init();
-            ServiceCenter.Instance.Init(false);
-            new CoreLoader().RegisterService();
+            TestSetup.StartServices();
         }
 
         /// <summary>Stops this test's services, so that they observe no later pushes.</summary>

@@ -29,11 +29,6 @@ namespace DrateZo.Tests
         static readonly ConcurrentDictionary<string, Func<RPCInput, IMessage>> Answers = new ConcurrentDictionary<string, Func<RPCInput, IMessage>>();
         static readonly ConcurrentQueue<RPCInput> Requests = new ConcurrentQueue<RPCInput>();
 
-        static RoomModuleTests()
-        {
-            MarsService.Init();
-        }
-
         /// <summary>
         /// Each test starts the program's services afresh (other tests replace the service
         /// center), and leaves whatever room an earlier start left behind.
@@ -41,8 +36,7 @@ namespace DrateZo.Tests
         public RoomModuleTests()
         {
             CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
-            ServiceCenter.Instance.Init(false);
-            new CoreLoader().RegisterService();
+            TestSetup.StartServices();
             SC.Start(typeof(ServiceApi.App.IAppService));
             SC.Get<IUserService>().getUserSession().GetMasterProfile().Id = Me;
 

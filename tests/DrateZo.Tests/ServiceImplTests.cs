@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using LibCore;
@@ -20,7 +15,7 @@ namespace DrateZo.Tests
 {
     /// <summary>
     /// The services of ServiceImpl as the program's service register loads them; the backend is the
-    /// Mars stand-in's handler and, for the calls that go over HTTP, a listener on this machine.
+    /// Mars stand-in's handler.
     /// </summary>
     public class ServiceImplTests
     {
@@ -33,37 +28,8 @@ namespace DrateZo.Tests
             {
                 CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
             }
-            MarsService.Init();
-            NetworkConfigure.ShortPort = StartHttp();
-            ServiceCenter.Instance.Init(false);
-            ServiceCenter.Instance.RegisterService(new ServiceRegister());
+            TestSetup.StartServices();
             ServiceCenter.Instance.startService(typeof(ServiceApi.App.IAppService));
-        }
-
-        static ushort StartHttp()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    var ctx = http.GetContext();
-                    var body = new MemoryStream();
-                    ctx.Request.InputStream.CopyTo(body);
-                    byte[] reply = ctx.Request.Url.AbsolutePath == "/proxymsg"
-                        ? Reply(body.ToArray())
-                        : Encoding.UTF8.GetBytes("{}");
-                    ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                    ctx.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-            return (ushort)port;
         }
 
         static byte[] Reply(byte[] request)

@@ -28,5 +28,16 @@ namespace DrateZo.Tests
             LibCore.Network.NetworkConfigure.ShortHost = "127.0.0.1";
             LibCore.Network.NetworkConfigure.ShortPort = 9;
         }
+
+        /// <summary>
+        /// The program's service center afresh, with the program's service map, on the Mars
+        /// stand-in. Services of an earlier center keep running until that center's DeInit.
+        /// </summary>
+        internal static void StartServices()
+        {
+            LibCore.Network.MarsService.Init();
+            LibCore.Service.ServiceCenter.Instance.Init(false);
+            new CoreLoader().RegisterService();
+        }
     }
 }

@@ -54,6 +54,7 @@ namespace DrateZo.Tests
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
+            ushort shortPort = NetworkConfigure.ShortPort;
             NetworkConfigure.ShortPort = (ushort)port;
             _ = Task.Run(async () =>
             {
@@ -71,7 +72,7 @@ namespace DrateZo.Tests
                 }
             });
             try { return await run(); }
-            finally { listener.Close(); }
+            finally { listener.Close(); NetworkConfigure.ShortPort = shortPort; }
         }
 
         /// <summary>
@@ -110,14 +111,8 @@ namespace DrateZo.Tests
         static IUserService Users()
         {
             Directory.CreateDirectory(CoreValue.Instance.AppLogPath);
-            IUserService users = null;
-            try { users = SC.Get<IUserService>(); } catch (NullReferenceException) { ServiceCenter.Instance.Init(false); }
-            if (users == null)
-            {
-                ServiceCenter.Instance.RegisterService(typeof(IUserService), "ServiceImpl.User.UserService");
-                users = SC.Get<IUserService>();
-            }
-            return users;
+            TestSetup.StartServices();
+            return SC.Get<IUserService>();
         }
 
         /// <summary>
