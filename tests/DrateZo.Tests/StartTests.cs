@@ -10,8 +10,17 @@ using Xunit;
 
 namespace DrateZo.Tests
 {
-    public class StartTests
+    public class StartTests : System.IDisposable
     {
+        readonly ushort longPort = NetworkConfigure.LongPort, shortPort = NetworkConfigure.ShortPort;
+
+        /// <summary>The ports the hosts file set go back to those the other tests use.</summary>
+        public void Dispose()
+        {
+            NetworkConfigure.LongPort = longPort;
+            NetworkConfigure.ShortPort = shortPort;
+        }
+
         /// <summary>
         /// The App's start without its windows: Core.Init with the program's config provider and
         /// loader reads the Product hosts from network_const_cfg.json; then the two steps of
