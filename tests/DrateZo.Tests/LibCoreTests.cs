@@ -105,6 +105,8 @@ namespace DrateZo.Tests
             Assert.Equal("Notice", ((RPCInput)got.Item2).Func);
             Assert.Equal("7", got.Item3["room"]);
             Assert.False(other.Got.Task.IsCompleted);
+            MarsPushMgr.DelObserver(9001, wanted);
+            MarsPushMgr.DelObserver(9002, other);
         }
 
         class EchoCall : UniPacketFuncton<RPCInput, RPCInput>
