@@ -895,9 +895,8 @@ namespace DrateZo.Pages.UserModule
             {
                 SC.Get<IUserService>().getUserSession().SetIsNew(message.IsNew);
 
-                // Waits for the bind-phone lookup (awaited: blocking the UI thread on it would
-                // stop its own continuations); an error shows a toast and stops before the long
-                // login starts.
+                // Waits for the bind-phone lookup; an error shows a toast and stops before the
+                // long login starts.
                 NetworkError error = await SC.Get<IUserService>().getLoginManager().GetBindPhoneIds(message.Token);
 
                 if (error != null)

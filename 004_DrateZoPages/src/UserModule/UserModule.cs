@@ -67,7 +67,7 @@ namespace DrateZo.Pages.UserModule
             NotifyIconManager.notifyIcon.Dispose();
             Application.Current.Shutdown();
             // Application.Shutdown does not end the process at once, so this launch of the same
-            // executable still runs. The executable is the process's, not DrateZo.dll.
+            // executable still runs.
             Process.Start(Environment.ProcessPath);
         }
 
