@@ -84,10 +84,6 @@ namespace DrateZo.Pages.EggModule
 
         public string EggImg => EggData.Instance.GetEggAnimPath((int)SC.Get<IEggService>().GetEggStatus());
 
-        public AsyncObservableCollection<CrackEggRankListItem> TodayRankList => SC.Get<IEggService>().GetEggSession().getTodayCrackEggRankItemList();
-
-        public AsyncObservableCollection<CrackEggRankListItem> YesterdayRankList => SC.Get<IEggService>().GetEggSession().getYesterdayCrackEggRankItemList();
-
         public CrackEggViewModel()
         {
             WindowSymbol = nameof(CrackEggViewModel);

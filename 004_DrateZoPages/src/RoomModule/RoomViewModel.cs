@@ -35,8 +35,6 @@ namespace DrateZo.Pages.RoomModule
 
         public AsyncObservableCollection<ChairBean> Chairs => Session.GetChairsInfo().getChairBeans();
 
-        public AsyncObservableCollection<ScenePlayer> ChairQueue => Session.GetChairsInfo().getRankChairsQueue();
-
         public ObservableCollection<ScenePlayer> Players => Session.GetUserListInfo().getPlayerList();
 
         public RankListInfo RankListInfo => Session.GetRankListInfo();

@@ -29,11 +29,6 @@ namespace DrateZo.Pages.BaseModule.Behavior
             }
         }
 
-        public int FrameCount
-        {
-            get { return _animation.KeyFrames.Count; }
-        }
-
         /// <summary>
         /// Shows frame index (from 0) and keeps the play state.
         /// </summary>

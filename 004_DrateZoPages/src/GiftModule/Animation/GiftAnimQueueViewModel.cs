@@ -31,8 +31,6 @@ namespace DrateZo.Pages.GiftModule.Animation
 
         public bool IsPlaying => CurrentAnimation != null;
 
-        public int QueuedCount => queue.Count;
-
         public void Add(GiftAnimation giftAnimation)
         {
             if (giftAnimation == null)

@@ -30,10 +30,5 @@ namespace DrateZo.Pages.RoomModule.Emoji
             var config = JsonUtils.DecodeObj<EmojiConfigBean>(File.ReadAllText(path));
             emojis = config?.emoji ?? new List<EmojiBean>();
         }
-
-        public EmojiBean GetEmoji(int emojiId)
-        {
-            return emojis.Find(e => e.EmojiId == emojiId);
-        }
     }
 }

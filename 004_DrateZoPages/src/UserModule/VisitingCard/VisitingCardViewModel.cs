@@ -111,10 +111,5 @@ namespace DrateZo.Pages.RoomModule
             if (User == null) return;
             UserModule.UserModule.ShowBigPicture(PathData.getHeadImgUrl(User.Icon, 2));
         }
-
-        public void CloseCard()
-        {
-            RequestClose();
-        }
     }
 }
