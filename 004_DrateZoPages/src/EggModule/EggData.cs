@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
-using LibCoreUtils.Utils;
 using ServiceApi.Room.Bean;
 
 namespace DrateZo.Pages.EggModule
@@ -20,13 +18,7 @@ namespace DrateZo.Pages.EggModule
 
         public void LoadConfig()
         {
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CONFIG_FILE);
-            if (!File.Exists(path))
-            {
-                Log.L.warn("EggData", "egg config missing: " + path);
-                return;
-            }
-            var config = JsonUtils.DecodeObj<EggConfigBean>(File.ReadAllText(path));
+            var config = Utils.FilePathUtils.ReadConfig<EggConfigBean>(CONFIG_FILE);
             eggs = config?.egg ?? new List<EggBean>();
         }
 

@@ -1,9 +1,12 @@
+using System;
+using System.IO;
+using LibCoreUtils.Utils;
 using Microsoft.Win32;
 
 namespace DrateZo.Utils
 {
     /// <summary>
-    /// File choosers of the pages.
+    /// File choosers of the pages, and the config files shipped beside the program.
     /// </summary>
     public static class FilePathUtils
     {
@@ -25,6 +28,20 @@ namespace DrateZo.Utils
         {
             OpenFileDialog dialog = new OpenFileDialog { Filter = PIC_FILTER, Multiselect = true };
             return dialog.ShowDialog() == true ? dialog.FileNames : null;
+        }
+
+        /// <summary>
+        /// Reads a JSON config file shipped beside the program; null when it is missing.
+        /// </summary>
+        public static T ReadConfig<T>(string file) where T : class
+        {
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+            if (!File.Exists(path))
+            {
+                Log.L.warn("FilePathUtils", "config missing: " + path);
+                return null;
+            }
+            return JsonUtils.DecodeObj<T>(File.ReadAllText(path));
         }
     }
 }

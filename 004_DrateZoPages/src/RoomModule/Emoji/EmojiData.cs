@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
-using LibCoreUtils.Utils;
 using ServiceApi.Room.Bean;
 
 namespace DrateZo.Pages.RoomModule.Emoji
@@ -21,13 +19,7 @@ namespace DrateZo.Pages.RoomModule.Emoji
 
         public void LoadConfig()
         {
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CONFIG_FILE);
-            if (!File.Exists(path))
-            {
-                Log.L.warn("EmojiData", "emoji config missing: " + path);
-                return;
-            }
-            var config = JsonUtils.DecodeObj<EmojiConfigBean>(File.ReadAllText(path));
+            var config = Utils.FilePathUtils.ReadConfig<EmojiConfigBean>(CONFIG_FILE);
             emojis = config?.emoji ?? new List<EmojiBean>();
         }
     }
