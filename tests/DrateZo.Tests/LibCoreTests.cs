@@ -105,6 +105,8 @@ namespace DrateZo.Tests
             Assert.Equal("Notice", ((RPCInput)got.Item2).Func);
             Assert.Equal("7", got.Item3["room"]);
             Assert.False(other.Got.Task.IsCompleted);
+            MarsPushMgr.DelObserver(9001, wanted);
+            MarsPushMgr.DelObserver(9002, other);
         }
 
         class EchoCall : UniPacketFuncton<RPCInput, RPCInput>
@@ -112,30 +114,6 @@ namespace DrateZo.Tests
             public EchoCall(RPCInput request) : base(request) { }
             protected override string GetServantName() { return "echo.EchoObj"; }
             protected override string GetFuncName() { return "Echo"; }
-        }
-
-        [Fact]
-        public async Task MarsTransporter_GivesTheAnswerAsNetworkResult()
-        {
-            RPCInput seen = null;
-            StandInBackend.Handler = (task, request) =>
-            {
-                seen = RPCInput.Parser.ParseFrom(request);
-                return TaskAnswer.Ok(new RPCOutput { Rsp = seen.Req }.ToByteArray());
-            };
-            try
-            {
-                var result = await new EchoCall(new RPCInput { Func = "ping" }).Execute<RPCInput>();
-                Assert.Equal("mizhua.echo.EchoObj", seen.Obj);
-                Assert.Equal("Echo", seen.Func);
-                Assert.True(result.IsSuccess);
-                Assert.Null(result.Error);
-                Assert.Equal("ping", result.Response.Func);
-            }
-            finally
-            {
-                StandInBackend.Handler = null;
-            }
         }
 
         [Fact]

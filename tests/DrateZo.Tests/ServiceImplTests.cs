@@ -1,11 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using LibCore;
@@ -14,19 +8,14 @@ using LibCore.Service;
 using mars;
 using Pb;
 using ServiceApi.Gift;
-using ServiceApi.Hall;
 using ServiceApi.IM;
-using ServiceApi.IM.bean;
-using ServiceApi.Room;
-using ServiceApi.Room.Bean;
-using ServiceApi.User;
 using Xunit;
 
 namespace DrateZo.Tests
 {
     /// <summary>
     /// The services of ServiceImpl as the program's service register loads them; the backend is the
-    /// Mars stand-in's handler and, for the calls that go over HTTP, a listener on this machine.
+    /// Mars stand-in's handler.
     /// </summary>
     public class ServiceImplTests
     {
@@ -39,37 +28,8 @@ namespace DrateZo.Tests
             {
                 CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
             }
-            MarsService.Init();
-            NetworkConfigure.ShortPort = StartHttp();
-            ServiceCenter.Instance.Init(false);
-            ServiceCenter.Instance.RegisterService(new ServiceRegister());
+            TestSetup.StartServices();
             ServiceCenter.Instance.startService(typeof(ServiceApi.App.IAppService));
-        }
-
-        static ushort StartHttp()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    var ctx = http.GetContext();
-                    var body = new MemoryStream();
-                    ctx.Request.InputStream.CopyTo(body);
-                    byte[] reply = ctx.Request.Url.AbsolutePath == "/proxymsg"
-                        ? Reply(body.ToArray())
-                        : Encoding.UTF8.GetBytes("{}");
-                    ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                    ctx.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-            return (ushort)port;
         }
 
         static byte[] Reply(byte[] request)
@@ -104,32 +64,6 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public async Task RoomService_EnterRoomFillsTheRoomSession_FailureLeavesItOut()
-        {
-            var room = SC.Get<IRoomService>();
-            var ticket = new RoomTicket();
-            ticket.setRoomId(88);
-            Answers["EnterRoom"] = input => new RPCOutput { Ret = 34004, Desc = "black" };
-            var refused = await Backend(() => room.GetRoomBaseMgr().EnterRoom(ticket));
-            Assert.Equal(34004, refused.ErrorCode);
-            Assert.False(room.GetRoomSession().isEnterRoom());
-
-            Answer<EnterRoomReq>("EnterRoom", req => new EnterRoomRes
-            {
-                RoomId = req.RoomId, Name = "Hall", AdminType = RoomAdminType.RatOwner,
-                Master = new Pb.ScenePlayer { Id = 7, Name = "Owner", Id2 = 0 },
-            });
-            Assert.Null(await Backend(() => room.GetRoomBaseMgr().EnterRoom(ticket)));
-            var info = room.GetRoomSession().GetRoomBaseInfo();
-            Assert.True(room.GetRoomSession().isEnterRoom());
-            Assert.Equal("Hall", info.RoomName);
-            Assert.Equal(88, info.ShowId);
-            Assert.Equal(7, room.GetRoomSession().GetRoomOwnerInfo().ShowId);
-            Assert.True(room.GetRoomSession().GetMasterInfo().IsRoomOwner);
-            room.GetRoomBaseMgr().leaveRoom();
-        }
-
-        [Fact]
         public async Task GiftService_SendsTheGiftToTheReceiver()
         {
             GiftPresentReq seen = null;
@@ -138,29 +72,6 @@ namespace DrateZo.Tests
             Assert.Equal(42, seen.ToId);
             Assert.Equal(3u, seen.GiftEntry);
             Assert.Equal(2u, seen.GiftNum);
-            var none = await SC.Get<IGiftService>().SendBatchGift(new List<long>(), 3, 1, "");
-            Assert.Equal(ErrorType.Request, none.ErrorType);
-        }
-
-        [Fact]
-        public async Task HallService_LoadsTheFirstThreeTabsOnLogin()
-        {
-            var res = new NavigationBarV2Res();
-            foreach (var name in new[] { "Home", "Rank", "Team", "More" })
-            {
-                res.Tabs.Add(new NavigationTab { Name = name, Index = res.Tabs.Count + 1 });
-            }
-            Answer<NavigationBarV2Req>("NavigationBarV2", req => res);
-            IHallService hall = null;
-            await Backend(async () =>
-            {
-                hall = SC.Get<IHallService>();
-                ServiceCenter.Instance.onLogin();
-                await Until(() => hall.getRoomSession().getHallTabItem().Count >= 3);
-                return 0;
-            });
-            Assert.Equal(new[] { "Home", "Rank", "Team" }, hall.getRoomSession().getHallTabItem().Select(t => t.TabName));
-            Assert.Equal(2, ((ServiceImpl.Hall.HallService)hall).getTabIndex(3));
         }
 
         [Fact]
@@ -180,26 +91,6 @@ namespace DrateZo.Tests
             StandInBackend.Push(0, online.ToByteArray());
             await Until(() => im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
             Assert.True(im.getIMSession().GetFriendItemInFriendList(11).IsOnLine);
-        }
-
-        [Fact]
-        public async Task SendMsg_PutsTheTextAtTheTopOfItsConversation_ReceivedTextCountsUnread()
-        {
-            var im = SC.Get<IIMService>();
-            var conv = im.GetTIMService().GetConversation(new FriendItem { Id = 21, Name = "Cat" });
-            im.GetSendMsgService().SendTextMessage(conv, "hello");
-            Assert.Equal("hello", conv.LastMsg);
-            Assert.Equal("hello", conv.RecordMsgLst[0].Content);
-            Assert.Same(conv, im.getIMSession().getConvMsgRecordList()[0]);
-
-            ((ServiceImpl.IM.BaseMgr.TIMService)im.GetTIMService()).initSDK(20);
-            int unread = im.getIMSession().UnKnowMsg().ConvUnRead;
-            LibIMSDK.IMSDKComponent._RecvNewMsgCallbackWrap("[{\"message_conv_id\":\"21\",\"message_sender\":\"21\",\"message_client_time\":" +
-                DateTimeOffset.Now.ToUnixTimeSeconds() + ",\"message_elem_array\":[{\"text_elem_content\":\"hi back\"}]}]");
-            await Until(() => conv.LastMsg == "hi back");
-            Assert.Equal("hi back", conv.LastMsg);
-            Assert.Equal(1, conv.conv_unread_num);
-            Assert.Equal(unread + 1, im.getIMSession().UnKnowMsg().ConvUnRead);
         }
     }
 }

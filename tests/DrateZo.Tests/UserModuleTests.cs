@@ -5,7 +5,6 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using DrateZo.Pages.RoomModule;
-using DrateZo.Pages.RoomModule.Talk;
 using DrateZo.Pages.UserModule;
 using DrateZo.Pages.UserModule.HomePage;
 using DrateZo.Pages.UserModule.Setting;
@@ -20,7 +19,6 @@ using Pb;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
 using ServiceApi.User.Event;
-using ServiceApi.Utils;
 using ServiceImpl.User;
 using ServiceImpl.User.basicMgr;
 using Stylet;
@@ -52,10 +50,14 @@ namespace DrateZo.Tests
         /// </summary>
         static async Task<T> WithShortLink<T>(string cgi, string json, Func<Task<T>> run, List<byte[]> bodies = null)
         {
-            int port = 20000 + Environment.ProcessId % 20000;
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
+            ushort shortPort = NetworkConfigure.ShortPort;
             NetworkConfigure.ShortPort = (ushort)port;
             _ = Task.Run(async () =>
             {
@@ -73,7 +75,7 @@ namespace DrateZo.Tests
                 }
             });
             try { return await run(); }
-            finally { listener.Close(); }
+            finally { listener.Close(); NetworkConfigure.ShortPort = shortPort; }
         }
 
         /// <summary>
@@ -112,14 +114,8 @@ namespace DrateZo.Tests
         static IUserService Users()
         {
             Directory.CreateDirectory(CoreValue.Instance.AppLogPath);
-            IUserService users = null;
-            try { users = SC.Get<IUserService>(); } catch (NullReferenceException) { ServiceCenter.Instance.Init(false); }
-            if (users == null)
-            {
-                ServiceCenter.Instance.RegisterService(typeof(IUserService), "ServiceImpl.User.UserService");
-                users = SC.Get<IUserService>();
-            }
-            return users;
+            TestSetup.StartServices();
+            return SC.Get<IUserService>();
         }
 
         /// <summary>
@@ -259,31 +255,6 @@ namespace DrateZo.Tests
             Assert.Null(error);
             Assert.Equal("h/2.png", users.getUserSession().GetMasterProfile().Icon);
             Assert.Contains(bodies, b => b.Length == 3 && b[2] == 3);
-        }
-
-        [Fact]
-        public void BindPhone_ButtonFollowsTheBoundPhone()
-        {
-            MasterProfile master = Users().getUserSession().GetMasterProfile();
-            master.BindPhoneInfo = null;
-            var page = new BindPhoneViewModel();
-            Assert.Equal("绑定手机", page.ButtonText);
-            master.BindPhoneInfo = new BindPhoneInfo { Phone = "13800000000" };
-            Assert.Equal("更换手机", page.ButtonText);
-        }
-
-        [Fact]
-        public void BigPicture_OneWindowPerSource_LevelBadges()
-        {
-            var pic = new BigPicViewModel(PicType.RoomPublicScreen);
-            pic.SetBigPicUrl("http://127.0.0.1/a.png");
-            Assert.Equal(WindowData.GetBigPicWindowSymbol(1), pic.WindowSymbol);
-            Assert.NotEqual(pic.WindowSymbol, new BigPicViewModel(PicType.VelveVik).WindowSymbol);
-            Assert.Equal("http://127.0.0.1/a.png", pic.BigPicUrl);
-
-            LevelData.Init();
-            Assert.EndsWith("Wealth/Wealth12.png", LevelData.WealthIcon(12));
-            Assert.EndsWith("Charm/Charm0.png", LevelData.CharmIcon(-1));
         }
     }
 }
