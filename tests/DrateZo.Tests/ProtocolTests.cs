@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using Google.Protobuf;
+using LibCore.Network;
 using Pb;
+using Protocol;
 using Protocol.Api.UserStatus;
 using Xunit;
 
@@ -23,6 +27,44 @@ namespace DrateZo.Tests
             var tips = new EffectTips { EffectId = 3, TipType = EffectTipsType.Timeout };
             Assert.Equal(tips, EffectTips.Parser.ParseFrom(tips.ToByteArray()));
             Assert.Equal("{ \"effectId\": 3, \"tipType\": \"EffectTipsTypeTimeout\" }", tips.ToString());
+        }
+
+        [Fact]
+        public void Login_SendsLoginReqInRpcInput_Unauthenticated()
+        {
+            var req = new LoginReq { Key = "token", DeviceId = "dev" };
+            var login = new Login(req);
+
+            var input = RPCInput.Parser.ParseFrom(login.GetRequestBody());
+            Assert.Equal("mizhua.userstatus.UserStatusExtObj", input.Obj);
+            Assert.Equal("Login", input.Func);
+            Assert.Equal(req.ToByteString(), input.Req);
+            Assert.False(login.NeedAuthed());
+        }
+
+        class PushObserver : IMarsPushObserver
+        {
+            public readonly TaskCompletionSource<IMessage> Got = new TaskCompletionSource<IMessage>();
+
+            public void OnPush(int cmdID, IMessage message, IDictionary<string, string> opt)
+            {
+                Got.TrySetResult(message);
+            }
+        }
+
+        [Fact]
+        public async Task RegisteredPush_IsDecodedToItsType()
+        {
+            PushMessageRegister.Init();
+            var observer = new PushObserver();
+            MarsPushMgr.AddObserver(401101, observer);
+            var record = new CrackEggRecord { PlayerId = 5, PlayerNickname = "n", AwardNum = 2 };
+
+            MarsPushMgr.OnPush(401101, new ServerPush { CmdId = 401101, Body = record.ToByteString() }.ToByteArray());
+
+            var message = await observer.Got.Task.WaitAsync(System.TimeSpan.FromSeconds(5));
+            Assert.Equal(record, Assert.IsType<CrackEggRecord>(message));
+            MarsPushMgr.DelObserver(401101, observer);
         }
     }
 }
