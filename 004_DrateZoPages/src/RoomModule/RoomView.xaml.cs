@@ -21,5 +21,23 @@ namespace DrateZo.Pages.RoomModule
         {
             ((RoomViewModel)DataContext).SitChair(((FrameworkElement)sender).Tag as ChairBean);
         }
+
+        /// <summary>
+        /// The lock button beside a chair carries the same chair: clicking locks or opens it.
+        /// </summary>
+        private void LockChair_Click(object sender, RoutedEventArgs e)
+        {
+            ((RoomViewModel)DataContext).LockChair(((FrameworkElement)sender).Tag as ChairBean);
+        }
+
+        private void JoinChairQueue_Click(object sender, RoutedEventArgs e)
+        {
+            ((RoomViewModel)DataContext).ChairQueueOnOff(true);
+        }
+
+        private void LeaveChairQueue_Click(object sender, RoutedEventArgs e)
+        {
+            ((RoomViewModel)DataContext).ChairQueueOnOff(false);
+        }
     }
 }
