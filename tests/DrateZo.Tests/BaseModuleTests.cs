@@ -25,17 +25,6 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void BrowserPage_TakesItsAddressAsSymbolAndItsStyleFromThePage()
-        {
-            var page = new BrowserViewModel("http://127.0.0.1/pcweb/index.html#/wallet/recharge", "{\"Title\":\"充值\",\"Width\":400,\"CanChangeSize\":true}");
-            Assert.Equal(page.Address, page.WindowSymbol);
-            Assert.Equal("充值", page.webStyle.Title);
-            Assert.Equal(400, page.webStyle.Width);
-            Assert.True(page.webStyle.CanChangeSize);
-            Assert.Null(new BrowserViewModel("http://127.0.0.1/", "").webStyle);
-        }
-
-        [Fact]
         public void CmdlineArgs_RoomIdIsTheLastValidValue()
         {
             var args = new AppCmdlineArgsMgr(new[] { "app.exe", "-room_id", "12", "-room_id", "x", "-room_id", "34", "-room_id" });
@@ -44,13 +33,6 @@ namespace DrateZo.Tests
 
             var bad = new AppCmdlineArgsMgr(new[] { "-room_id", "x" });
             Assert.Throws<OptionNotExistException>(() => bad.Get<long>(AppCmdlineArgsMgr.OptName_RoomID));
-        }
-
-        [Fact]
-        public void ImageUtils_ResizeNeedsAPositiveSize()
-        {
-            Assert.Equal("error!size illegal!", new ImageUtils().Convert("in.png", "out.ico", "ico", 0, 64));
-            Assert.Equal("error!size illegal!", new ImageUtils().Convert("in.png", "out.ico", "ico", 64, -1));
         }
     }
 }

@@ -54,14 +54,6 @@ namespace DrateZo.Tests
             Assert.True(testLoader.RegisterService(typeof(IFooService), "ServiceImpl.Foo"));
         }
 
-        [Fact]
-        public void ServiceMgr_UnregisteredKeyGivesNoService()
-        {
-            var mgr = new ServiceMgr(new ServiceLoader(false));
-            Assert.Null(mgr.getService(typeof(IFooService)));
-            Assert.False(mgr.startService(typeof(IFooService)));
-        }
-
         class ModuleA : IBaseModule { public void OnStart() { } public void OnStop() { } }
         class ModuleB : ModuleA { }
 

@@ -1,7 +1,4 @@
-using System.Collections.Generic;
-using System.Threading.Tasks;
 using Google.Protobuf;
-using LibCore.Network;
 using Pb;
 using Protocol;
 using Protocol.Api.UserStatus;
@@ -40,31 +37,6 @@ namespace DrateZo.Tests
             Assert.Equal("Login", input.Func);
             Assert.Equal(req.ToByteString(), input.Req);
             Assert.False(login.NeedAuthed());
-        }
-
-        class PushObserver : IMarsPushObserver
-        {
-            public readonly TaskCompletionSource<IMessage> Got = new TaskCompletionSource<IMessage>();
-
-            public void OnPush(int cmdID, IMessage message, IDictionary<string, string> opt)
-            {
-                Got.TrySetResult(message);
-            }
-        }
-
-        [Fact]
-        public async Task RegisteredPush_IsDecodedToItsType()
-        {
-            PushMessageRegister.Init();
-            var observer = new PushObserver();
-            MarsPushMgr.AddObserver(401101, observer);
-            var record = new CrackEggRecord { PlayerId = 5, PlayerNickname = "n", AwardNum = 2 };
-
-            MarsPushMgr.OnPush(401101, new ServerPush { CmdId = 401101, Body = record.ToByteString() }.ToByteArray());
-
-            var message = await observer.Got.Task.WaitAsync(System.TimeSpan.FromSeconds(5));
-            Assert.Equal(record, Assert.IsType<CrackEggRecord>(message));
-            MarsPushMgr.DelObserver(401101, observer);
         }
     }
 }

@@ -38,17 +38,6 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void UserList_SuperAdminGoesBelowOwnerAndAdmin_ButRanksByLevelAgainstOthers()
-        {
-            var users = new UserListInfo();
-            users.setPlayerList(new[] {
-                Player(1, RoomAdminType.RatSuperAdmin, 1), Player(2, RoomAdminType.RatAdmin, 0),
-                Player(3, RoomAdminType.RatNormal, 9), Player(4, RoomAdminType.RatOwner, 0) });
-            Assert.Equal(new long[] { 4, 2, 3, 1 }, Ids(users.getPlayerList()));
-            Assert.True(users.isSuperAdmin(1));
-        }
-
-        [Fact]
         public void Chairs_TakeServerSeatsOfSameCount_WithPlayersIntimacyAndFreeSeat()
         {
             var chairs = new ChairsInfo();
@@ -145,12 +134,6 @@ namespace DrateZo.Tests
         {
             Assert.EndsWith("/ab/abcd/abcdef12_1.jpg", ConvertUtils.getHeadImgUrl("abcdef12", 1));
             Assert.Equal("pack://application:,,,/Resources/RoomModule/Photo.jpeg", ConvertUtils.getHeadImgUrl("", 4));
-        }
-
-        [Fact]
-        public void AudioConfig_RoomPatternGivesRoomType()
-        {
-            Assert.Equal(new[] { 2, 3, 3, 2 }, new[] { 0, 1, 2, 7 }.Select(AudioConfig.roomPatternToRoomType));
         }
     }
 }

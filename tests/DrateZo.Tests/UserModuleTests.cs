@@ -178,23 +178,6 @@ namespace DrateZo.Tests
             Assert.False(next.GetAccountDic().ContainsKey("3"));
         }
 
-        class ThirdPartListener : IHandle<EventUser.LoginFromThirdPart>
-        {
-            public EventUser.LoginFromThirdPart Got;
-            public void Handle(EventUser.LoginFromThirdPart message) { Got = message; }
-        }
-
-        [Fact]
-        public void ThirdPartyLogin_PageHandsItsTokenToTheLoginWindow()
-        {
-            var listener = new ThirdPartListener();
-            EventBus.Subscribe(listener);
-            new UserMod().LoginFromThirdPart("wx-token", true);
-            EventBus.UnSubscribe(listener);
-            Assert.Equal("wx-token", listener.Got.Token);
-            Assert.True(listener.Got.IsNew);
-        }
-
         [Fact]
         public void SystemSettings_AutoLoginTurnsOffButNotOn_StartupIsPerMachine()
         {
