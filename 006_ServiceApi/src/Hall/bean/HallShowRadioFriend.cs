@@ -69,7 +69,7 @@ namespace ServiceApi.Hall.bean
             set
             {
                 this.radioFriendShow = value;
-                NotifyPropertyChanged("radioFriendShow");
+                NotifyPropertyChanged("RadioFriendShow");
             }
             get
             {
@@ -83,7 +83,7 @@ namespace ServiceApi.Hall.bean
             set
             {
                 this.selectedTabItem = value;
-                NotifyPropertyChanged("selectedTabItem");
+                NotifyPropertyChanged("SelectedTabItem");
             }
             get
             {

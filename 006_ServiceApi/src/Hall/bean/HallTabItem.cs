@@ -62,7 +62,7 @@ namespace ServiceApi.Hall.bean
             set
             {
                 treeListIndex = value;
-                NotifyPropertyChanged("treeListIndex");
+                NotifyPropertyChanged("TreeListIndex");
             }
         }
 

@@ -20,7 +20,7 @@ namespace ServiceApi.Room.Session
         public string RoomName
         {
             get { return roomName; }
-            set { this.roomName = value; NotifyPropertyChanged("roomName"); }
+            set { this.roomName = value; NotifyPropertyChanged("RoomName"); }
         }
 
         private string roomGreeting = "";
@@ -30,7 +30,7 @@ namespace ServiceApi.Room.Session
         public string RoomGreeting
         {
             get { return roomGreeting; }
-            set { this.roomGreeting = value; NotifyPropertyChanged("roomGreeting"); }
+            set { this.roomGreeting = value; NotifyPropertyChanged("RoomGreeting"); }
         }
 
         private string password = "";
@@ -40,7 +40,7 @@ namespace ServiceApi.Room.Session
         public string Password
         {
             get { return password; }
-            set { this.password = value; NotifyPropertyChanged("password"); }
+            set { this.password = value; NotifyPropertyChanged("Password"); }
         }
 
         private long roomId = 0;
@@ -50,7 +50,7 @@ namespace ServiceApi.Room.Session
         public long RoomId
         {
             get { return roomId; }
-            set { this.roomId = value; NotifyPropertyChanged("roomId"); }
+            set { this.roomId = value; NotifyPropertyChanged("RoomId"); }
         }
 
         private long roomId2 = 0;
@@ -60,7 +60,7 @@ namespace ServiceApi.Room.Session
         public long RoomId2
         {
             get { return roomId2; }
-            set { this.roomId2 = value; NotifyPropertyChanged("roomId2"); }
+            set { this.roomId2 = value; NotifyPropertyChanged("RoomId2"); }
         }
 
         private long showId = 0;
@@ -70,7 +70,7 @@ namespace ServiceApi.Room.Session
         public long ShowId
         {
             get { return showId; }
-            set { this.showId = value; NotifyPropertyChanged("showId"); }
+            set { this.showId = value; NotifyPropertyChanged("ShowId"); }
         }
 
         private uint viewerNum = 0;
@@ -81,7 +81,7 @@ namespace ServiceApi.Room.Session
         public uint ViewerNum
         {
             get { return viewerNum; }
-            set { this.viewerNum = value; NotifyPropertyChanged("viewerNum"); }
+            set { this.viewerNum = value; NotifyPropertyChanged("ViewerNum"); }
         }
 
         private int _Heat = 0;
@@ -91,7 +91,7 @@ namespace ServiceApi.Room.Session
         public int Heat
         {
             get { return _Heat; }
-            set { this._Heat = value; NotifyPropertyChanged("heat"); }
+            set { this._Heat = value; NotifyPropertyChanged("Heat"); }
         }
 
         private RoomPattern roomPattern;
@@ -101,7 +101,7 @@ namespace ServiceApi.Room.Session
         public RoomPattern RoomPattern
         {
             get { return roomPattern; }
-            set { this.roomPattern = value; NotifyPropertyChanged("roomPattern"); }
+            set { this.roomPattern = value; NotifyPropertyChanged("RoomPattern"); }
         }
 
         private RoomAdminType adminType;
@@ -111,7 +111,7 @@ namespace ServiceApi.Room.Session
         public RoomAdminType AdminType
         {
             get { return adminType; }
-            set { this.adminType = value; NotifyPropertyChanged("adminType"); }
+            set { this.adminType = value; NotifyPropertyChanged("AdminType"); }
         }
 
         private RoomType type = RoomType.RtGuild;
@@ -121,7 +121,7 @@ namespace ServiceApi.Room.Session
         public RoomType Type
         {
             get { return type; }
-            set { this.type = value; NotifyPropertyChanged("type"); }
+            set { this.type = value; NotifyPropertyChanged("Type"); }
         }
 
         private AgodaKey agodaKey;
@@ -131,7 +131,7 @@ namespace ServiceApi.Room.Session
         public AgodaKey AgodaKey
         {
             get { return agodaKey; }
-            set { this.agodaKey = value; NotifyPropertyChanged("agodaKey"); }
+            set { this.agodaKey = value; NotifyPropertyChanged("AgodaKey"); }
         }
 
         private int category = 0;
@@ -141,7 +141,7 @@ namespace ServiceApi.Room.Session
         public int Category
         {
             get { return category; }
-            set { this.category = value; NotifyPropertyChanged("category"); }
+            set { this.category = value; NotifyPropertyChanged("Category"); }
         }
 
         private string reception = "";
@@ -151,7 +151,7 @@ namespace ServiceApi.Room.Session
         public string Reception
         {
             get { return reception; }
-            set { this.reception = value; NotifyPropertyChanged("reception"); }
+            set { this.reception = value; NotifyPropertyChanged("Reception"); }
         }
 
         private string notice = "";
@@ -161,7 +161,7 @@ namespace ServiceApi.Room.Session
         public string Notice
         {
             get { return notice; }
-            set { this.notice = value; NotifyPropertyChanged("notice"); }
+            set { this.notice = value; NotifyPropertyChanged("Notice"); }
         }
 
         private string labelUrl = "";
@@ -173,7 +173,7 @@ namespace ServiceApi.Room.Session
             // The getter always prefixes NetworkConfigure.CDN, so the stored value is a relative
             // path; after Clear the getter returns the CDN prefix alone.
             get { return NetworkConfigure.CDN + labelUrl; }
-            set { this.labelUrl = value; NotifyPropertyChanged("labelUrl"); }
+            set { this.labelUrl = value; NotifyPropertyChanged("LabelUrl"); }
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace ServiceApi.Room.Session
         public bool IsOnline
         {
             get { return isOnline; }
-            set { this.isOnline = value; NotifyPropertyChanged("isOnline"); }
+            set { this.isOnline = value; NotifyPropertyChanged("IsOnline"); }
         }
         #endregion
 
