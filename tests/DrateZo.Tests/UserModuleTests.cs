@@ -48,7 +48,7 @@ namespace DrateZo.Tests
         /// While run runs, answers the short-link requests to cgi with the JSON (keeping their
         /// bodies) and any other with an empty reply.
         /// </summary>
-        static async Task<T> WithShortLink<T>(string cgi, string json, Func<Task<T>> run, List<byte[]> bodies = null)
+        internal static async Task<T> WithShortLink<T>(string cgi, string json, Func<Task<T>> run, List<byte[]> bodies = null)
         {
             var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
             probe.Start();

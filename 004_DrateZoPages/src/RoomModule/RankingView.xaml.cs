@@ -6,9 +6,10 @@ namespace DrateZo.Pages.RoomModule {
     /// </summary>
     public partial class RankingView : UserControl {
         /// <summary>
-        /// Ranking board view; the constructor does no setup of its own.
+        /// Ranking board view: shows the room window's day, week and total rankings.
         /// </summary>
         public RankingView() {
+            InitializeComponent();
         }
     }
 }

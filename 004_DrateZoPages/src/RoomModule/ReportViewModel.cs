@@ -7,6 +7,7 @@ using Pb;
 using ServiceApi.Report;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
+using ServiceApi.Utils;
 using Stylet;
 
 namespace DrateZo.Pages.RoomModule
@@ -139,9 +140,14 @@ namespace DrateZo.Pages.RoomModule
         public string mStringOther = "";
         #endregion
 
-        public ReportViewModel()
+        /// <summary>
+        /// Opens the report window for the player.
+        /// </summary>
+        public static void Show(long playerId)
         {
-           LoadIcon();
+            var report = getInstance();
+            report.SetId(playerId);
+            SC.Get<IFenlemexWindowManager>().ShowWindow(report, null);
         }
 
         /// <summary>
@@ -157,7 +163,7 @@ namespace DrateZo.Pages.RoomModule
         private string addPath = "pack://application:,,,/Resources/RoomModule/AddReportPic.png";
         /// <summary>
         /// Every input is reset to its empty state synchronously, and the header fills in only
-        /// after the profile query returns. The constructor runs this while Id is still 0.
+        /// after the profile query returns.
         /// </summary>
         public async void LoadIcon()
         {

@@ -12,9 +12,9 @@ namespace DrateZo.Pages.RoomModule
 {
     /// <summary>
     /// 房间模块服务: enters and leaves rooms through the room service, and opens the room window
-    /// once the room session is filled.
+    /// once the room session is filled. A player kicked out, or in a room that is closed, leaves it.
     /// </summary>
-    public class RoomModuleService : AbsXService, IRoomModuleService
+    public class RoomModuleService : AbsXService, IRoomModuleService, IHandle<Pb.BroadcastKickout>, IHandle<Pb.BroadcastCloseRoom>
     {
         private const string TAG = "RoomModuleService";
 
@@ -22,6 +22,40 @@ namespace DrateZo.Pages.RoomModule
         /// Above zero while a room entry is under way.
         /// </summary>
         public static volatile int enterRoomStatus;
+
+        public override void onStart()
+        {
+            base.onStart();
+            EventBus.Subscribe(this);
+        }
+
+        public override void onStop()
+        {
+            EventBus.UnSubscribe(this);
+            base.onStop();
+        }
+
+        /// <summary>
+        /// 被踢出房间: the kick-out is broadcast to the room; the player it names leaves and is told.
+        /// </summary>
+        public void Handle(Pb.BroadcastKickout message)
+        {
+            if (message.PlayerId != SC.Get<IRoomService>().GetRoomSession().GetMasterInfo().getMyId())
+            {
+                return;
+            }
+            LeaveRoom();
+            ErrorDialogManager.GetInstance().ShowCommonErrorDialog("你已被" + message.ManagerName + "请出房间");
+        }
+
+        /// <summary>
+        /// 房间已关闭: everyone in it leaves and is told.
+        /// </summary>
+        public void Handle(Pb.BroadcastCloseRoom message)
+        {
+            LeaveRoom();
+            ErrorDialogManager.GetInstance().ShowCommonErrorDialog("房间已关闭");
+        }
 
         public void EnterRoom(long roomId)
         {

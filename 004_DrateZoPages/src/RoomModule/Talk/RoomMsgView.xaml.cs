@@ -1,4 +1,7 @@
 using System.Windows.Controls;
+using System.Windows.Data;
+using LibCore.Service;
+using ServiceApi.Room;
 
 namespace DrateZo.Pages.RoomModule.Talk
 {
@@ -10,6 +13,9 @@ namespace DrateZo.Pages.RoomModule.Talk
         public RoomMsgView()
         {
             InitializeComponent();
+            // The talk list changes on the push and timer threads under a lock on itself.
+            var talkMessages = SC.Get<IRoomService>().GetRoomSession().GetTalkInfo().GetTalkMessages();
+            BindingOperations.EnableCollectionSynchronization(talkMessages, talkMessages);
         }
     }
 }

@@ -109,8 +109,9 @@ namespace DrateZo.Pages.RoomModule.Top {
         #region IScreen Override
         /* 在窗口关闭的时候重置 */
         protected override void OnClose() {
-            // Instance is not cleared here, so later GetInstance calls return this same object
-            // after it closes.
+            // Instance is cleared, so the next GetInstance builds a new one, subscribed and
+            // filled from the room the user is in then.
+            Instance = null;
             LibCore.EventBus.UnSubscribe(this);
             if (RoomInfoViewModel != null)
             {

@@ -111,5 +111,14 @@ namespace DrateZo.Pages.RoomModule
             if (User == null) return;
             UserModule.UserModule.ShowBigPicture(PathData.getHeadImgUrl(User.Icon, 2));
         }
+
+        /// <summary>
+        /// 举报: reports this player.
+        /// </summary>
+        public void Report()
+        {
+            if (User == null) return;
+            ReportViewModel.Show(User.Id);
+        }
     }
 }

@@ -18,8 +18,8 @@ namespace ServiceApi.Room.Session
         private readonly int MAX_MSG_SIZE_REMOVE_ONCE = 60;
 
         /// <summary>
-        /// A plain ObservableCollection, guarded only by locking the collection itself in
-        /// AddMessage.
+        /// A plain ObservableCollection, changed only under a lock on the collection itself; the
+        /// talk view binds it with that same lock (BindingOperations.EnableCollectionSynchronization).
         /// </summary>
         private ObservableCollection<TalkMessage> talkMessages = new ObservableCollection<TalkMessage>();
 
@@ -83,7 +83,10 @@ namespace ServiceApi.Room.Session
         }
         public void Clear()
         {
-            this.talkMessages.Clear();
+            lock (this.talkMessages)
+            {
+                this.talkMessages.Clear();
+            }
             this.GiftTalkMessages.Clear();
         }
     }
