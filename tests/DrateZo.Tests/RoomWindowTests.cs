@@ -168,7 +168,7 @@ namespace DrateZo.Tests
             await Enter(Owner, Me);
 
             var room = RoomWindow();
-            await Until(() => room.TotalCharms.Count == 1 && room.DayWealths.Count == 1 && room.WeekCharms.Count == 1);
+            await Until(() => new[] { room.DayWealths, room.DayCharms, room.WeekWealths, room.WeekCharms, room.TotalWealths, room.TotalCharms }.All(list => list.Count == 1));
             Assert.Equal("r11", room.DayWealths.Single().Name);
             Assert.Equal("r21", room.DayCharms.Single().Name);
             Assert.Equal("r12", room.WeekWealths.Single().Name);
