@@ -29,6 +29,8 @@ namespace DrateZo.Pages.RoomModule
             EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewMouseLeftButtonUpEvent, new MouseButtonEventHandler(OnPreviewMouseLeftButtonUp));
             EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewMouseRightButtonDownEvent, new MouseButtonEventHandler(OnPreviewMouseRightButtonDown));
             EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewMouseRightButtonUpEvent, new MouseButtonEventHandler(OnPreviewMouseRightButtonUp));
+            EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewKeyDownEvent, new KeyEventHandler(OnPreviewKeyDown));
+            EventManager.RegisterClassHandler(typeof(Window), UIElement.PreviewKeyUpEvent, new KeyEventHandler(OnPreviewKeyUp));
         }
 
         public void OnStop()
@@ -53,6 +55,16 @@ namespace DrateZo.Pages.RoomModule
         internal static void OnPreviewMouseRightButtonUp(object sender, MouseButtonEventArgs e)
         {
             EventBus.Publish(new RoomAction.RightUpNoSpeakAction());
+        }
+        // 按下按键说话
+        internal static void OnPreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            EventBus.Publish(new RoomAction.KeyDownSpeakAction(e.Key.ToString()));
+        }
+        //松开按键停止说话
+        internal static void OnPreviewKeyUp(object sender, KeyEventArgs e)
+        {
+            EventBus.Publish(new RoomAction.KeyUpNoSpeakAction(e.Key.ToString()));
         }
     }
 }

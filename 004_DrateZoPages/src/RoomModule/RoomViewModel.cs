@@ -127,7 +127,14 @@ namespace DrateZo.Pages.RoomModule
             {
                 return;
             }
-            SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().setChairSpeakOnOff(speak);
+            if (speak)
+            {
+                BottomOperationViewModel.EnableMic();
+            }
+            else
+            {
+                BottomOperationViewModel.DisableMic();
+            }
         }
 
         /// <summary>

@@ -1,11 +1,12 @@
+using LibGMESDK;
 using ServiceApi.Live;
 
 namespace ServiceImpl.Live
 {
     /// <summary>
-    /// The live manager over the GME voice engine: the engine is polled while initialised, a joined
-    /// channel is reported to the session's join callback, and the device and volume choices are
-    /// kept in the session.
+    /// The live manager over the GME voice engine: each call goes to the engine, and the session
+    /// records a change only when the engine took it. The engine is polled while initialised; its
+    /// room callback reports a join to the session's join callback.
     /// </summary>
     public class TMGManager : LiveManager
     {
@@ -16,33 +17,166 @@ namespace ServiceImpl.Live
         {
         }
 
+        /// <summary>
+        /// Logs a refused engine call; true when the engine took it.
+        /// </summary>
+        private static bool Ok(int code, string call)
+        {
+            if (code != 0)
+            {
+                Log.L.error(LiveConstant.TAG, "{0} failed: {1}", call, code);
+            }
+            return code == 0;
+        }
+
         public override void init(long uid)
         {
             base.init(uid);
+            GMEContext.SetEventHandler(OnEngineEvent);
+            Ok(GMEContext.Init(TMGConstant.APP_ID, uid.ToString()), "Init");
             EnginePollHelper.createEnginePollHelper();
         }
 
         public override void deinit()
         {
             EnginePollHelper.destroyEnginePollHelper();
+            GMEContext.Uninit();
             base.deinit();
         }
 
         public override void joinChannel()
         {
-            mLiveSession.setIsConnected(true);
-            mLiveSession.getJoinCallback()?.onJoinSuccess();
+            int code = GMEContext.EnterRoom(mLiveSession.getChannelId(), mLiveSession.getAudioProfile());
+            if (!Ok(code, "EnterRoom"))
+            {
+                mLiveSession.getJoinCallback()?.onJoinFail(code);
+            }
         }
 
         public override void leaveChannel()
         {
-            onLeaveChannelSuccess();
+            Ok(GMEContext.ExitRoom(), "ExitRoom");
+        }
+
+        /// <summary>
+        /// The engine's callbacks, delivered through GMEContext.Poll.
+        /// </summary>
+        private void OnEngineEvent(GMEEvent ev, int code)
+        {
+            Log.L.info(LiveConstant.TAG, "engine event {0}: {1}", ev, code);
+            if (ev == GMEEvent.EnterRoom)
+            {
+                mLiveSession.setIsConnected(code == 0);
+                if (code == 0)
+                {
+                    mLiveSession.getJoinCallback()?.onJoinSuccess();
+                }
+                else
+                {
+                    mLiveSession.getJoinCallback()?.onJoinFail(code);
+                }
+            }
+            else if (ev == GMEEvent.ExitRoom && code == 0)
+            {
+                onLeaveChannelSuccess();
+            }
+        }
+
+        public override void changeAudioProfile(int type)
+        {
+            if (Ok(GMEContext.ChangeRoomType(type), "ChangeRoomType"))
+            {
+                base.changeAudioProfile(type);
+            }
+        }
+
+        public override void enableMic()
+        {
+            if (Ok(GMEContext.EnableMic(true), "EnableMic"))
+            {
+                base.enableMic();
+            }
+        }
+
+        public override void disableMic()
+        {
+            if (Ok(GMEContext.EnableMic(false), "EnableMic"))
+            {
+                base.disableMic();
+            }
+        }
+
+        public override void muteAllRemoteAudioStreams(bool muted)
+        {
+            if (Ok(GMEContext.EnableSpeaker(!muted), "EnableSpeaker"))
+            {
+                base.muteAllRemoteAudioStreams(muted);
+            }
+        }
+
+        public override void setSpeakerVolume(int volume)
+        {
+            if (Ok(GMEContext.SetSpeakerVolume(volume), "SetSpeakerVolume"))
+            {
+                base.setSpeakerVolume(volume);
+            }
+        }
+
+        public override void setMicVolume(int volume)
+        {
+            if (Ok(GMEContext.SetMicVolume(volume), "SetMicVolume"))
+            {
+                base.setMicVolume(volume);
+            }
+        }
+
+        public override void startAccompany(string path, bool loopback, bool replace, int cycle)
+        {
+            if (Ok(GMEContext.StartAccompany(path, loopback, cycle), "StartAccompany"))
+            {
+                base.startAccompany(path, loopback, replace, cycle);
+            }
+        }
+
+        public override void stopAccompany(int currentTimeMs)
+        {
+            if (Ok(GMEContext.StopAccompany(), "StopAccompany"))
+            {
+                base.stopAccompany(currentTimeMs);
+            }
+        }
+
+        public override int StartSystemAccompany()
+        {
+            int code = GMEContext.StartSystemAudio();
+            return Ok(code, "StartSystemAudio") ? base.StartSystemAccompany() : code;
+        }
+
+        public override int StopSystemAccompany()
+        {
+            int code = GMEContext.StopSystemAudio();
+            return Ok(code, "StopSystemAudio") ? base.StopSystemAccompany() : code;
+        }
+
+        public override int pauseAccompany()
+        {
+            int code = GMEContext.PauseAccompany();
+            return Ok(code, "PauseAccompany") ? base.pauseAccompany() : code;
+        }
+
+        public override int resumeAccompany()
+        {
+            int code = GMEContext.ResumeAccompany();
+            return Ok(code, "ResumeAccompany") ? base.resumeAccompany() : code;
         }
 
         public override void adjustAudioMixingVolume(int volume)
         {
-            base.adjustAudioMixingVolume(volume);
-            mMixingVolume = volume;
+            if (Ok(GMEContext.SetAccompanyVolume(volume), "SetAccompanyVolume"))
+            {
+                base.adjustAudioMixingVolume(volume);
+                mMixingVolume = volume;
+            }
         }
 
         public override void enableLastmileTest()
@@ -67,16 +201,23 @@ namespace ServiceImpl.Live
 
         public override void selectMic(string micId)
         {
-            Log.L.info(LiveConstant.TAG, "selectMic {0}", micId);
+            Ok(GMEContext.SelectMic(micId), "SelectMic");
         }
 
         public override void selectSpeaker(string speakerId)
         {
-            Log.L.info(LiveConstant.TAG, "selectSpeaker {0}", speakerId);
+            Ok(GMEContext.SelectSpeaker(speakerId), "SelectSpeaker");
         }
 
+        /// <summary>
+        /// Fills the session's device lists from the engine's.
+        /// </summary>
         public override void updateAudioDevice()
         {
+            mLiveSession.MicList.Clear();
+            GMEContext.GetMicList().ForEach(mLiveSession.MicList.Add);
+            mLiveSession.SpeakerList.Clear();
+            GMEContext.GetSpeakerList().ForEach(mLiveSession.SpeakerList.Add);
         }
 
         public override int getSpeakerVolume()

@@ -34,6 +34,32 @@ namespace DrateZo.Pages.RoomModule.Action
         }
 
         /// <summary>
+        /// 按下按键: the key's name, as the sound console stores the speak key
+        /// </summary>
+        public class KeyDownSpeakAction
+        {
+            public string Key { get; private set; }
+
+            public KeyDownSpeakAction(string key)
+            {
+                Key = key;
+            }
+        }
+
+        /// <summary>
+        /// 松开按键
+        /// </summary>
+        public class KeyUpNoSpeakAction
+        {
+            public string Key { get; private set; }
+
+            public KeyUpNoSpeakAction(string key)
+            {
+                Key = key;
+            }
+        }
+
+        /// <summary>
         /// 礼物面板打开
         /// </summary>
         public class OpenGiftBoardAction

@@ -4,6 +4,7 @@ using LibCore.Service;
 using DrateZo.Pages.BaseModule;
 using DrateZo.Pages.BaseModule.Dialog;
 using DrateZo.Pages.BaseModule.Widget.CustomToast;
+using DrateZo.Pages.RoomModule.Action;
 using DrateZo.Pages.UserModule;
 using Newtonsoft.Json;
 using ServiceApi;
@@ -23,7 +24,8 @@ using System.Windows.Threading;
 
 namespace DrateZo.Pages.RoomModule.Bottom
 {
-    class BottomOperationViewModel : Screen, IHandle<LiveEvent.OnNetworkQuality>
+    class BottomOperationViewModel : Screen, IHandle<LiveEvent.OnNetworkQuality>,
+        IHandle<RoomAction.KeyDownSpeakAction>, IHandle<RoomAction.KeyUpNoSpeakAction>
     {
         private const string KEY_MIC_VOLUME = "User.Audio.MicVolume";
         private const string KEY_MIC_MUTE = "User.Audio.MicMute";
@@ -408,7 +410,7 @@ namespace DrateZo.Pages.RoomModule.Bottom
         /// <summary>
         /// 打开麦克风
         /// </summary>
-        private void EnableMic()
+        internal void EnableMic()
         {
             if (!MasterInfo.IsRoomOwner && MasterInfo.IsBanSpeak)
             {
@@ -421,9 +423,32 @@ namespace DrateZo.Pages.RoomModule.Bottom
         /// <summary>
         /// 关闭麦克风
         /// </summary>
-        private void DisableMic()
+        internal void DisableMic()
         {
             SC.Get<ILiveService>().disableMic();
+        }
+
+        /// <summary>
+        /// 按键发言: in key-speak mode the chosen key opens the mic while held, for a user on a chair.
+        /// </summary>
+        public void Handle(RoomAction.KeyDownSpeakAction message) => KeySpeak(message.Key, true);
+
+        public void Handle(RoomAction.KeyUpNoSpeakAction message) => KeySpeak(message.Key, false);
+
+        private void KeySpeak(string key, bool speak)
+        {
+            if (!RoomConfigInfo.PressKeySpeakIsChecked || RoomConfigInfo.KeyInputString != key || !MasterInfo.IsOnChair)
+            {
+                return;
+            }
+            if (speak)
+            {
+                EnableMic();
+            }
+            else
+            {
+                DisableMic();
+            }
         }
 
         /// <summary>

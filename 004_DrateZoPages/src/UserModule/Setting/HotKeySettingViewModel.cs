@@ -1,19 +1,30 @@
-using LibCore.Service;
-using ServiceApi.Room;
-using ServiceApi.Room.BaseMgr;
+using System.Windows.Input;
+using ServiceApi.Room.Session;
 using Stylet;
 
 namespace DrateZo.Pages.UserModule.Setting
 {
     /// <summary>
     /// Hot key settings page: the key and the mouse button used to speak, and whether the speak
-    /// key also switches to free speaking. Stored in the room's audio config.
+    /// key also switches to free speaking. Stored in the room's speak config.
     /// </summary>
     class HotKeySettingViewModel : Screen
     {
-        public RoomAudioConfig RoomAudioConfig
+        public RoomConfigInfo RoomConfigInfo => VoiceSettingViewModel.SpeakConfig();
+
+        /// <summary>
+        /// The key pressed becomes the speak key.
+        /// </summary>
+        public void OnKeyDown(KeyEventArgs e)
         {
-            get { return SC.Get<IRoomService>().GetRoomBaseMgr().GetRoomAudioCtrl().GetRoomAudioConfig(); }
+            RoomConfigInfo config = RoomConfigInfo;
+            config.KeyInputString = e.Key.ToString();
+            VoiceSettingViewModel.SaveSpeakConfig(config);
+        }
+
+        public void Save()
+        {
+            VoiceSettingViewModel.SaveSpeakConfig(RoomConfigInfo);
         }
     }
 }

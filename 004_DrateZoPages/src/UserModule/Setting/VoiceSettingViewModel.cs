@@ -1,19 +1,37 @@
 using LibCore.Service;
 using ServiceApi.Room;
 using ServiceApi.Room.BaseMgr;
+using ServiceApi.Room.Session;
 using Stylet;
 
 namespace DrateZo.Pages.UserModule.Setting
 {
     /// <summary>
     /// Voice settings page: microphone and speaker volume and mute, and how to speak on a chair.
-    /// The values are the room's own audio config, so the room's controls see every change.
+    /// The values are the room's own audio config and speak config, so the room sees every change.
     /// </summary>
     class VoiceSettingViewModel : Screen
     {
         public RoomAudioConfig RoomAudioConfig
         {
             get { return SC.Get<IRoomService>().GetRoomBaseMgr().GetRoomAudioCtrl().GetRoomAudioConfig(); }
+        }
+
+        public RoomConfigInfo RoomConfigInfo => SpeakConfig();
+
+        /// <summary>
+        /// The room's speak config. Out of a room it is read once from what was saved (a config
+        /// not yet read has no speak key), as entering a room does.
+        /// </summary>
+        internal static RoomConfigInfo SpeakConfig()
+        {
+            IRoomSession session = SC.Get<IRoomService>().GetRoomSession();
+            RoomConfigInfo config = session.GetRoomConfigInfo();
+            if (!session.isEnterRoom() && config.KeyInputString == null)
+            {
+                config.InitConfig();
+            }
+            return config;
         }
 
         /// <summary>
@@ -36,10 +54,27 @@ namespace DrateZo.Pages.UserModule.Setting
 
         private void SetSpeakMode(bool key, bool mouse, bool free)
         {
-            RoomAudioConfig config = RoomAudioConfig;
+            RoomConfigInfo config = RoomConfigInfo;
             config.PressKeySpeakIsChecked = key;
             config.PressMouseSpeakIsChecked = mouse;
             config.FreeSpeakIsChecked = free;
+            SaveSpeakConfig(config);
+        }
+
+        /// <summary>
+        /// Sets the speak tips for the mode and saves the config, as the sound console does.
+        /// </summary>
+        internal static void SaveSpeakConfig(RoomConfigInfo config)
+        {
+            if (config.FreeSpeakIsChecked)
+            {
+                config.SpeakTips = "自由发言";
+            }
+            else
+            {
+                config.SpeakTips = "按住" + (config.PressKeySpeakIsChecked ? config.KeyInputString : config.MouseInputString) + "发言";
+            }
+            config.SaveRoomConfig(config);
         }
     }
 }

@@ -89,6 +89,7 @@ namespace ServiceImpl.Room.Basic
 
         public void onJoinFail(int code)
         {
+            Log.L.error(TAG, "onJoinFail {0}", code);
         }
 
         public void setChairPattern(BaseChairPattern chairPattern)
