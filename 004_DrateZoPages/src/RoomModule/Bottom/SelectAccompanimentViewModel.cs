@@ -7,7 +7,7 @@ namespace DrateZo.Pages.RoomModule.Bottom
 {
     /// <summary>
     /// 选择伴奏: plays the computer's own sound or a chosen music file into the voice channel, and
-    /// tells the room the accompaniment is on.
+    /// tells the room the accompaniment is on once the voice engine plays it.
     /// </summary>
     class SelectAccompanimentViewModel : Screen
     {
@@ -16,7 +16,10 @@ namespace DrateZo.Pages.RoomModule.Bottom
         /// </summary>
         public void PlaySystemAccompany()
         {
-            SC.Get<ILiveService>().StartSystemAccompany();
+            if (SC.Get<ILiveService>().StartSystemAccompany() != 0)
+            {
+                return;
+            }
             SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().SetAccompanyOnOff(true);
         }
 
@@ -30,6 +33,10 @@ namespace DrateZo.Pages.RoomModule.Bottom
                 return;
             }
             SC.Get<ILiveService>().startAccompany(path, true, false, 1);
+            if (SC.Get<ILiveService>().CurrentAccompanyType != AccompanyType.ACCOMPANY_TYPE_MFILE)
+            {
+                return;
+            }
             SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().SetAccompanyOnOff(true);
         }
     }
