@@ -22,7 +22,7 @@ namespace DrateZo.Tests
 {
     /// <summary>
     /// The IM and order jobs through the services the IM and bill pages call, with the program's
-    /// service map, the IM SDK's message callback and a stand-in backend answering by function name.
+    /// service map, the IM SDK stand-in (its server and message callback) and a stand-in backend answering by function name.
     /// </summary>
     public class ImBillTests : IDisposable
     {
@@ -38,6 +38,7 @@ namespace DrateZo.Tests
             master.Id = Me;
             master.Name = "me";
             StandInBackend.Handler = Backend;
+            ImSDK.StandInImServer.Handler = ImServer;
             SC.Get<IIMService>().onLogin();
         }
 
@@ -45,12 +46,25 @@ namespace DrateZo.Tests
         public ImBillTests()
         {
             StandInBackend.Handler = Backend;
+            ImSDK.StandInImServer.Handler = ImServer;
             System.Threading.SpinWait.SpinUntil(() => ((ServiceImpl.IM.BaseMgr.TIMService)Im.GetTIMService()).IsLogined, 5000);
         }
 
         public void Dispose()
         {
             StandInBackend.Handler = null;
+            ImSDK.StandInImServer.Handler = null;
+        }
+
+        static System.Collections.Generic.List<string> Sent = new System.Collections.Generic.List<string>();
+        static int SendCode;
+
+        /// <summary>The IM server: logs in, has no conversations, records sends and answers them with SendCode.</summary>
+        static ImSDK.ImAnswer ImServer(string call, string json)
+        {
+            if (call == "TIMMsgSendNewMsg") Sent.Add(json);
+            if (call == "TIMMsgSendNewMsg" && SendCode != 0) return ImSDK.ImAnswer.Error(SendCode, "refused");
+            return ImSDK.ImAnswer.Ok(call == "TIMConvGetConvList" ? "[]" : "{}");
         }
 
         /// <summary>Answers the IM signature and the skill config; any other call gets an empty answer.</summary>
@@ -165,19 +179,23 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void ImMessageType_SentTextAndGreetingAsTheChatViewTellsThemApart()
+        public void ImSend_ReachesTheImServerAsTheChatViewTellsItApart_AFailureAnswerMarksItFailed()
         {
             var conv = FriendConv(6401);
             Im.GetSendMsgService().SendTextMessage(conv, "hey");
+            SendCode = 6014;
             Im.GetSendMsgService().SendGreetMessage(conv, "来玩");
+            SendCode = 0;
 
-            Assert.All(conv.newMsgLst, sent => Assert.True(sent.Message.message_is_from_self && !sent.Is_SendFailed));
-            var text = conv.newMsgLst[0].Message.message_elem_array.Last();
+            var text = Newtonsoft.Json.Linq.JObject.Parse(Sent[Sent.Count - 2]);
+            Assert.Equal("6401", (string)text["conv_id"]);
+            Assert.Equal("hey", (string)text["message"]["message_elem_array"][0]["text_elem_content"]);
+            Assert.False(conv.newMsgLst[0].Is_SendFailed);
+            Assert.True(conv.newMsgLst[1].Is_SendFailed);
             var greet = (CustomElem)conv.newMsgLst[1].Message.message_elem_array.Last();
-            Assert.Equal((int)Elem.ElemType.Text, text.elem_type);
-            Assert.Equal((int)Elem.ElemType.Custom, greet.elem_type);
+            Assert.Equal((int)Elem.ElemType.Text, conv.newMsgLst[0].Message.message_elem_array.Last().elem_type);
             Assert.Equal(((int)CustomElem.customMsgType.SayHello).ToString(), greet.custom_elem_desc);
-            Assert.Contains("来玩", greet.custom_elem_data);
+            Assert.Contains("来玩", (string)Newtonsoft.Json.Linq.JObject.Parse(Sent[Sent.Count - 1])["message"]["message_elem_array"][0]["custom_elem_data"]);
         }
 
         class Collector<T> : IHandle<T>

@@ -97,9 +97,69 @@ namespace LibIMSDK
             string s_ver = new string(v_ptr);
             return s_ver;
         }
+
+        /// <summary>
+        /// 初始化SDK（json_sdk_config：IMConfig的JSON）
+        /// </summary>
+        public static int Init(ulong sdk_app_id, string json_sdk_config)
+        {
+            return Module1.TIMInit(sdk_app_id, json_sdk_config);
+        }
+        #endregion
+
+        #region 登录
+        /// <summary>
+        /// 登录；结果经cb返回
+        /// </summary>
+        public static unsafe int Login(string user_id, string user_sig, CommonCallbackWrap cb)
+        {
+            return Module1.TIMLogin(user_id, user_sig, GetCallbackPtr(cb));
+        }
+
+        /// <summary>
+        /// 登出；结果经cb返回
+        /// </summary>
+        public static unsafe int Logout(CommonCallbackWrap cb)
+        {
+            return Module1.TIMLogout(GetCallbackPtr(cb));
+        }
+        #endregion
+
+        #region 消息与会话
+        /// <summary>
+        /// 发送新消息（json_msg_param：Message的JSON）；发送结果经cb返回
+        /// </summary>
+        public static unsafe int MsgSendNewMsg(string conv_id, ConversationType conv_type, string json_msg_param, CommonCallbackWrap cb)
+        {
+            return Module1.TIMMsgSendNewMsg(conv_id, (int)conv_type, json_msg_param, GetCallbackPtr(cb));
+        }
+
+        /// <summary>
+        /// 获取会话的历史消息；消息数组JSON经cb返回
+        /// </summary>
+        public static unsafe int MsgGetMsgList(string conv_id, ConversationType conv_type, string json_get_msg_param, CommonCallbackWrap cb)
+        {
+            return Module1.TIMMsgGetMsgList(conv_id, (int)conv_type, json_get_msg_param, GetCallbackPtr(cb));
+        }
+
+        /// <summary>
+        /// 获取会话列表；会话数组JSON经cb返回
+        /// </summary>
+        public static unsafe int ConvGetConvList(CommonCallbackWrap cb)
+        {
+            return Module1.TIMConvGetConvList(GetCallbackPtr(cb));
+        }
         #endregion
 
         #region 回调 
+        /// <summary>
+        /// 注册接收新消息的回调
+        /// </summary>
+        public static unsafe int AddRecvNewMsgCallback(RecvNewMsgCallbackWrap cb)
+        {
+            _RecvNewMsgCallbackWrap = cb;
+            return Module1.TIMAddRecvNewMsgCallback(GetCallbackPtr(cb));
+        }
 
         /// <summary>
         /// Holding the delegate in a static field keeps it alive while native code may still call

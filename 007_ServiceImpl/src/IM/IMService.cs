@@ -76,6 +76,7 @@ namespace ServiceImpl.IM
 
         public override void onLogout()
         {
+            mIMConverServce.LogoutIM();
             mIMSession.reset();
             // Reset the counter so the next login's three list loads can publish the load-finished
             // event again.

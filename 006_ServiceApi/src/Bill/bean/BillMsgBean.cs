@@ -46,6 +46,7 @@ namespace ServiceApi.Bill.bean
             RoleTips = order.RoleTips;
             Button1 = ButtonAt(order, 0);
             Button2 = ButtonAt(order, 1);
+            Out_time = Button2 == null ? 0 : Button2.EndTime;
         }
 
         private static OrderButtonMsg ButtonAt(BillOrder order, int index)
