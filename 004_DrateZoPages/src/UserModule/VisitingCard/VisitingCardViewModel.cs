@@ -1,6 +1,11 @@
+using DrateZo.Pages.BaseModule;
+using DrateZo.Pages.BaseModule.Widget.CustomToast;
+using DrateZo.Pages.BillModule;
 using DrateZo.Pages.UserModule.Utils;
 using DrateZo.Utils;
 using LibCore.Service;
+using ServiceApi.Bill;
+using ServiceApi.Bill.bean;
 using ServiceApi.Room;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
@@ -110,6 +115,29 @@ namespace DrateZo.Pages.RoomModule
         {
             if (User == null) return;
             UserModule.UserModule.ShowBigPicture(PathData.getHeadImgUrl(User.Icon, 2));
+        }
+
+        /// <summary>
+        /// The card's order entry: one's own card opens the bill settings; another player's card,
+        /// when that player's orders are on, opens the buy-bill window with the player's info.
+        /// </summary>
+        public async void OpenBill()
+        {
+            if (User == null) return;
+            if (User.Id == SC.Get<IUserService>().getUserSession().GetMasterProfile().Id)
+            {
+                BaseMgr.WindowManager.ShowWindow(new BillUserSettingViewModel());
+                return;
+            }
+            BillPlayerInfo info = await SC.Get<IBillOrderService>().GetOrderOper(User.Id);
+            if (info == null || info.Status != Pb.BillPlayerStatus.BpOpen || info.Skills.Count == 0)
+            {
+                MzToastViewModel.Show("对方未开启接单");
+                return;
+            }
+            var buyBill = new BuyBillViewModel();
+            buyBill.SetData(info);
+            BaseMgr.WindowManager.ShowWindow(buyBill);
         }
     }
 }
