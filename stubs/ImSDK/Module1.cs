@@ -1,9 +1,11 @@
 // Stand-in for the native Tencent IM SDK module (the entry points LibIMSDK calls) and for the IM
-// server behind it, which is not rebuilt. Init records the config locally; every call that needs
-// the server goes to StandInImServer.Handler, which a run or a test installs: it gets the call's
-// name and the SDK's JSON and answers a code and JSON, handed to the call's callback. With no
-// handler the callback gets ErrNoServer; before init a call returns -1 and calls nothing. StandInImServer.Deliver hands a received message array
-// to the registered receive callback. Callbacks are passed as the GCHandle tokens LibIMSDK makes.
+// server behind it, which is not rebuilt. Init records the config locally. Every call that needs
+// the server (login, logout, send, report read, conversation list and delete, history) goes to
+// StandInImServer.Handler, which a run or a test installs: it gets the call's name and the SDK's
+// JSON and answers a code and JSON, handed to the call's callback. With no handler the callback
+// gets ErrNoServer; before init a call returns -1 and calls nothing. StandInImServer.Deliver
+// hands a received message array to the registered receive callback. Callbacks are passed as the
+// GCHandle tokens LibIMSDK makes.
 using System;
 using System.Runtime.InteropServices;
 using System.Text.Json.Nodes;
@@ -83,6 +85,16 @@ public static unsafe class Module1
     public static int TIMMsgSendNewMsg(string conv_id, int conv_type, string json_msg_param, void* cb)
     {
         return Call("TIMMsgSendNewMsg", ConvCall(conv_id, conv_type, "message", json_msg_param), cb);
+    }
+
+    public static int TIMMsgReportReaded(string conv_id, int conv_type, string json_msg_param, void* cb)
+    {
+        return Call("TIMMsgReportReaded", ConvCall(conv_id, conv_type, "message", json_msg_param), cb);
+    }
+
+    public static int TIMConvDelete(string conv_id, int conv_type, void* cb)
+    {
+        return Call("TIMConvDelete", ConvCall(conv_id, conv_type, "param", "{}"), cb);
     }
 
     public static int TIMConvGetConvList(void* cb) { return Call("TIMConvGetConvList", new JsonObject(), cb); }

@@ -73,9 +73,12 @@ namespace DrateZo.Tests
             return "{\"message_conv_id\":\"" + from + "\",\"message_sender\":\"" + from + "\",\"message_client_time\":" + time + ",\"message_elem_array\":[" + elem + "]}";
         }
 
+        static System.Collections.Concurrent.ConcurrentQueue<string> Calls = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
         /// <summary>The IM server: one conversation with two unread; a history of one message.</summary>
         static ImAnswer ImServer(string call, string json)
         {
+            Calls.Enqueue(call + " " + json);
             if (call == "TIMConvGetConvList") return ImAnswer.Ok("[{\"conv_id\":\"7101\",\"conv_type\":1,\"conv_unread_num\":2,\"conv_last_msg\":" + Msg(7101, 50, "{\"elem_type\":0,\"text_elem_content\":\"last\"}") + "}]");
             if (call == "TIMMsgGetMsgList" && (string)JObject.Parse(json)["conv_id"] == "7102") return ImAnswer.Ok("[" + Msg(7102, 40, "{\"elem_type\":0,\"text_elem_content\":\"old\"}") + "]");
             if (call == "TIMMsgGetMsgList") return ImAnswer.Error(6200, "offline");
@@ -144,6 +147,15 @@ namespace DrateZo.Tests
             Im.GetTIMService().GetMsgList(offline, 50, true, true);
             Assert.Empty(offline.RecordMsgLst);
             Assert.False(offline.conv_is_has_earliestmsg_in_server);
+        }
+
+        [Fact]
+        public void ImConvDelete_LeavesTheListAndReachesTheServer()
+        {
+            var conv = Im.GetTIMService().GetConversation(new FriendItem { Id = 7104, Name = "h" });
+            Assert.Equal(0, Im.GetTIMService().ConvDelete(conv));
+            Assert.Null(Im.getIMSession().GetConversationInConvList("7104"));
+            Assert.Contains(Calls, c => c.StartsWith("TIMConvDelete") && c.Contains("\"7104\""));
         }
 
         [Fact]

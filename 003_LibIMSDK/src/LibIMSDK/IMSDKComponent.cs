@@ -143,6 +143,22 @@ namespace LibIMSDK
         }
 
         /// <summary>
+        /// 上报会话已读（json_msg_param：读到的最后一条消息）；结果经cb返回
+        /// </summary>
+        public static unsafe int MsgReportReaded(string conv_id, ConversationType conv_type, string json_msg_param, CommonCallbackWrap cb)
+        {
+            return Module1.TIMMsgReportReaded(conv_id, (int)conv_type, json_msg_param, GetCallbackPtr(cb));
+        }
+
+        /// <summary>
+        /// 删除会话；结果经cb返回
+        /// </summary>
+        public static unsafe int ConvDelete(string conv_id, ConversationType conv_type, CommonCallbackWrap cb)
+        {
+            return Module1.TIMConvDelete(conv_id, (int)conv_type, GetCallbackPtr(cb));
+        }
+
+        /// <summary>
         /// 获取会话列表；会话数组JSON经cb返回
         /// </summary>
         public static unsafe int ConvGetConvList(CommonCallbackWrap cb)

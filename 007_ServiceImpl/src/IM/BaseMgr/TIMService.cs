@@ -140,9 +140,19 @@ namespace ServiceImpl.IM.BaseMgr
             return 0;
         }
 
+        /// <summary>
+        /// Leaves the list at once; the SDK deletes it on the server too.
+        /// </summary>
         public int ConvDelete(Conversation conv)
         {
-            return mIMSession.getConvMsgRecordList().Remove(conv) ? 0 : -1;
+            if (!mIMSession.getConvMsgRecordList().Remove(conv))
+            {
+                return -1;
+            }
+            return IMSDKComponent.ConvDelete(conv.conv_id, ConvType(conv), (code, desc, json) =>
+            {
+                if (code != 0) Log.L.error(TAG, "ConvDelete failed: " + code + " " + desc);
+            });
         }
 
         /// <summary>
@@ -244,7 +254,10 @@ namespace ServiceImpl.IM.BaseMgr
         public int ReportReaded(Conversation conv, string json_msg_param)
         {
             conv.conv_unread_num = 0;
-            return 0;
+            return IMSDKComponent.MsgReportReaded(conv.conv_id, ConvType(conv), json_msg_param, (code, desc, json) =>
+            {
+                if (code != 0) Log.L.error(TAG, "ReportReaded failed: " + code + " " + desc);
+            });
         }
 
         public async Task<Conversation> GetConversation(string id)
