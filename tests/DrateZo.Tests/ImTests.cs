@@ -110,7 +110,7 @@ namespace DrateZo.Tests
         [Fact]
         public void ImLogin_TheServersConversationsAreListedWithTheirUnreadAndLastMessage()
         {
-            System.Threading.SpinWait.SpinUntil(() => Im.getIMSession().GetConversationInConvList("7101")?.friendItem != null, 5000);
+            System.Threading.SpinWait.SpinUntil(() => Im.getIMSession().GetConversationInConvList("7101")?.LastMsg != null, 5000);
             var conv = Im.getIMSession().GetConversationInConvList("7101");
             Assert.Equal(2, conv.conv_unread_num);
             Assert.Equal("last", conv.LastMsg);

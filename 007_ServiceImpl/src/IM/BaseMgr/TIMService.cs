@@ -121,12 +121,12 @@ namespace ServiceImpl.IM.BaseMgr
             conv.conv_unread_num = (int?)c["conv_unread_num"] ?? 0;
             mIMSession.UnKnowMsg().ConvUnRead += conv.conv_unread_num;
             mIMSession.getConvMsgRecordList().Add(conv);
+            await InItConvFriendItem(conv);
             if (c["conv_last_msg"] is JObject last)
             {
                 conv.LastMessage = ToBean(conv, ParseMessage(last));
                 conv.LastMsg = conv.LastMessage.Content;
             }
-            await InItConvFriendItem(conv);
         }
 
         public bool IsLogined => mLoginId != 0;
