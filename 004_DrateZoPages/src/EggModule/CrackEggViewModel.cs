@@ -84,6 +84,10 @@ namespace DrateZo.Pages.EggModule
 
         public string EggImg => EggData.Instance.GetEggAnimPath((int)SC.Get<IEggService>().GetEggStatus());
 
+        public AsyncObservableCollection<CrackEggRankListItem> TodayRankList => SC.Get<IEggService>().GetEggSession().getTodayCrackEggRankItemList();
+
+        public AsyncObservableCollection<CrackEggRankListItem> YesterdayRankList => SC.Get<IEggService>().GetEggSession().getYesterdayCrackEggRankItemList();
+
         public CrackEggViewModel()
         {
             WindowSymbol = nameof(CrackEggViewModel);
@@ -92,6 +96,8 @@ namespace DrateZo.Pages.EggModule
             HammerNum = SC.Get<IEggService>().GetHammerNum();
             SC.Get<IEggService>().GetCrackEggRankAsync(GetEggRankListReq.TYPE_TODAY);
             SC.Get<IEggService>().GetCrackEggRankAsync(GetEggRankListReq.TYPE_YESTERDAY);
+            // The auto-crack interval comes from the server.
+            SC.Get<IEggService>().GetCrackTimeAsync();
         }
 
         /// <summary>
@@ -125,14 +131,24 @@ namespace DrateZo.Pages.EggModule
         /// </summary>
         public void CloseWindow()
         {
-            EventBus.UnSubscribe(this);
             EventBus.Publish(new EggEvent.SmallCrackEggWnd(IsAutoCrackEgg));
             RequestClose();
+        }
+
+        /// <summary>
+        /// However the window closes, it stops taking results, so a reopened window cracks once
+        /// per result.
+        /// </summary>
+        protected override void OnClose()
+        {
+            EventBus.UnSubscribe(this);
+            base.OnClose();
         }
 
         private void SetEggStatus(EggStatus status, EggAnimatonStatus animatonStatus)
         {
             SC.Get<IEggService>().SetEggStatus(status);
+            SC.Get<IEggService>().SetEggImg(EggImg);
             OnPropertyChanged(nameof(EggImg));
             EventBus.Publish(new EggEvent.CrackEggStatusChanged(status, 0, (int)animatonStatus));
         }
@@ -168,7 +184,12 @@ namespace DrateZo.Pages.EggModule
 
         public void Handle(EggBuyHammerEvent message)
         {
-            if (message == null || !message.IsSuccess() || message.GetBuyRes() == null)
+            if (message != null && !message.IsSuccess())
+            {
+                MzToastViewModel.Show(message.GetMsg());
+                return;
+            }
+            if (message == null || message.GetBuyRes() == null)
             {
                 return;
             }

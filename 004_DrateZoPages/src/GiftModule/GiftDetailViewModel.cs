@@ -1,4 +1,3 @@
-using System.Collections.ObjectModel;
 using LibCore.Service;
 using ServiceApi.Gift;
 using ServiceApi.Gift.Bean;
@@ -6,17 +5,22 @@ using ServiceApi.Gift.Bean;
 namespace DrateZo.Pages.GiftModule
 {
     /// <summary>
-    /// 礼物说明: a window listing the room's gifts and gems with their prices and levels.
+    /// 礼物明细: the gifts the user received and gave (the gift bills), each list loaded from the
+    /// server when the window opens; GiftInShow/GiftOutShow say a list is empty.
     /// </summary>
     public class GiftDetailViewModel : Utils.CommonFenlemexViewModel
     {
-        public ObservableCollection<RoomGift> RoomGifts => SC.Get<IGiftService>().GetGiftSession().GetGiftInfo().GetRoomGifts();
+        public AsyncObservableCollection<GiftBillInfo> GiftInDetail => SC.Get<IGiftService>().GetGiftSession().getGiftInDetail();
 
-        public ObservableCollection<RoomGift> GemstoneGifts => SC.Get<IGiftService>().GetGiftSession().GetGiftInfo().GetGemstoneGifts();
+        public AsyncObservableCollection<GiftBillInfo> GiftOutDetail => SC.Get<IGiftService>().GetGiftSession().getGiftOutDetail();
+
+        public GiftBillInfo GiftDetailInfo => SC.Get<IGiftService>().GetGiftSession().getGiftDetailInfo();
 
         public GiftDetailViewModel()
         {
             WindowSymbol = nameof(GiftDetailViewModel);
+            SC.Get<IGiftService>().GetGiftBillInDetail();
+            SC.Get<IGiftService>().GetGiftBillOutDetail();
         }
 
         public void CloseWindow()

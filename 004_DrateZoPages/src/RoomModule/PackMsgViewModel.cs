@@ -331,6 +331,7 @@ namespace DrateZo.Pages.RoomModule
             EmojiBoardViewModel = new EmojiViewModel();
             CrackEggNormalViewVisible = Visibility.Visible;
             CrackEggAnimViewVisible = Visibility.Collapsed;
+            EggImg = EggData.Instance.GetEggAnimPath((int)SC.Get<IEggService>().GetEggStatus());
 
             // Keeping the delegate in a field lets DoClose detach exactly this handler from the
             // shared static timer.
@@ -403,6 +404,7 @@ namespace DrateZo.Pages.RoomModule
 
             EventBus.UnSubscribe(this);
             RoomMsgViewModel.DoClose();
+            EventBus.UnSubscribe(RoomNoticeViewModel);
 
             _RoomActivityWindow?.RequestClose();
         }

@@ -17,8 +17,7 @@ namespace DrateZo.Pages.RoomModule
         {
             BindObjManager.Instance.RegisterObj(new RoomMod());
 
-            SC.Start(typeof (IRoomModuleService));
-            SC.Start(typeof(ServiceApi.Egg.IEggModuleService));
+            StartServices();
             EmojiData.Instance.LoadConfig();
             EggData.Instance.LoadConfig();
 
@@ -33,6 +32,20 @@ namespace DrateZo.Pages.RoomModule
 
         public void OnStop()
         {
+        }
+
+        /// <summary>
+        /// The services the room window and its side panel rest on, started with the module so
+        /// that their room-join handlers and pushes run from the first room on.
+        /// </summary>
+        public static void StartServices()
+        {
+            SC.Start(typeof (IRoomModuleService));
+            SC.Start(typeof(ServiceApi.Egg.IEggModuleService));
+            SC.Start(typeof(ServiceApi.Gift.IGiftService));
+            SC.Start(typeof(ServiceApi.Store.IStoreService));
+            SC.Start(typeof(ServiceApi.Egg.IEggService));
+            SC.Start(typeof(ServiceApi.Effect.IEffectService));
         }
         // 按下鼠标左键 说话
         internal static void OnPreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)

@@ -23,12 +23,14 @@ namespace ServiceImpl.Store
 
         public override void onStart()
         {
+            EventBus.Subscribe(this);
             MarsPushMgr.AddObserver((int)HungrySharkCmd.BUY_GIFT_NOTICE, this);
             MarsPushMgr.AddObserver((int)HungrySharkCmd.BUY_GIFT_REWARD_NOTICE, this);
         }
 
         public override void onStop()
         {
+            EventBus.UnSubscribe(this);
             MarsPushMgr.DelObserver((int)HungrySharkCmd.BUY_GIFT_NOTICE, this);
             MarsPushMgr.DelObserver((int)HungrySharkCmd.BUY_GIFT_REWARD_NOTICE, this);
         }

@@ -100,6 +100,15 @@ namespace DrateZo.Pages.RoomModule
             SC.Get<IRoomModuleService>().EnterRoom(User.Id);
         }
 
+        /// <summary>
+        /// 打赏: the room's gift board opens with this player chosen as the receiver.
+        /// </summary>
+        public void Reword()
+        {
+            if (User == null) return;
+            LibCore.EventBus.Publish(new Action.RoomAction.RewordAction(User.Id, User.Name, User.Icon));
+        }
+
         public void ShowHomePage()
         {
             if (User == null) return;
