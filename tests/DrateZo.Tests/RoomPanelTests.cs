@@ -122,6 +122,40 @@ namespace DrateZo.Tests
             await Until(() => gifts.GetOnlineFlower()?.CurrCount == 3);
         }
 
+        /// <summary>Opening the egg window fetches the auto-crack interval from the server.</summary>
+        [Fact]
+        public async Task EggWindow_TakesTheAutoCrackIntervalFromTheServer()
+        {
+            Answers["GetCrackTime"] = _ => new GetCrackTimeRes { Time = 5 };
+
+            new CrackEggViewModel();
+
+            await Until(() => SC.Get<ServiceApi.Egg.IEggService>().GetSpanTime() == 5);
+        }
+
+        /// <summary>The gift board's detail window lists the gifts received and given, page by page.</summary>
+        [Fact]
+        public async Task GiftDetail_ListsTheGiftBills()
+        {
+            Answers["BillDetail"] = input =>
+            {
+                var req = BillDetailReq.Parser.ParseFrom(input.Req);
+                var res = new BillDetailRes { Type = req.Type, Page = req.Page };
+                if (req.Page == 1)
+                {
+                    res.Data.Add(new BillInfo { FansId = Owner, FansName = "owner", GiftId = 12, GiftNum = 2, Gold = 10 });
+                }
+                return res;
+            };
+
+            var detail = new Pages.GiftModule.GiftDetailViewModel();
+
+            await Until(() => detail.GiftInDetail.Count == 1 && detail.GiftOutDetail.Count == 1);
+            Assert.Equal(("收到", "+10", "owner"), (detail.GiftInDetail[0].StrType, detail.GiftInDetail[0].StrGold, detail.GiftInDetail[0].Fans_name));
+            Assert.Equal(("赠送", "-10"), (detail.GiftOutDetail[0].StrType, detail.GiftOutDetail[0].StrGold));
+            Assert.False(detail.GiftDetailInfo.GiftInShow);
+        }
+
         [Fact]
         public async Task SeatEffectPush_UpdatesTheChairs()
         {
