@@ -23,11 +23,11 @@ namespace DrateZo.Tests
     /// </summary>
     public class RoomModuleTests : IDisposable
     {
-        const long Me = 1001, Owner = 2002, Guest = 3003, RoomId = 88;
+        internal const long Me = 1001, Owner = 2002, Guest = 3003, RoomId = 88;
         const int ChatPush = 100125;
 
-        static readonly ConcurrentDictionary<string, Func<RPCInput, IMessage>> Answers = new ConcurrentDictionary<string, Func<RPCInput, IMessage>>();
-        static readonly ConcurrentQueue<RPCInput> Requests = new ConcurrentQueue<RPCInput>();
+        internal static readonly ConcurrentDictionary<string, Func<RPCInput, IMessage>> Answers = new ConcurrentDictionary<string, Func<RPCInput, IMessage>>();
+        internal static readonly ConcurrentQueue<RPCInput> Requests = new ConcurrentQueue<RPCInput>();
 
         /// <summary>
         /// Each test starts the program's services afresh (other tests replace the service
@@ -65,7 +65,7 @@ namespace DrateZo.Tests
         static ScenePlayer Player(long id) => new ScenePlayer { Id = id, Name = "p" + id };
 
         /// <summary>A room of nine chairs; seats[i] sits on chair i (0: empty).</summary>
-        static EnterRoomRes Room(RoomPattern pattern, params long[] seats)
+        internal static EnterRoomRes Room(RoomPattern pattern, params long[] seats)
         {
             var res = new EnterRoomRes { RoomId = RoomId, Name = "room", Pattern = pattern, Master = Player(Owner) };
             for (int i = 0; i < 9; i++)
@@ -76,21 +76,21 @@ namespace DrateZo.Tests
             return res;
         }
 
-        static async Task<NetworkError> Enter(EnterRoomRes room)
+        internal static async Task<NetworkError> Enter(EnterRoomRes room)
         {
             Answers["EnterRoom"] = _ => room;
             return await ((RoomModuleService)SC.Get<IRoomModuleService>()).EnterRoomAsync(RoomId, 0, "", RoomConstant.DEFAULT_FOLLOW_TYPE);
         }
 
         /// <summary>A push of the current room, as the server sends it.</summary>
-        static void Push(int cmdId, IMessage body)
+        internal static void Push(int cmdId, IMessage body)
         {
             var push = new ServerPush { CmdId = cmdId, Body = body.ToByteString() };
             push.Opt.Add("roomid", RoomId.ToString());
             StandInBackend.Push(0, push.ToByteArray());
         }
 
-        static async Task Until(Func<bool> done)
+        internal static async Task Until(Func<bool> done)
         {
             for (int i = 0; i < 100 && !done(); i++)
             {
@@ -99,7 +99,7 @@ namespace DrateZo.Tests
             Assert.True(done());
         }
 
-        static IRoomSession Session => SC.Get<IRoomService>().GetRoomSession();
+        internal static IRoomSession Session => SC.Get<IRoomService>().GetRoomSession();
 
         [Fact]
         public async Task EnterRoom_FillsTheRoomSession()

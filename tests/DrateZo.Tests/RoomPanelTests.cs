@@ -1,85 +1,34 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading.Tasks;
 using DrateZo.Pages.EggModule;
-using Google.Protobuf;
 using LibCore;
-using LibCore.Network;
 using LibCore.Service;
-using mars;
 using Pb;
 using ServiceApi.Room;
-using ServiceApi.User;
 using Xunit;
+using static DrateZo.Tests.RoomModuleTests;
 
 namespace DrateZo.Tests
 {
     /// <summary>
     /// The room side panel's jobs on the services the modules start (of RoomModule.OnStart, the
-    /// part that needs no window: StartServices), with a stand-in backend that answers each
-    /// request by its function name (the bag comes back empty).
+    /// part that needs no window: StartServices), on the room tests' start and stand-in backend,
+    /// which answers each request by its function name (the bag comes back empty).
     /// </summary>
     public class RoomPanelTests : IDisposable
     {
-        const long Me = 1001, Owner = 2002, RoomId = 88;
-
-        static readonly ConcurrentDictionary<string, Func<RPCInput, IMessage>> Answers = new ConcurrentDictionary<string, Func<RPCInput, IMessage>>();
-        static readonly ConcurrentQueue<RPCInput> Requests = new ConcurrentQueue<RPCInput>();
+        readonly RoomModuleTests start = new RoomModuleTests();
 
         public RoomPanelTests()
         {
-            CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
-            TestSetup.StartServices();
-            SC.Get<IUserService>().getUserSession().GetMasterProfile().Id = Me;
-            Answers.Clear();
-            Answers["GetFlowerInfo"] = _ => new FlowerInfoRes { Info = new OnlineFlower() };
-            while (Requests.TryDequeue(out _)) { }
-            StandInBackend.Handler = (task, bytes) =>
-            {
-                var input = RPCInput.Parser.ParseFrom(bytes);
-                Requests.Enqueue(input);
-                var answer = Answers.TryGetValue(input.Func, out var make) ? make(input) : null;
-                return TaskAnswer.Ok(new RPCOutput { Rsp = answer?.ToByteString() ?? ByteString.Empty }.ToByteArray());
-            };
-            new Pages.AppModule.AppModule().OnStart();
             new Pages.BagModule.BagModule().OnStart();
             Pages.RoomModule.RoomModule.StartServices();
         }
 
-        public void Dispose()
-        {
-            SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
-            StandInBackend.Handler = null;
-        }
+        public void Dispose() => start.Dispose();
 
-        static async Task Enter()
-        {
-            var room = new EnterRoomRes { RoomId = RoomId, Name = "room", Pattern = RoomPattern.RpStandard, Master = new ScenePlayer { Id = Owner, Name = "owner" } };
-            for (int i = 0; i < 9; i++)
-            {
-                long id = i == 0 ? Owner : i == 1 ? Me : 0;
-                room.Chairs.Add(new Chair { Id = i, Player = id == 0 ? null : new ScenePlayer { Id = id, Name = "p" + id } });
-            }
-            Answers["EnterRoom"] = _ => room;
-            Assert.Null(await ((Pages.RoomModule.RoomModuleService)SC.Get<IRoomModuleService>()).EnterRoomAsync(RoomId, 0, "", RoomConstant.DEFAULT_FOLLOW_TYPE));
-        }
-
-        static void Push(int cmdId, IMessage body)
-        {
-            var push = new ServerPush { CmdId = cmdId, Body = body.ToByteString() };
-            push.Opt.Add("roomid", RoomId.ToString());
-            StandInBackend.Push(0, push.ToByteArray());
-        }
-
-        static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-            {
-                await Task.Delay(50);
-            }
-            Assert.True(done());
-        }
+        static Task Enter() => RoomModuleTests.Enter(Room(RoomPattern.RpStandard, Owner, Me));
 
         /// <summary>
         /// The hammer shop: the store list comes with the room join, and the purchase reaches the
@@ -99,7 +48,7 @@ namespace DrateZo.Tests
             shop.HammerCount = "3";
             shop.BuyHammer();
 
-            await Until(() => SC.Get<IRoomService>().GetRoomSession().GetTalkInfo().GetTalkMessages().Any(m => m.Content == "成功购买了 3 个锤子，花费 30 金币"));
+            await Until(() => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Content == "成功购买了 3 个锤子，花费 30 金币"));
             Assert.Equal(7, sent.Id);
         }
 
@@ -163,7 +112,7 @@ namespace DrateZo.Tests
 
             Push((int)CmdID.BC_ROOM_EFFECT, new BcRoomEffect { PlayerId = Me, Effect = { new Effect { Id = 3, Flag = 1 } } });
 
-            ServiceApi.Room.Bean.ScenePlayer Seated() => SC.Get<IRoomService>().GetRoomSession().GetChairsInfo().getChairBeans()[1].Chair.Player;
+            ServiceApi.Room.Bean.ScenePlayer Seated() => Session.GetChairsInfo().getChairBeans()[1].Chair.Player;
             await Until(() => Seated().Effects?.Count == 1);
             Assert.Equal(3, Seated().Effects[0].Id);
         }
