@@ -47,6 +47,7 @@ namespace DrateZo.Pages.MainPanelModule
     /// </summary>
     internal class MainPanelViewModel : Screen,
         IHandle<NotifyIconEvent.ShowMainPanelEvent>,
+        IHandle<ServiceApi.User.Event.EventUser.MasterIconChange>,
         IHandle<SayHelloEvent.ReceiveGreetNoviceEvent>,
         IHandle<MainPanelAction.CloseVisitingCardAction>,
         IHandle<SayHelloEvent.EditGreetContentEvent>,
@@ -773,6 +774,7 @@ namespace DrateZo.Pages.MainPanelModule
 
             // InitUserData must have run first, since this reads master.Id.
             UpgradeModule.UpgradeModule.ReportUpgradeStatus(master.Id, CoreValue.Instance.Version);
+            UpgradeModule.UpgradeModule.CheckUpgrade(master.Id, CoreValue.Instance.Version);
 
             //移动大厅到指定位置
             string strTmp = CoreValue.Instance.UserSettings.GetStringValue(UserConstant.HALL_MOVE_LEFT, "");
@@ -868,6 +870,14 @@ namespace DrateZo.Pages.MainPanelModule
         public void InitUserData()
         {
             this.master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
+            this.Headimage = PathData.getHeadImgUrl(master.Icon, 0);
+        }
+
+        /// <summary>
+        /// A new head (uploaded here or pushed by the server) replaces the one shown.
+        /// </summary>
+        public void Handle(ServiceApi.User.Event.EventUser.MasterIconChange message)
+        {
             this.Headimage = PathData.getHeadImgUrl(master.Icon, 0);
         }
 

@@ -22,7 +22,7 @@ namespace DrateZo.Pages.UserModule.Setting
     /// by flipping the Visibility properties below. The constructor and each Cancel or Save reload
     /// every field from the session profile through InitShow.
     /// </summary>
-    class PersonalInfoSettingViewModel : Screen
+    class PersonalInfoSettingViewModel : Screen, IHandle<ServiceApi.User.Event.EventUser.MasterIconChange>
     {
         #region 属性
         private string _masterName;
@@ -574,6 +574,15 @@ namespace DrateZo.Pages.UserModule.Setting
             // Leaves the page in display mode with only the Edit button showing.
             IsVisableSettingControl(false);
             InitShow();
+            EventBus.Subscribe(this);
+        }
+
+        /// <summary>
+        /// A new head (uploaded here or pushed by the server) replaces the one shown.
+        /// </summary>
+        public void Handle(ServiceApi.User.Event.EventUser.MasterIconChange message)
+        {
+            IconFullPath = PathData.getHeadImgUrl(User.Icon, 2);
         }
 
         /// <summary>
