@@ -282,8 +282,10 @@ namespace DrateZo.Pages.UserModule
                 UnStartUpWithSystemPowerOn();
             }
 
-            // Closed before base.OnClose so the sub-page shuts down with the window.
+            // Closed before base.OnClose so the sub-page shuts down with the window; the next
+            // opening of this window shows a new one.
             SayHelloSettingViewModel.Close();
+            SayHelloSettingViewModel = new Setting.SayHelloSettingViewModel();
 
             base.OnClose();
         }
