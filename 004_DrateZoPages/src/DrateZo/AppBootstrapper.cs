@@ -3,6 +3,8 @@ using System.Windows;
 using DrateZo.Pages.AppModule;
 using DrateZo.Pages.UserModule;
 using LibCore;
+using LibCore.Service;
+using ServiceApi.User;
 using Stylet;
 
 namespace DrateZo
@@ -35,6 +37,9 @@ namespace DrateZo
 
             Core.Init(new ConfigProvider(), new CoreLoader());
             Core.Start();
+            // A crash is marked, so that the next login uploads this run's log.
+            System.AppDomain.CurrentDomain.UnhandledException += (sender, args) =>
+                SC.Get<IUserService>().getFeedBackService().ReportCrashHappen(args.ExceptionObject as System.Exception);
         }
 
         protected override void OnLaunch()
