@@ -351,12 +351,12 @@ namespace ServiceImpl.User
         public async void Logout()
         {
             Log.L.info(TAG, "Logout");
+            var s = new Protocol.Api.UserStatus.Logout(new Pb.LogoutReq() { Key = mMasterSession.getToken() });
             Execute.OnUIThread(() => { if (_mtx != null) { _mtx.ReleaseMutex(); _mtx = null; } });
             ServiceCenter.Instance.onLogout();
             mMasterSession.reset();
             mMasterSession.setToken("");
             MarsCallback.ReportConnectStatusEvent -= mReportConnectStatusHandler;
-            var s = new Protocol.Api.UserStatus.Logout(new Pb.LogoutReq() { Key = mMasterSession.getToken() });
             var result = await s.Execute<Pb.LogoutRes>();
             MarsService.DisConnect();
         }
