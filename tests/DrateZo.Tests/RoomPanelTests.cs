@@ -116,5 +116,24 @@ namespace DrateZo.Tests
             await Until(() => Seated().Effects?.Count == 1);
             Assert.Equal(3, Seated().Effects[0].Id);
         }
+
+        /// <summary>
+        /// At login (the session's onLogin, as the login's player query calls it) the bag module's
+        /// service queries the bag, and the gift board's count of a room gift follows it.
+        /// </summary>
+        [Fact]
+        public async Task BagQueryAtLogin_UpdatesTheGiftBagCounts()
+        {
+            Answers["GetGiftConfig"] = _ => new GiftConfigRes { Gifts = { new GiftConfigItem { GiftId = 12, Name = "rose" } } };
+            await Enter();
+            var gifts = SC.Get<ServiceApi.Gift.IGiftService>().GetGiftSession().GetGiftInfo();
+            await Until(() => gifts.GetGift(12) != null);
+
+            Answers["GetPlayer"] = _ => new PlayerRes { Player = new Player { Id = Me } };
+            Answers["GetBag"] = _ => new AssetsBagRes { Items = { new BagItem { GiftId = 12, Amount = 4 } } };
+            ServiceCenter.Instance.onLogin();
+
+            await Until(() => gifts.GetRoomGifts().SingleOrDefault(g => g.GiftId == 12)?.BagNum == 4);
+        }
     }
 }

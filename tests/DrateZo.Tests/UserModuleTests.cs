@@ -125,8 +125,9 @@ namespace DrateZo.Tests
         [Fact]
         public void Login_OpensSessionRemembersAccount_LogoutEndsIt()
         {
-            Users();
-            var (session, _, login) = NewUser();
+            IUserService users = Users();
+            ILoginManager login = users.getLoginManager();
+            IUserSession session = users.getUserSession();
             MarsService.IsLoginAuthed = false;
             StandInBackend.Handler = Backend;
             try
