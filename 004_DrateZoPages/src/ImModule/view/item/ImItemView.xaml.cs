@@ -1,4 +1,7 @@
 using System.Windows.Controls;
+using System.Windows.Input;
+using LibCore;
+using DrateZo.Pages.MainPanelModule.MainPanelAction;
 
 namespace DrateZo.Pages.ImModule.view.item
 {
@@ -11,6 +14,14 @@ namespace DrateZo.Pages.ImModule.view.item
         public ImItemView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Leaving the row starts the close of the hover card that HeadMouseEnter opened.
+        /// </summary>
+        private void Row_MouseLeave(object sender, MouseEventArgs e)
+        {
+            EventBus.Publish(new CloseVisitingCardAction());
         }
     }
 }
