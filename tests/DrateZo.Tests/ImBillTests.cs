@@ -76,10 +76,12 @@ namespace DrateZo.Tests
             if (input.Func == "GetPlayer") answer = new PlayerRes { Player = new Player { Id = PlayerReq.Parser.ParseFrom(input.Req).Id, Nickname = "stranger" } };
             if (input.Func == "GetBillConf") answer = new BillConfRes { Skills = { { 7, new BillSkillConf { Id = 7, Name = "sing" } } } };
             if (input.Func == "BillOrder") Placed = BillOrderReq.Parser.ParseFrom(input.Req);
+            if (input.Func == "GetBillPlayer") AskedBillPlayer = GetBillPlayerReq.Parser.ParseFrom(input.Req).PlayerId;
             return TaskAnswer.Ok(new RPCOutput { Rsp = answer?.ToByteString() ?? ByteString.Empty }.ToByteArray());
         }
 
         static BillOrderReq Placed;
+        static long AskedBillPlayer;
 
         class Catcher<T> : IHandle<T>
         {
@@ -230,6 +232,18 @@ namespace DrateZo.Tests
             await Settle();
             EventBus.UnSubscribe(notices);
             return notices.Got;
+        }
+
+        /// <summary>
+        /// The visiting card's order entry asks for the player's order info; a player with no
+        /// order profile gives none, so no buy-bill window opens. (A profile's skills hold WPF
+        /// values: BillPlayerInfo.setData does not run on Linux.)
+        /// </summary>
+        [Fact]
+        public async Task BillPlayerInfo_AskedForThePlayer_NoOrderProfileGivesNone()
+        {
+            Assert.Null(await SC.Get<IBillOrderService>().GetOrderOper(42));
+            Assert.Equal(42, AskedBillPlayer);
         }
 
         [Fact]
