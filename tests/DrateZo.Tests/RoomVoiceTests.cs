@@ -147,6 +147,18 @@ namespace DrateZo.Tests
         }
 
         [Fact]
+        public async Task Logout_ExitsTheVoiceRoomAndEndsTheEngineDisconnected()
+        {
+            var live = SC.Get<ILiveService>();
+            live.joinChannel(new ChannelBuilder { ChannelId = "7", Uid = Me, RoomType = LiveConstant.AUDIO_PROFILE_FLUENCY }, new JoinResult());
+            await Until(live.isConnected);
+
+            ((AbsXService)live).onLogout();
+            Assert.True(Called("ExitRoom()"));
+            Assert.False(live.isConnected());
+        }
+
+        [Fact]
         public async Task PushToTalk_TheSpeakKeyOpensTheMicWhileHeld()
         {
             var live = SC.Get<ILiveService>();

@@ -41,6 +41,8 @@ namespace ServiceImpl.Live
         {
             EnginePollHelper.destroyEnginePollHelper();
             GMEContext.Uninit();
+            // An ended engine is in no room and delivers no exit callback.
+            mLiveSession.setIsConnected(false);
             base.deinit();
         }
 
