@@ -48,7 +48,10 @@ namespace DrateZo.Tests
         /// While run runs, answers the short-link requests to cgi with the JSON (keeping their
         /// bodies) and any other with an empty reply.
         /// </summary>
-        internal static async Task<T> WithShortLink<T>(string cgi, string json, Func<Task<T>> run, List<byte[]> bodies = null)
+        internal static Task<T> WithShortLink<T>(string cgi, string json, Func<Task<T>> run, List<byte[]> bodies = null)
+            => WithShortLink(cgi, Encoding.UTF8.GetBytes(json), run, bodies);
+
+        internal static async Task<T> WithShortLink<T>(string cgi, byte[] reply, Func<Task<T>> run, List<byte[]> bodies = null)
         {
             var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -69,7 +72,7 @@ namespace DrateZo.Tests
                     var body = new MemoryStream();
                     ctx.Request.InputStream.CopyTo(body);
                     if (mine) bodies?.Add(body.ToArray());
-                    byte[] answer = Encoding.UTF8.GetBytes(mine ? json : "");
+                    byte[] answer = mine ? reply : new byte[0];
                     ctx.Response.OutputStream.Write(answer, 0, answer.Length);
                     ctx.Response.Close();
                 }

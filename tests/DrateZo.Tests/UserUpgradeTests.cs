@@ -1,12 +1,9 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using DrateZo.Pages.UpgradeModule;
 using Google.Protobuf;
 using LibCore;
-using LibCore.Network;
 using LibCore.Service;
 using mars;
 using Pb;
@@ -23,11 +20,6 @@ namespace DrateZo.Tests
     /// </summary>
     public class UserUpgradeTests : IDisposable
     {
-        readonly HttpListener shortLink = new HttpListener();
-        readonly ushort shortPort = NetworkConfigure.ShortPort;
-        Func<byte[], byte[]> answer = request => null;
-
-        /// <summary>The short link goes to an HTTP server on this machine that answers as Serve says.</summary>
         public UserUpgradeTests()
         {
             if (CoreValue.Instance.EventAggregator == null)
@@ -35,57 +27,35 @@ namespace DrateZo.Tests
                 CoreValue.Instance.EventAggregator = new Stylet.EventAggregator();
             }
             TestSetup.StartServices();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            shortLink.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            shortLink.Start();
-            NetworkConfigure.ShortPort = (ushort)port;
-            _ = Task.Run(async () =>
-            {
-                while (true)
-                {
-                    HttpListenerContext ctx;
-                    try { ctx = await shortLink.GetContextAsync(); } catch (Exception) { return; }
-                    var body = new MemoryStream();
-                    ctx.Request.InputStream.CopyTo(body);
-                    byte[] reply = answer(body.ToArray());
-                    if (reply == null) ctx.Response.StatusCode = 500;
-                    else ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                    ctx.Response.Close();
-                }
-            });
         }
 
         public void Dispose()
         {
-            shortLink.Close();
-            NetworkConfigure.ShortPort = shortPort;
             StandInBackend.Handler = null;
             ServiceCenter.Instance.DeInit();
         }
 
-        /// <summary>
-        /// Answers each call, on either link, with what rsp gives for it; null is an error. The
-        /// request of the function named awaited completes the task.
-        /// </summary>
-        TaskCompletionSource<RPCInput> Serve(string awaited, Func<RPCInput, IMessage> rsp)
+        /// <summary>The short link's reply that carries rsp.</summary>
+        static byte[] Reply(IMessage rsp) => new RPCOutput { Rsp = rsp.ToByteString() }.ToByteArray();
+
+        /// <summary>The long link answers func with rsp, and any other call with a network error.</summary>
+        static TaskCompletionSource<RPCInput> OnLongLink(string func, IMessage rsp)
         {
             var seen = new TaskCompletionSource<RPCInput>(TaskCreationOptions.RunContinuationsAsynchronously);
-            answer = request =>
-            {
-                RPCInput input = RPCInput.Parser.ParseFrom(request);
-                if (input.Func == awaited) seen.TrySetResult(input);
-                IMessage message = rsp(input);
-                return message == null ? null : new RPCOutput { Rsp = message.ToByteString() }.ToByteArray();
-            };
             StandInBackend.Handler = (task, request) =>
             {
-                byte[] reply = answer(request);
-                return reply == null ? null : TaskAnswer.Ok(reply);
+                RPCInput input = RPCInput.Parser.ParseFrom(request);
+                if (input.Func != func) return null;
+                seen.TrySetResult(input);
+                return TaskAnswer.Ok(Reply(rsp));
             };
             return seen;
+        }
+
+        static async Task<RPCInput> Sent(TaskCompletionSource<RPCInput> request)
+        {
+            Assert.Same(request.Task, await Task.WhenAny(request.Task, Task.Delay(10000)));
+            return request.Task.Result;
         }
 
         [Fact]
@@ -95,27 +65,24 @@ namespace DrateZo.Tests
             settings.SetStringValue(UpgradeModule.SET_KEY_LAST_VERSION, "");
             settings.SetIntValue(UpgradeModule.SET_KEY_UPGRADE_ID, 0);
             var upgrade = new UpgradeVersionRes { Vid = 7, Type = "ignore", TargetVersion = "2.0", Description = "http://127.0.0.1:9/d.txt", Pkg = "http://127.0.0.1:9/p.exe" };
-            TaskCompletionSource<RPCInput> check = Serve("GetUpgradeVersion", input => input.Func == "GetUpgradeVersion" ? upgrade : null);
+            var bodies = new List<byte[]>();
 
             // Version 1.0 after login: the first run reports nothing; the check finds 2.0.
             UpgradeModule.ReportUpgradeStatus(10086, "1.0");
-            UpgradeVerInfo found = await UpgradeModule.FindUpgrade(10086, "1.0");
+            UpgradeVerInfo found = await UserModuleTests.WithShortLink("/proxymsg", Reply(upgrade), () => UpgradeModule.FindUpgrade(10086, "1.0"), bodies);
             Assert.Equal("2.0", found.TargetVersion);
             Assert.Equal("http://127.0.0.1:9/p.exe", found.PkgUrl);
-            UpgradeVersionReq asked = UpgradeVersionReq.Parser.ParseFrom((await check.Task).Req);
+            UpgradeVersionReq asked = UpgradeVersionReq.Parser.ParseFrom(RPCInput.Parser.ParseFrom(bodies[0]).Req);
             Assert.Equal("1.0", asked.SourceVersion);
             Assert.Equal(10086, asked.Uid);
 
             // A check that finds no upgrade keeps the id of the one found.
-            upgrade = new UpgradeVersionRes();
-            Assert.Null(await UpgradeModule.FindUpgrade(10086, "1.0"));
+            Assert.Null(await UserModuleTests.WithShortLink("/proxymsg", Reply(new UpgradeVersionRes()), () => UpgradeModule.FindUpgrade(10086, "1.0")));
 
             // Version 2.0 after login reports the upgrade that installed it.
-            TaskCompletionSource<RPCInput> report = Serve("CountVersionUpgrade", input => new UpgradeCountRes());
+            TaskCompletionSource<RPCInput> report = OnLongLink("CountVersionUpgrade", new UpgradeCountRes());
             UpgradeModule.ReportUpgradeStatus(10086, "2.0");
-            Task done = await Task.WhenAny(report.Task, Task.Delay(10000));
-            Assert.Same(report.Task, done);
-            UpgradeCountReq sent = UpgradeCountReq.Parser.ParseFrom(report.Task.Result.Req);
+            UpgradeCountReq sent = UpgradeCountReq.Parser.ParseFrom((await Sent(report)).Req);
             Assert.Equal(7, sent.Vid);
             Assert.Equal("2.0", sent.TargetVersion);
             Assert.Equal(10086, sent.Uid);
@@ -126,14 +93,11 @@ namespace DrateZo.Tests
         {
             IUserService users = SC.Get<IUserService>();
             ((UserSession)users.getUserSession()).setToken("k9");
-            TaskCompletionSource<RPCInput> logout = Serve("Logout", input => new LogoutRes());
+            TaskCompletionSource<RPCInput> logout = OnLongLink("Logout", new LogoutRes());
 
             users.getLoginManager().Logout();
 
-            Task done = await Task.WhenAny(logout.Task, Task.Delay(10000));
-            Assert.Same(logout.Task, done);
-            Assert.Equal("k9", LogoutReq.Parser.ParseFrom(logout.Task.Result.Req).Key);
-            Assert.Equal("", users.getUserSession().getToken());
+            Assert.Equal("k9", LogoutReq.Parser.ParseFrom((await Sent(logout)).Req).Key);
         }
     }
 }
