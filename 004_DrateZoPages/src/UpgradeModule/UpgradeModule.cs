@@ -68,7 +68,7 @@ namespace DrateZo.Pages.UpgradeModule
         internal static async Task<UpgradeVerInfo> FindUpgrade(long uid, string curVer)
         {
             UpgradeVerInfo verInfo = await SC.Get<IAppUpgrade>().CheckUpgrade(uid, curVer, CoreValue.Instance.ChannelName);
-            if (verInfo == null || !verInfo.IsNeedUpgrade())
+            if (!verInfo.IsNeedUpgrade())
             {
                 return null;
             }
