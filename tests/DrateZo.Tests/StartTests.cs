@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using DrateZo.Pages.AppModule;
 using DrateZo.Pages.BagModule;
 using DrateZo.Pages.BaseModule.Browser;
@@ -65,6 +67,24 @@ namespace DrateZo.Tests
             ModuleMgr.Get<Pages.BaseModule.BaseModule>().OnStart();
             Assert.IsType<Pages.BaseModule.WebBinder.BaseMod>(BindObjManager.Instance.GetObj("BaseMod"));
             Assert.IsType<Pages.BaseModule.Browser.Binder.BoundObject>(BindObjManager.Instance.GetObj("boundAsync"));
+        }
+
+        /// <summary>
+        /// The start's channel report: AppEventReporter's OnStart hands the channel name to the
+        /// program's reporter service, whose request reaches the short link.
+        /// </summary>
+        [Fact]
+        public async Task Start_ReportsTheChannelNameOverTheShortLink()
+        {
+            TestSetup.StartServices();
+            var bodies = new List<byte[]>();
+            await UserModuleTests.WithShortLink("/cache/servlet", "{}", async () =>
+            {
+                new AppEventReporter().OnStart();
+                for (int i = 0; i < 100 && bodies.Count == 0; i++) await Task.Delay(50);
+                return 0;
+            }, bodies);
+            Assert.Single(bodies);
         }
     }
 }
