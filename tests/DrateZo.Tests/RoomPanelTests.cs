@@ -71,15 +71,20 @@ namespace DrateZo.Tests
             await Until(() => gifts.GetOnlineFlower()?.CurrCount == 3);
         }
 
-        /// <summary>Opening the egg window fetches the auto-crack interval from the server.</summary>
+        /// <summary>
+        /// Opening the egg window fetches the auto-crack interval from the server and leaves its
+        /// egg image for the room panel, which reads it back when the window closes.
+        /// </summary>
         [Fact]
         public async Task EggWindow_TakesTheAutoCrackIntervalFromTheServer()
         {
             Answers["GetCrackTime"] = _ => new GetCrackTimeRes { Time = 5 };
+            EggData.Instance.LoadConfig();
 
             new CrackEggViewModel();
 
             await Until(() => SC.Get<ServiceApi.Egg.IEggService>().GetSpanTime() == 5);
+            Assert.EndsWith("/Resources/CrackEgg/egg.xml", SC.Get<ServiceApi.Egg.IEggService>().GetEggImg());
         }
 
         /// <summary>The gift board's detail window lists the gifts received and given, page by page.</summary>

@@ -94,6 +94,8 @@ namespace DrateZo.Pages.EggModule
             EventBus.Subscribe(this);
             SC.Get<IEggService>().InitHammerInfo();
             HammerNum = SC.Get<IEggService>().GetHammerNum();
+            // The room panel's egg shows this image again when the window closes.
+            SC.Get<IEggService>().SetEggImg(EggImg);
             SC.Get<IEggService>().GetCrackEggRankAsync(GetEggRankListReq.TYPE_TODAY);
             SC.Get<IEggService>().GetCrackEggRankAsync(GetEggRankListReq.TYPE_YESTERDAY);
             // The auto-crack interval comes from the server.
