@@ -100,8 +100,9 @@ namespace DrateZo.Tests
         }
 
         /// <summary>
-        /// The room window's model without the talk panel and bottom bar that its constructor
-        /// builds: their WPF parts do not load on Linux.
+        /// The room window's model without running its constructor, whose talk panel and bottom bar
+        /// do not load on Linux (WPF); the members tested read the room session only. The
+        /// constructor's event bus subscription is made by the test that needs it.
         /// </summary>
         static RoomViewModel RoomWindow() => (RoomViewModel)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(RoomViewModel));
 
@@ -211,10 +212,18 @@ namespace DrateZo.Tests
         [Fact]
         public async Task Report_ShowsThePlayer_AndSendsTheReasonsAndTheRemark()
         {
-            Answers["GetPlayer"] = input => new PlayerRes { Player = new Player { Id = PlayerReq.Parser.ParseFrom(input.Req).Id, Nickname = "owner" } };
+            // The backend knows the owner only: a query for any other player (such as 0) fails.
+            var asked = new ConcurrentQueue<long>();
+            Answers["GetPlayer"] = input =>
+            {
+                var id = PlayerReq.Parser.ParseFrom(input.Req).Id;
+                asked.Enqueue(id);
+                return id == Owner ? new PlayerRes { Player = new Player { Id = Owner, Nickname = "owner" } } : null;
+            };
             var report = new ReportViewModel();
             report.SetId(Owner);
             await Until(() => report.NameAndId == "owner(2002)");
+            Assert.Equal(new[] { Owner }, asked);
             report.Politically_Sensitive = true;
             report.Ads = true;
             report.Remark = "spam";
