@@ -6,31 +6,27 @@ using System.Linq;
 using System.Threading.Tasks;
 using DrateZo.Pages.RoomModule;
 using DrateZo.Pages.RoomModule.Emoji;
-using Google.Protobuf;
 using LibCore;
 using LibCore.Service;
-using mars;
 using Pb;
 using EmojiBean = ServiceApi.Room.Bean.EmojiBean;
 using Talk = ServiceApi.Room.Bean.Talk;
 using ServiceApi.Room;
 using ServiceApi.Room.Session;
-using ServiceApi.User;
 using Stylet;
 using Xunit;
+using static DrateZo.Tests.RoomModuleTests;
 
 namespace DrateZo.Tests
 {
     /// <summary>
     /// The room window's jobs (chairs, kick-out, ranking, emoji, report) through its view model and
-    /// the services it calls, with the program's service map and a stand-in backend that answers
-    /// each request by its function name.
+    /// the services it calls, on the room tests' start and stand-in backend, which answers each
+    /// request by its function name.
     /// </summary>
     public class RoomWindowTests : IDisposable
     {
-        const long Me = 1001, Owner = 2002, RoomId = 88;
-
-        static readonly ConcurrentDictionary<string, Func<RPCInput, IMessage>> Answers = new ConcurrentDictionary<string, Func<RPCInput, IMessage>>();
+        readonly RoomModuleTests start = new RoomModuleTests();
 
         /// <summary>
         /// Runs at once what the program hands to the UI thread; a window it opens (a message box)
@@ -48,56 +44,14 @@ namespace DrateZo.Tests
             public bool IsCurrent => false;
         }
 
-        public RoomWindowTests()
-        {
-            CoreValue.Instance.EventAggregator = new EventAggregator();
-            TestSetup.StartServices();
-            SC.Start(typeof(ServiceApi.App.IAppService));
-            SC.Get<IUserService>().getUserSession().GetMasterProfile().Id = Me;
-            Answers.Clear();
-            StandInBackend.Handler = (task, bytes) =>
-            {
-                var input = RPCInput.Parser.ParseFrom(bytes);
-                var answer = Answers.TryGetValue(input.Func, out var make) ? make(input) : null;
-                return TaskAnswer.Ok(new RPCOutput { Rsp = answer?.ToByteString() ?? ByteString.Empty }.ToByteArray());
-            };
-            SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
-        }
-
         public void Dispose()
         {
             Execute.Dispatcher = null;
-            if (Session.isEnterRoom())
-            {
-                SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
-            }
-            StandInBackend.Handler = null;
+            start.Dispose();
         }
-
-        static IRoomSession Session => SC.Get<IRoomService>().GetRoomSession();
-
-        static ScenePlayer Player(long id) => new ScenePlayer { Id = id, Name = "p" + id };
 
         /// <summary>Enters a room of nine chairs; seats[i] sits on chair i (0: empty).</summary>
-        static async Task Enter(params long[] seats)
-        {
-            var room = new EnterRoomRes { RoomId = RoomId, Name = "room", Pattern = RoomPattern.RpStandard, Master = Player(Owner) };
-            for (int i = 0; i < 9; i++)
-            {
-                long id = i < seats.Length ? seats[i] : 0;
-                room.Chairs.Add(new Chair { Id = i, Player = id == 0 ? null : Player(id) });
-            }
-            Answers["EnterRoom"] = _ => room;
-            Assert.Null(await ((RoomModuleService)SC.Get<IRoomModuleService>()).EnterRoomAsync(RoomId, 0, "", RoomConstant.DEFAULT_FOLLOW_TYPE));
-        }
-
-        /// <summary>A push of the current room, as the server sends it.</summary>
-        static void Push(int cmdId, IMessage body)
-        {
-            var push = new ServerPush { CmdId = cmdId, Body = body.ToByteString() };
-            push.Opt.Add("roomid", RoomId.ToString());
-            StandInBackend.Push(0, push.ToByteArray());
-        }
+        static async Task Enter(params long[] seats) => Assert.Null(await RoomModuleTests.Enter(Room(RoomPattern.RpStandard, seats)));
 
         /// <summary>
         /// The room window's model without running its constructor, whose talk panel and bottom bar
@@ -105,15 +59,6 @@ namespace DrateZo.Tests
         /// constructor's event bus subscription is made by the test that needs it.
         /// </summary>
         static RoomViewModel RoomWindow() => (RoomViewModel)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(RoomViewModel));
-
-        static async Task Until(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-            {
-                await Task.Delay(50);
-            }
-            Assert.True(done());
-        }
 
         [Fact]
         public async Task LeaveChair_FreesTheUsersChair()
