@@ -131,7 +131,7 @@ namespace DrateZo.Tests
                 .SendChat(new TalkMessage { Content = "hello", Data = new ServiceApi.Room.Bean.Talk() });
 
             Assert.Null(error);
-            await Until(() => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Content == "hello" && m.Id == Me));
+            await Until(() => Talked(m => m.Content == "hello" && m.Id == Me));
         }
 
         [Fact]
@@ -226,7 +226,14 @@ namespace DrateZo.Tests
         static void EggResult(long playerId, long roomId, long award, string msg) =>
             EventBus.Publish(new ServiceApi.Egg.EggEvent.EggRecordEvent(EggRecord(playerId, roomId, award, msg)));
 
-        static bool Talked(string content) => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Content == content);
+        static bool Talked(string content) => Talked(m => m.Content == content);
+
+        /// <summary>Whether a line of the talk list matches, read under the lock its writers take.</summary>
+        internal static bool Talked(Func<TalkMessage, bool> match)
+        {
+            var messages = Session.GetTalkInfo().GetTalkMessages();
+            lock (messages) return messages.Any(match);
+        }
 
         [Fact]
         public async Task CrackEgg_PutsTheResultInTheTalkList()
@@ -244,7 +251,7 @@ namespace DrateZo.Tests
             Assert.Null(await SC.Get<ServiceApi.Egg.IEggService>().CrackEggAsync(true));
 
             Assert.True(sent.Open);
-            await Until(() => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Type == RoomTalkType.EGG && m.Id == Me && m.Data.EggMsg.Msg2 == "砸出了"));
+            await Until(() => Talked(m => m.Type == RoomTalkType.EGG && m.Id == Me && m.Data.EggMsg.Msg2 == "砸出了"));
         }
 
         [Fact]
@@ -268,7 +275,7 @@ namespace DrateZo.Tests
                 Assert.False(Talked("guest won nothing"));
                 Assert.False(Talked("guest won"));
                 Assert.False(Talked("other room"));
-                Assert.DoesNotContain(Session.GetTalkInfo().GetTalkMessages(), m => m.Type == RoomTalkType.EGG && m.Content == "");
+                Assert.False(Talked(m => m.Type == RoomTalkType.EGG && m.Content == ""));
             }
             finally
             {

@@ -48,7 +48,7 @@ namespace DrateZo.Tests
             shop.HammerCount = "3";
             shop.BuyHammer();
 
-            await Until(() => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Content == "成功购买了 3 个锤子，花费 30 金币"));
+            await Until(() => Talked(m => m.Content == "成功购买了 3 个锤子，花费 30 金币"));
             Assert.Equal(7, sent.Id);
         }
 

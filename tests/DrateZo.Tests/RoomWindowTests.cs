@@ -91,7 +91,7 @@ namespace DrateZo.Tests
             // that kick-out has been handled.
             Push(KickoutPush, new BroadcastKickout { RoomId = RoomId, PlayerId = Owner + 1, ManagerId = Owner });
             Push(100125, new BroadcastChat { PlayerId = Owner, Chat = new ChatReq { Content = "after" } });
-            await Until(() => Session.GetTalkInfo().GetTalkMessages().Any(m => m.Content == "after"));
+            await Until(() => Talked(m => m.Content == "after"));
             Assert.True(Session.isEnterRoom());
             Push(KickoutPush, new BroadcastKickout { RoomId = RoomId, PlayerId = Me, ManagerId = Owner, ManagerName = "p" + Owner });
             await Until(() => !Session.isEnterRoom());
