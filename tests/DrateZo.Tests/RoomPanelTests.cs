@@ -123,8 +123,9 @@ namespace DrateZo.Tests
         }
 
         /// <summary>
-        /// At login (the session's onLogin, as the login's player query calls it) the bag module's
-        /// service queries the bag, and the gift board's count of a room gift follows it.
+        /// At login (its part of the service center's onLogin, which the login's player query calls)
+        /// the bag module's service queries the bag, and the gift board's count of a room gift
+        /// follows it.
         /// </summary>
         [Fact]
         public async Task BagQueryAtLogin_UpdatesTheGiftBagCounts()
@@ -134,9 +135,8 @@ namespace DrateZo.Tests
             var gifts = SC.Get<ServiceApi.Gift.IGiftService>().GetGiftSession().GetGiftInfo();
             await Until(() => gifts.GetGift(12) != null);
 
-            Answers["GetPlayer"] = _ => new PlayerRes { Player = new Player { Id = Me } };
             Answers["GetBag"] = _ => new AssetsBagRes { Items = { new BagItem { GiftId = 12, Amount = 4 } } };
-            ServiceCenter.Instance.onLogin();
+            ((IXService)SC.Get<ServiceApi.Bag.IBagService>()).onLogin();
 
             await Until(() => gifts.GetRoomGifts().SingleOrDefault(g => g.GiftId == 12)?.BagNum == 4);
         }
