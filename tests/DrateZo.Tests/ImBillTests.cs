@@ -57,12 +57,14 @@ namespace DrateZo.Tests
         }
 
         static System.Collections.Generic.List<string> Sent = new System.Collections.Generic.List<string>();
+        static System.Collections.Generic.List<string> Reported = new System.Collections.Generic.List<string>();
         static int SendCode;
 
-        /// <summary>The IM server: logs in, has no conversations, records sends and answers them with SendCode.</summary>
+        /// <summary>The IM server: logs in, has no conversations, records sends and read reports and answers sends with SendCode.</summary>
         static ImSDK.ImAnswer ImServer(string call, string json)
         {
             if (call == "TIMMsgSendNewMsg") Sent.Add(json);
+            if (call == "TIMMsgReportReaded") Reported.Add(json);
             if (call == "TIMMsgSendNewMsg" && SendCode != 0) return ImSDK.ImAnswer.Error(SendCode, "refused");
             return ImSDK.ImAnswer.Ok(call == "TIMConvGetConvList" ? "[]" : "{}");
         }
@@ -156,7 +158,7 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public async Task ImUnread_OpenChatNotCounted_RepeatDropped_ReadingClears()
+        public async Task ImUnread_OpenChatNotCounted_RepeatDropped_ReadingClearsAndReportsTheRead()
         {
             var conv = FriendConv(6301);
             var unknow = Im.getIMSession().UnKnowMsg();
@@ -178,6 +180,10 @@ namespace DrateZo.Tests
             await Receive(6301, "three", ++clientTime);
             Assert.Equal(0, conv.conv_unread_num);
             Assert.Equal(total - 2, unknow.ConvUnRead);
+
+            Im.GetTIMService().UpLoadMsg(conv);
+            var report = Newtonsoft.Json.Linq.JObject.Parse(Assert.Single(Reported, r => r.Contains("\"6301\"")));
+            Assert.Equal("two", (string)report["message"]["message_elem_array"][0]["text_elem_content"]);
         }
 
         [Fact]

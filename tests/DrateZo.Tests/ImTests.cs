@@ -8,8 +8,6 @@ using LibCore.Service;
 using mars;
 using Newtonsoft.Json.Linq;
 using Pb;
-using ServiceApi.Bill;
-using ServiceApi.Bill.bean;
 using ServiceApi.IM;
 using ServiceApi.IM.bean;
 using ServiceApi.IM.bean.ImElem;
@@ -23,8 +21,7 @@ namespace DrateZo.Tests
 {
     /// <summary>
     /// The IM jobs down to the IM SDK stand-in's server (conversations, history, messages
-    /// delivered) and the countdown of a pushed order, through the program's service map and the
-    /// stand-in backend.
+    /// delivered), through the program's service map and the stand-in backend.
     /// </summary>
     public class ImTests : IDisposable
     {
@@ -150,24 +147,15 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public void ImConvDelete_LeavesTheListAndReachesTheServer()
+        public async Task ImConvDelete_LeavesTheListWithItsUnreadAndReachesTheServer()
         {
-            var conv = Im.GetTIMService().GetConversation(new FriendItem { Id = 7104, Name = "h" });
-            Assert.Equal(0, Im.GetTIMService().ConvDelete(conv));
+            var got = await WaitFor<EventIM.RevMessageEvent>(() => StandInImServer.Deliver("[" + Msg(7104, 60, "{\"elem_type\":0,\"text_elem_content\":\"hi\"}") + "]"), e => e.Conv.conv_id == "7104");
+            var unknow = Im.getIMSession().UnKnowMsg();
+            int total = unknow.ConvUnRead;
+            Assert.Equal(0, Im.GetTIMService().ConvDelete(got.Conv));
             Assert.Null(Im.getIMSession().GetConversationInConvList("7104"));
+            Assert.Equal(total - 1, unknow.ConvUnRead);
             Assert.Contains(Calls, c => c.StartsWith("TIMConvDelete") && c.Contains("\"7104\""));
-        }
-
-        [Fact]
-        public async Task BillPush_TheNewOrderWindowGetsItsCountdown()
-        {
-            SC.Get<IBillOrderService>();
-            long end = DateTimeOffset.Now.ToUnixTimeSeconds() + 60;
-            var order = new Pb.BillOrder { Id = "c1", Status = BillOrder_Status.BostatusOrder, SkillInfo = new BillSkillConf { Id = 7 },
-                Buttons = { new OrderButton { Text = "拒绝" }, new OrderButton { Text = "接单", EndTime = end } } };
-            var push = new OrderMsg { IsPopup = true, GenerationData = order.ToByteString() };
-            var notice = await WaitFor<OrderMsgBean>(() => StandInBackend.Push(0, new ServerPush { CmdId = (int)BillCmdId.BillOrderMsgCmdId, Body = push.ToByteString() }.ToByteArray()), n => n.Billdata?.ID == "c1");
-            Assert.Equal(end, notice.Billdata.Out_time);
         }
     }
 }

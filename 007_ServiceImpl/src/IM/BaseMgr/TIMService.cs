@@ -141,7 +141,7 @@ namespace ServiceImpl.IM.BaseMgr
         }
 
         /// <summary>
-        /// Leaves the list at once; the SDK deletes it on the server too.
+        /// Leaves the list at once, its unread with it; the SDK deletes it on the server too.
         /// </summary>
         public int ConvDelete(Conversation conv)
         {
@@ -149,6 +149,7 @@ namespace ServiceImpl.IM.BaseMgr
             {
                 return -1;
             }
+            DropUnread(conv);
             return IMSDKComponent.ConvDelete(conv.conv_id, ConvType(conv), (code, desc, json) =>
             {
                 if (code != 0) Log.L.error(TAG, "ConvDelete failed: " + code + " " + desc);
@@ -244,7 +245,21 @@ namespace ServiceImpl.IM.BaseMgr
             return conv.conv_unread_num;
         }
 
+        /// <summary>
+        /// Reading a conversation with unread messages clears its count and reports the read to
+        /// the server up to its last message.
+        /// </summary>
         public void UpLoadMsg(Conversation conv)
+        {
+            if (conv.conv_unread_num == 0)
+            {
+                return;
+            }
+            DropUnread(conv);
+            ReportReaded(conv, JsonConvert.SerializeObject(conv.LastMessage?.Message));
+        }
+
+        private void DropUnread(Conversation conv)
         {
             var unKnow = mIMSession.UnKnowMsg();
             unKnow.ConvUnRead = Math.Max(0, unKnow.ConvUnRead - conv.conv_unread_num);
