@@ -1,5 +1,7 @@
 using System;
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using DrateZo.Pages.BaseModule.Utils;
 using DrateZo.Pages.BaseModule.Widget;
 
@@ -28,6 +30,19 @@ namespace DrateZo.Pages.ImModule.view
                 return;
             }
             ((ChatControlViewModel) DataContext).SelectChanged();
+        }
+
+        /// <summary>
+        /// Hovering a tab shows its close button (the header's Tag); leaving hides it.
+        /// </summary>
+        private void TabHeader_MouseEnter(object sender, MouseEventArgs e)
+        {
+            ((ChatControlViewModel) DataContext).MouseEnterI(((FrameworkElement) sender).Tag);
+        }
+
+        private void TabHeader_MouseLeave(object sender, MouseEventArgs e)
+        {
+            ((ChatControlViewModel) DataContext).MouseLeaveI(((FrameworkElement) sender).Tag);
         }
     }
 }
