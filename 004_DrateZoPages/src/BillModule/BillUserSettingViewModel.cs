@@ -293,6 +293,7 @@ namespace DrateZo.Pages.BillModule
                 createPics(UserBillCfgInfo.Pics);
                 VoiceBtnStatu = VoiceBtnStatus.Show;
             }
+            Show_BtnPlayVol = String.IsNullOrEmpty(_VoiceUrl) ? Visibility.Collapsed : Visibility.Visible;
             // The editing copy starts from the displayed signature, so editing begins from the
             // stored text.
             this.SignatureEditing = Signature;
@@ -396,6 +397,7 @@ namespace DrateZo.Pages.BillModule
             if (args.FileInfo.LocalPath == _VoiceAACLocalFilePath)
             {
                 _VoiceUrl = args.FileInfo.RemoteUrl;
+                Show_BtnPlayVol = Visibility.Visible;
                 return;
             }
 
