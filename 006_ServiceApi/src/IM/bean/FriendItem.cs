@@ -62,8 +62,8 @@ namespace ServiceApi.IM.bean
         public string Head
         {
             // Returns PathData.getHeadImgUrl applied to the stored value, not the stored value
-            // itself. The setter keeps the raw value.
-            get => PathData.getHeadImgUrl(head, 4);
+            // itself, unless that is already a pack address. The setter keeps the raw value.
+            get => head != null && head.StartsWith("pack://") ? head : PathData.getHeadImgUrl(head, 4);
 
             set
             {
