@@ -70,15 +70,5 @@ namespace DrateZo.Pages.ImModule.SayHello
             }
             SayHelloService.getSayHelloSession().ClearNewUserList();
         }
-
-        public void HeadClicked(long id)
-        {
-            UserModule.UserModule.ShowHomePage(id);
-        }
-
-        public void CloseWindow()
-        {
-            RequestClose();
-        }
     }
 }
