@@ -5,8 +5,8 @@ using Stylet;
 namespace DrateZo.Pages.UserModule.Setting
 {
     /// <summary>
-    /// Hot key settings page: the key and the mouse button used to speak, and whether the speak
-    /// key also switches to free speaking. Stored in the room's speak config.
+    /// Hot key settings page: the key and the mouse button used to speak. Stored in the room's
+    /// speak config.
     /// </summary>
     class HotKeySettingViewModel : Screen
     {
