@@ -2,7 +2,9 @@
 // rebuilt. There is no engine and no sound here. A run or a test installs StandInEngine.Handler in
 // place of the engine; it answers each call (its name and arguments) with a result code, 0 for
 // success. With no handler every call fails with ERR_NO_ENGINE. Entering and leaving a room answer
-// through the engine's callback, which waits until Poll delivers it.
+// through the engine's callback, which waits until Poll delivers it; so do the events that a run or a
+// test raises through StandInEngine.Raise in place of the engine (speaker volume, remote audio mute,
+// network quality).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -14,6 +16,12 @@ namespace LibGMESDK
     {
         EnterRoom = 1,
         ExitRoom = 2,
+        /// <summary>A user's volume: openId, volume.</summary>
+        SpeakerVolume = 3,
+        /// <summary>A user's audio muted or not: openId, muted.</summary>
+        RemoteAudioMute = 4,
+        /// <summary>The network's quality: delay (ms), loss, weight.</summary>
+        NetworkQuality = 5,
     }
 
     /// <summary>The place of the voice engine in this stand-in.</summary>
@@ -21,14 +29,17 @@ namespace LibGMESDK
     {
         /// <summary>Answers a call by its name and arguments with a result code (0: success).</summary>
         public static Func<string, object[], int> Handler { get; set; }
+
+        /// <summary>An event of the engine with its data, delivered by the next Poll.</summary>
+        public static void Raise(GMEEvent ev, params object[] args) { GMEContext.Queue(ev, 0, args); }
     }
 
     public static class GMEContext
     {
         public const int ERR_NO_ENGINE = -1;
 
-        private static readonly ConcurrentQueue<KeyValuePair<GMEEvent, int>> sPending = new ConcurrentQueue<KeyValuePair<GMEEvent, int>>();
-        private static Action<GMEEvent, int> sEventHandler;
+        private static readonly ConcurrentQueue<Tuple<GMEEvent, int, object[]>> sPending = new ConcurrentQueue<Tuple<GMEEvent, int, object[]>>();
+        private static Action<GMEEvent, int, object[]> sEventHandler;
 
         private static int Call(string name, params object[] args)
         {
@@ -43,12 +54,14 @@ namespace LibGMESDK
             {
                 return ERR_NO_ENGINE;
             }
-            sPending.Enqueue(new KeyValuePair<GMEEvent, int>(ev, Call(name, args)));
+            Queue(ev, Call(name, args));
             return 0;
         }
 
-        /// <summary>Where Poll delivers the callbacks (the event and its result code).</summary>
-        public static void SetEventHandler(Action<GMEEvent, int> handler) { sEventHandler = handler; }
+        internal static void Queue(GMEEvent ev, int code, params object[] args) { sPending.Enqueue(Tuple.Create(ev, code, args)); }
+
+        /// <summary>Where Poll delivers the callbacks (the event, its result code and its data).</summary>
+        public static void SetEventHandler(Action<GMEEvent, int, object[]> handler) { sEventHandler = handler; }
 
         public static int Init(string appId, string openId) { return Call("Init", appId, openId); }
 
@@ -62,6 +75,8 @@ namespace LibGMESDK
         public static int EnterRoom(string roomId, int roomType) { return CallBack(GMEEvent.EnterRoom, "EnterRoom", roomId, roomType); }
         public static int ExitRoom() { return CallBack(GMEEvent.ExitRoom, "ExitRoom"); }
         public static int ChangeRoomType(int roomType) { return Call("ChangeRoomType", roomType); }
+        public static int SwitchRole(bool broadcaster) { return Call("SwitchRole", broadcaster); }
+        public static int MuteRemoteAudio(string openId, bool mute) { return Call("MuteRemoteAudio", openId, mute); }
 
         public static int EnableMic(bool enable) { return Call("EnableMic", enable); }
         public static int EnableSpeaker(bool enable) { return Call("EnableSpeaker", enable); }
@@ -87,7 +102,7 @@ namespace LibGMESDK
         {
             while (sPending.TryDequeue(out var ev))
             {
-                sEventHandler?.Invoke(ev.Key, ev.Value);
+                sEventHandler?.Invoke(ev.Item1, ev.Item2, ev.Item3);
             }
         }
     }

@@ -22,8 +22,9 @@ using static DrateZo.Pages.RoomModule.Action.RoomAction;
 namespace DrateZo.Tests
 {
     /// <summary>
-    /// The room's voice through the GME engine stand-in: joining, push-to-talk and the speak mode
-    /// chosen in settings, with the program's service map and a stand-in backend.
+    /// The room's voice through the GME engine stand-in: joining, the role, push-to-talk, the speak
+    /// mode chosen in settings, system sound and the engine's events, with the program's service
+    /// map and a stand-in backend.
     /// </summary>
     public class RoomVoiceTests : IDisposable
     {
@@ -128,7 +129,7 @@ namespace DrateZo.Tests
         public async Task JoinChannel_EngineFailure_TakesTheFailurePath()
         {
             var live = SC.Get<ILiveService>();
-            var channel = new ChannelBuilder { ChannelId = "7", Uid = Me, RoomType = LiveConstant.AUDIO_PROFILE_FLUENCY };
+            var channel = new ChannelBuilder { ChannelId = "7", Uid = Me, IsBroadcaster = true, RoomType = LiveConstant.AUDIO_PROFILE_FLUENCY };
 
             // The engine takes the call and its callback refuses the room.
             EngineFailures["EnterRoom"] = 1001;
@@ -159,7 +160,7 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public async Task PushToTalk_TheSpeakKeyOpensTheMicWhileHeld()
+        public async Task PushToTalk_TheSpeakKeyOpensTheMicWhileHeld_OnlyWithTheChairsSpeechOn()
         {
             var live = SC.Get<ILiveService>();
             await Enter();
@@ -175,7 +176,11 @@ namespace DrateZo.Tests
             {
                 EventBus.Publish(new KeyDownSpeakAction("F3"));
                 Assert.False(live.isEnableMic());
+                // The chair's speech is off (the bottom bar's mic button): the key does nothing.
+                EventBus.Publish(new KeyDownSpeakAction("F2"));
+                Assert.False(Called("EnableMic(True)"));
 
+                Assert.Null(await SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().setChairSpeakOnOff(true));
                 EventBus.Publish(new KeyDownSpeakAction("F2"));
                 Assert.True(live.isEnableMic());
                 Assert.True(Called("EnableMic(True)"));
@@ -205,11 +210,73 @@ namespace DrateZo.Tests
                 var saved = new RoomConfigInfo();
                 saved.InitConfig();
                 Assert.True(saved.PressMouseSpeakIsChecked);
+
+                // In the room the chair's speech follows the mode chosen: free speech opens the mic.
+                page.ChooseFreeSpeak();
+                await Until(SC.Get<ILiveService>().isEnableMic);
             }
             finally
             {
+                SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
                 page.ChooseKeySpeak();
             }
+        }
+
+        [Fact]
+        public async Task ChairBan_ClosesTheMicOnTheEngine_AndKeepsItClosed()
+        {
+            var live = SC.Get<ILiveService>();
+            await Enter();
+            await Until(() => Called("EnableMic(False)"));
+            live.enableMic();
+            Assert.True(live.isEnableMic());
+            while (EngineCalls.TryDequeue(out _)) { }
+
+            var ban = new BroadcastChairSpeak { TargetId = Me, ChairBanSpeak = true };
+            StandInBackend.Push(0, new ServerPush { CmdId = Protocol.Api.Chair.BroadcastChairSpeak.CMDID, Body = ban.ToByteString() }.ToByteArray());
+            await Until(() => Called("SwitchRole(False)"));
+            Assert.True(Called("EnableMic(False)"));
+            Assert.False(live.isEnableMic());
+
+            // An audience member's mic does not open.
+            live.enableMic();
+            Assert.False(live.isEnableMic());
+        }
+
+        [Fact]
+        public async Task EngineEvents_MarkTheTalkingChair_MuteWhoIsOffTheChairs_AndShowTheDelay()
+        {
+            await Enter();
+            var bottom = new BottomOperationViewModel();
+            try
+            {
+                StandInEngine.Raise(GMEEvent.SpeakerVolume, Owner.ToString(), 60);
+                await Until(() => Session.GetChairsInfo().getChairBeans()[0].Chair.Player.SoundOnoff);
+
+                const long Guest = 3003;
+                StandInEngine.Raise(GMEEvent.RemoteAudioMute, Guest.ToString(), false);
+                await Until(() => Called("MuteRemoteAudio(" + Guest + ",True)"));
+
+                StandInEngine.Raise(GMEEvent.NetworkQuality, 120, 0.0, 1);
+                await Until(() => bottom.NetworkDelay == 120);
+            }
+            finally
+            {
+                bottom.DoClose();
+            }
+        }
+
+        [Fact]
+        public async Task LeavingTheRoom_StopsSystemSound()
+        {
+            var live = SC.Get<ILiveService>();
+            await Enter();
+            new SelectAccompanimentViewModel().PlaySystemAccompany();
+            Assert.Equal(AccompanyType.ACCOMPANY_TYPE_SYSTEM, live.CurrentAccompanyType);
+
+            SC.Get<IRoomService>().GetRoomBaseMgr().leaveRoom();
+            Assert.True(Called("StopSystemAudio()"));
+            Assert.Equal(AccompanyType.ACCOMPANY_TYPE_NONE, live.CurrentAccompanyType);
         }
     }
 }

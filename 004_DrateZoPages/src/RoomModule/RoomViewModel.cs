@@ -118,12 +118,13 @@ namespace DrateZo.Pages.RoomModule
         public void Handle(RightUpNoSpeakAction message) => MouseSpeak(RoomConstant.MOUSE_RIGHT_DOWN_SPEAK, false);
 
         /// <summary>
-        /// In mouse-speak mode the chosen button opens the mic while held, for a user on a chair.
+        /// In mouse-speak mode the chosen button opens the mic while held, for a user on a chair who
+        /// may speak; for anyone else it does nothing.
         /// </summary>
         private void MouseSpeak(string button, bool speak)
         {
             var config = Session.GetRoomConfigInfo();
-            if (!config.PressMouseSpeakIsChecked || config.MouseInputString != button || !MasterInfo.IsOnChair)
+            if (!config.PressMouseSpeakIsChecked || config.MouseInputString != button || !MasterInfo.IsOnChair || MasterInfo.CannotSpeak())
             {
                 return;
             }

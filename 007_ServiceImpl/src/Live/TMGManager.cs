@@ -1,3 +1,5 @@
+using System;
+using LibCore;
 using LibGMESDK;
 using ServiceApi.Live;
 
@@ -6,7 +8,8 @@ namespace ServiceImpl.Live
     /// <summary>
     /// The live manager over the GME voice engine: each call goes to the engine, and the session
     /// records a change only when the engine took it. The engine is polled while initialised; its
-    /// room callback reports a join to the session's join callback.
+    /// room callback reports a join to the session's join callback, and its other events are
+    /// published as the live events. Only a broadcaster opens the mic.
     /// </summary>
     public class TMGManager : LiveManager
     {
@@ -48,6 +51,7 @@ namespace ServiceImpl.Live
 
         public override void joinChannel()
         {
+            switchRole(mLiveSession.isBroadcaster());
             int code = GMEContext.EnterRoom(mLiveSession.getChannelId(), mLiveSession.getAudioProfile());
             if (!Ok(code, "EnterRoom"))
             {
@@ -63,7 +67,7 @@ namespace ServiceImpl.Live
         /// <summary>
         /// The engine's callbacks, delivered through GMEContext.Poll.
         /// </summary>
-        private void OnEngineEvent(GMEEvent ev, int code)
+        private void OnEngineEvent(GMEEvent ev, int code, object[] args)
         {
             Log.L.info(LiveConstant.TAG, "engine event {0}: {1}", ev, code);
             if (ev == GMEEvent.EnterRoom)
@@ -82,6 +86,33 @@ namespace ServiceImpl.Live
             {
                 onLeaveChannelSuccess();
             }
+            else if (ev == GMEEvent.SpeakerVolume)
+            {
+                EventBus.Publish(new LiveEvent.OnSpeakerVolume(Convert.ToInt64(args[0]), Convert.ToInt32(args[1])));
+            }
+            else if (ev == GMEEvent.RemoteAudioMute)
+            {
+                EventBus.Publish(new LiveEvent.OnRemoteAudioMute(Convert.ToInt64(args[0]), Convert.ToBoolean(args[1])));
+            }
+            else if (ev == GMEEvent.NetworkQuality)
+            {
+                EventBus.Publish(new LiveEvent.OnNetworkQuality(new NetWorkParams { Delay = Convert.ToInt32(args[0]), Floss = Convert.ToDouble(args[1]), Weight = Convert.ToInt32(args[2]) }));
+            }
+        }
+
+        /// <summary>
+        /// An audience member's mic is closed first.
+        /// </summary>
+        public override void switchRole(bool toBroadcaster)
+        {
+            if (!toBroadcaster)
+            {
+                disableMic();
+            }
+            if (Ok(GMEContext.SwitchRole(toBroadcaster), "SwitchRole"))
+            {
+                base.switchRole(toBroadcaster);
+            }
         }
 
         public override void changeAudioProfile(int type)
@@ -94,7 +125,7 @@ namespace ServiceImpl.Live
 
         public override void enableMic()
         {
-            if (Ok(GMEContext.EnableMic(true), "EnableMic"))
+            if (mLiveSession.isBroadcaster() && Ok(GMEContext.EnableMic(true), "EnableMic"))
             {
                 base.enableMic();
             }
@@ -105,6 +136,14 @@ namespace ServiceImpl.Live
             if (Ok(GMEContext.EnableMic(false), "EnableMic"))
             {
                 base.disableMic();
+            }
+        }
+
+        public override void muteRemoteAudioStream(long uid, bool muted)
+        {
+            if (Ok(GMEContext.MuteRemoteAudio(uid.ToString(), muted), "MuteRemoteAudio"))
+            {
+                base.muteRemoteAudioStream(uid, muted);
             }
         }
 
@@ -140,9 +179,16 @@ namespace ServiceImpl.Live
             }
         }
 
+        /// <summary>
+        /// Stops what is playing: system sound is stopped as such.
+        /// </summary>
         public override void stopAccompany(int currentTimeMs)
         {
-            if (Ok(GMEContext.StopAccompany(), "StopAccompany"))
+            if (CurrentAccompanyType == AccompanyType.ACCOMPANY_TYPE_SYSTEM)
+            {
+                StopSystemAccompany();
+            }
+            else if (Ok(GMEContext.StopAccompany(), "StopAccompany"))
             {
                 base.stopAccompany(currentTimeMs);
             }

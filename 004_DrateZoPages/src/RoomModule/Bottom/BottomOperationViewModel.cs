@@ -429,7 +429,8 @@ namespace DrateZo.Pages.RoomModule.Bottom
         }
 
         /// <summary>
-        /// 按键发言: in key-speak mode the chosen key opens the mic while held, for a user on a chair.
+        /// 按键发言: in key-speak mode the chosen key opens the mic while held, for a user on a chair
+        /// who may speak; for anyone else it does nothing.
         /// </summary>
         public void Handle(RoomAction.KeyDownSpeakAction message) => KeySpeak(message.Key, true);
 
@@ -437,7 +438,7 @@ namespace DrateZo.Pages.RoomModule.Bottom
 
         private void KeySpeak(string key, bool speak)
         {
-            if (!RoomConfigInfo.PressKeySpeakIsChecked || RoomConfigInfo.KeyInputString != key || !MasterInfo.IsOnChair)
+            if (!RoomConfigInfo.PressKeySpeakIsChecked || RoomConfigInfo.KeyInputString != key || !MasterInfo.IsOnChair || MasterInfo.CannotSpeak())
             {
                 return;
             }

@@ -35,7 +35,8 @@ namespace DrateZo.Pages.UserModule.Setting
         }
 
         /// <summary>
-        /// The three speak modes exclude each other: choosing one clears the other two.
+        /// The three speak modes exclude each other: choosing one clears the other two. In a room the
+        /// chair's speech follows, as the sound console sets it.
         /// </summary>
         public void ChooseKeySpeak()
         {
@@ -59,6 +60,10 @@ namespace DrateZo.Pages.UserModule.Setting
             config.PressMouseSpeakIsChecked = mouse;
             config.FreeSpeakIsChecked = free;
             SaveSpeakConfig(config);
+            if (SC.Get<IRoomService>().GetRoomSession().isEnterRoom())
+            {
+                SC.Get<IRoomService>().GetRoomBaseMgr().getChairCtrl().setChairSpeakOnOff(free);
+            }
         }
 
         /// <summary>
