@@ -17,6 +17,7 @@ using LibCore.Service;
 using mars;
 using Pb;
 using ServiceApi.User;
+using ServiceApi.User.BaseMgr;
 using ServiceApi.User.Bean;
 using ServiceApi.User.Event;
 using ServiceImpl.User;
@@ -82,8 +83,9 @@ namespace DrateZo.Tests
         }
 
         /// <summary>
-        /// Long-link backend: player 10086 (short id 86), nickname changes but "taken"; any other
-        /// call gets no answer (a network error), so other running services stay out of the way.
+        /// Long-link backend: player 10086 (short id 86) in room 30003, no other player, nickname
+        /// changes but "taken"; any other call gets no answer (a network error), so other running
+        /// services stay out of the way.
         /// </summary>
         static TaskAnswer Backend(TaskRuntime task, byte[] request)
         {
@@ -93,7 +95,8 @@ namespace DrateZo.Tests
             switch (input.Func)
             {
                 case "Login": rsp = new LoginRes { AccountId = 10086 }; break;
-                case "GetPlayer": rsp = new PlayerRes { Player = player }; break;
+                case "GetPlayer": rsp = PlayerReq.Parser.ParseFrom(input.Req).Id == 10086 ? new PlayerRes { Player = player } : new PlayerRes(); break;
+                case "GetPlayerInfoList": rsp = new PlayerInfoListRes { List = { new PlayerInfo { RoomId = 30003 } } }; break;
                 case "GetMoney": rsp = new AssetsMoneyRes { Money = new AssetsMoney() }; break;
                 case "SetUserInfo":
                     if (UserInfoReq.Parser.ParseFrom(input.Req).Nickname == "taken")
@@ -217,12 +220,32 @@ namespace DrateZo.Tests
 
                 var home = new HomePageViewModel(10086);
                 await home.LoadUser();
+                Assert.Equal("小明", home.User.Name);
                 Assert.Equal("此人很懒，什么都没留下。", home.Mind);
 
                 MasterProfile master = users.getUserSession().GetMasterProfile();
                 Assert.Null(await users.getProfileManager().modifyNickname("小红"));
                 Assert.NotNull(await users.getProfileManager().modifyNickname("taken"));
                 Assert.Equal("小红", master.Name);
+            }
+            finally
+            {
+                StandInBackend.Handler = null;
+            }
+        }
+
+        [Fact]
+        public async Task PlayerLookup_FailedOrUnknownGivesIdZero_KnownCarriesItsRoom()
+        {
+            IProfileManager profiles = Users().getProfileManager();
+            Assert.Equal(0, (await profiles.queryUserInfo(10086)).Id);
+            StandInBackend.Handler = Backend;
+            try
+            {
+                Assert.Equal(0, (await profiles.queryUserInfo(20002)).Id);
+                UserBean known = await profiles.queryUserInfo(10086);
+                Assert.Equal(10086, known.Id);
+                Assert.Equal(30003, known.RoomId);
             }
             finally
             {

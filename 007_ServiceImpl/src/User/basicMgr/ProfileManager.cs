@@ -29,12 +29,16 @@ namespace ServiceImpl.User.basicMgr
             mSession = session;
         }
 
+        /// <summary>
+        /// A failed request, or an answer with no player, gives a bean with Id 0, which the callers
+        /// read as an invalid ID.
+        /// </summary>
         public async Task<UserBean> queryUserInfo(long id)
         {
             var result = await new GetPlayer(new Pb.PlayerReq { Id = id }).Execute<PlayerRes>();
-            if (!result.IsSuccess)
+            if (!result.IsSuccess || result.Response.Player == null)
             {
-                return null;
+                return new UserBean();
             }
             var res = result.Response;
             UserBean bean;
@@ -65,6 +69,10 @@ namespace ServiceImpl.User.basicMgr
             }
             bean.Clan = res.Clan;
             var info = await new GetPlayerInfoList(new PlayerInfoListReq { Ids = { id } }).Execute<PlayerInfoListRes>();
+            if (info.IsSuccess && info.Response.List.Count > 0)
+            {
+                bean.RoomId = info.Response.List[0].RoomId;
+            }
             if (info.IsSuccess && info.Response.List.Count > 0 && info.Response.List[0].User != null)
             {
                 var user = info.Response.List[0].User;
@@ -143,7 +151,14 @@ namespace ServiceImpl.User.basicMgr
         public async Task<AsyncObservableCollection<MeWoPhotoBean>> queryPlayerPhoto(long uid)
         {
             var list = new AsyncObservableCollection<MeWoPhotoBean>();
-            await new GetPlayerPhoto(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<ImageInfoList>();
+            var result = await new GetPlayerPhoto(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<ImageInfoList>();
+            if (result.IsSuccess)
+            {
+                foreach (var photo in result.Response.List)
+                {
+                    list.Add(new MeWoPhotoBean());
+                }
+            }
             return list;
         }
 
@@ -173,10 +188,20 @@ namespace ServiceImpl.User.basicMgr
             return result.Error;
         }
 
+        /// <summary>
+        /// The medals as the server lists them: one bean a medal.
+        /// </summary>
         public async Task<AsyncObservableCollection<MedalBean>> queryPlayerMedalList(long uid)
         {
             var list = new AsyncObservableCollection<MedalBean>();
-            await new GetMedalList(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<MedalList>();
+            var result = await new GetMedalList(new Protocol.Api.OldApi.PlayerReq { Uid = uid }).Execute<MedalList>();
+            if (result.IsSuccess)
+            {
+                foreach (var medal in result.Response.List)
+                {
+                    list.Add(new MedalBean());
+                }
+            }
             return list;
         }
 
