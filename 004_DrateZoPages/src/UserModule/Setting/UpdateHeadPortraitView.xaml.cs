@@ -184,9 +184,6 @@ namespace DrateZo.Pages.UserModule.Setting
             stringID = ((UserBean)LibCore.Service.SC.Get<IUserService>().getUserSession().GetMasterProfile()).Id.ToString();
             // The upload reads the file at this path.
             tmppath = Path.Combine(LibCore.CoreValue.Instance.AppStoragePath, ".downloadtemp", stringID, "headimage.jpg");
-            // The method returns silently if no file is found here.
-            if (!File.Exists(tmppath))
-                return;
 
             // Left edge of the crop as a fraction of the scaled photo width. The scale is centred
             // on the frame centre (178), so the photo's left edge sits at canvas x = 178 − 178·s +
@@ -203,6 +200,9 @@ namespace DrateZo.Pages.UserModule.Setting
 
             ((UpdateHeadPortraitViewModel) DataContext).SaveUserHeadPhoto(translatedXRatio, translatedYRatio, ratioX,
                                                                           ratioY);
+            // The method returns silently if neither the save nor the download left a file here.
+            if (!File.Exists(tmppath))
+                return;
 
             if (string.IsNullOrEmpty(this.tmppath))
                 return;

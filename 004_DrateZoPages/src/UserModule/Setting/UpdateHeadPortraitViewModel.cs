@@ -145,6 +145,7 @@ namespace DrateZo.Pages.UserModule.Setting
             {
                 var image = CutPhoto(EditingPhoto, xRatio, yRatio, widthRatio, heightRatio);
                 image = Resize(image, 800, 800);
+                Directory.CreateDirectory(Path.GetDirectoryName(addpath));
                 image.Save(addpath, ImageFormat.Png);
             }
             catch (Exception)
