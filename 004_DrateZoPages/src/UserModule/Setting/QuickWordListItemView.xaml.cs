@@ -16,8 +16,8 @@ namespace DrateZo.Pages.UserModule.Setting
             InitializeComponent();
         }
         /// <summary>
-        /// Only a Collapsed EditBox, its initial state in the XAML, is opened here. Closing sets
-        /// Hidden rather than Collapsed.
+        /// A Collapsed EditBox, its initial state in the XAML, is opened here; closing collapses it
+        /// again, so the item can be edited as often as wanted.
         /// </summary>
         private void EditContent(object sender, RoutedEventArgs e)
         {
@@ -36,13 +36,13 @@ namespace DrateZo.Pages.UserModule.Setting
             }
             else if (EditBox.Visibility == Visibility.Visible)
             {
-                EditBox.Visibility = Visibility.Hidden;
+                EditBox.Visibility = Visibility.Collapsed;
                 TBlock.Visibility = Visibility.Visible;
             }
         }
         private void EditBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            this.EditBox.Visibility = Visibility.Hidden;
+            this.EditBox.Visibility = Visibility.Collapsed;
             TBlock.Visibility = Visibility.Visible;
             // CommandParameter must hold a boxed int or the cast throws. Enter followed by losing
             // focus publishes this event twice.

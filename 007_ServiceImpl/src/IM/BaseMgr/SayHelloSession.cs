@@ -2,6 +2,7 @@ using ServiceApi.IM.BaseMgr;
 using ServiceApi.IM.bean;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ServiceImpl.IM.BaseMgr
 {
@@ -71,9 +72,16 @@ namespace ServiceImpl.IM.BaseMgr
             mMaxCustomSize = 3;
         }
 
+        /// <summary>
+        /// The chosen greeting is the one ticked, in both lists, as the lists are built.
+        /// </summary>
         public void SetSysDefaultWord(string str)
         {
             mSysDefaultWord = str;
+            foreach (var item in mAsyncObservableSysGreetContentList.Concat(mAsyncObservableUserGreetContentList))
+            {
+                item.IsChecked = !item.IsNullItem && item.Content == str;
+            }
         }
 
         public void ClearNewUserList()
