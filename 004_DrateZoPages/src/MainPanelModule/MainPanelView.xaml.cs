@@ -177,6 +177,27 @@ namespace DrateZo.Pages.MainPanelModule
             XuNiBox.Focus(); //点击时 获取焦点
         }
 
+        /// <summary>
+        /// A room row's head shows its hover card; leaving it starts the card's close.
+        /// </summary>
+        private void RoomHead_MouseEnter(object sender, MouseEventArgs e)
+        {
+            ((MainPanelViewModel)DataContext).HeadMouseEnter(sender);
+        }
+
+        private void RoomHead_MouseLeave(object sender, MouseEventArgs e)
+        {
+            ((MainPanelViewModel)DataContext).MyHeadLeave();
+        }
+
+        /// <summary>
+        /// A click on a category selects it: it opens or closes, and refreshes when it opens.
+        /// </summary>
+        private void TreeItem_Selected(object sender, RoutedEventArgs e)
+        {
+            ((MainPanelViewModel)DataContext).HeaderClicked(sender, e);
+        }
+
         private void Treeview1_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
         }

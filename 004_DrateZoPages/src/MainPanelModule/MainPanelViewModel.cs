@@ -22,6 +22,7 @@ using DrateZo.Pages.MainPanelModule.menu;
 using DrateZo.Pages.MainPanelModule.RadioFriend;
 using DrateZo.Pages.RoomModule;
 using DrateZo.Pages.UserModule;
+using DrateZo.Pages.UserModule.Utils;
 using Pb;
 using ServiceApi.Hall;
 using ServiceApi.Hall.BaseMgr;
@@ -764,8 +765,10 @@ namespace DrateZo.Pages.MainPanelModule
             RankingTreeList = SC.Get<IHallService>().getRoomSession().getHallRankingTreeItem();
             GangUpTreeList = SC.Get<IHallService>().getRoomSession().getHallGangUpTreeItem();
             MainSearchList = SC.Get<IHallService>().getRoomSession().getHallSearchList();
-            // Only a null RoomName hides the in-room icon. An empty name still shows it.
-            InRoomNameImage = RoomInfo.RoomName == null ? "" : "pack://application:,,,/Resources/MainPanelModule/mzpc_mainpanel_icon_vioce.png";
+            // The in-room icon shows only while the room session holds a room, following entering
+            // and leaving.
+            ShowInRoomNameImage();
+            RoomInfo.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(RoomBaseInfo.RoomId)) ShowInRoomNameImage(); };
             ClearBtn_isOpen = Visibility.Collapsed;
             InRoomBtn_isOpen = Visibility.Collapsed;
 
@@ -867,11 +870,27 @@ namespace DrateZo.Pages.MainPanelModule
             }
         }
 
+        private void ShowInRoomNameImage()
+        {
+            InRoomNameImage = RoomInfo.RoomId == 0 ? "" : "pack://application:,,,/Resources/MainPanelModule/mzpc_mainpanel_icon_vioce.png";
+        }
+
+        /// <summary>
+        /// The head and the wealth badge follow the profile, which the login fills after the panel
+        /// opens.
+        /// </summary>
         public void InitUserData()
         {
             this.master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
             this.Headimage = PathData.getHeadImgUrl(master.Icon, 0);
+            master.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(UserBean.Icon)) Headimage = PathData.getHeadImgUrl(master.Icon, 0);
+                if (e.PropertyName == nameof(UserBean.WealthLevel)) OnPropertyChanged(nameof(WealthIcon));
+            };
         }
+
+        public string WealthIcon => LevelData.WealthIcon(master.WealthLevel);
 
         /// <summary>
         /// A new head (uploaded here or pushed by the server) replaces the one shown.
