@@ -294,7 +294,7 @@ namespace ServiceImpl.IM.BaseMgr
             if (item == null)
             {
                 var user = await SC.Get<IUserService>().getProfileManager().queryUserInfo(id);
-                if (user == null)
+                if (user.Id == 0)
                 {
                     return conversation.friendItem;
                 }
