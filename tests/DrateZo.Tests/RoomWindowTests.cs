@@ -9,8 +9,6 @@ using DrateZo.Pages.RoomModule.Emoji;
 using LibCore;
 using LibCore.Service;
 using Pb;
-using EmojiBean = ServiceApi.Room.Bean.EmojiBean;
-using Talk = ServiceApi.Room.Bean.Talk;
 using ServiceApi.Room;
 using ServiceApi.Room.Session;
 using Stylet;
@@ -20,7 +18,7 @@ using static DrateZo.Tests.RoomModuleTests;
 namespace DrateZo.Tests
 {
     /// <summary>
-    /// The room window's jobs (chairs, kick-out, ranking, emoji, report) through its view model and
+    /// The room window's jobs (chairs, kick-out, ranking, dice, report) through its view model and
     /// the services it calls, on the room tests' start and stand-in backend, which answers each
     /// request by its function name.
     /// </summary>
@@ -124,33 +122,29 @@ namespace DrateZo.Tests
             Assert.Equal(11ul, room.RankListInfo.DayWealthTotal);
         }
 
+        /// <summary>
+        /// A thrown dice plays on the thrower's chair, then shows its point there (after the
+        /// dice's 3 s).
+        /// </summary>
         [Fact]
-        public async Task EmojiChat_PlaysOnTheSendersChairForItsLength()
+        public async Task DicePush_ShowsItsPointOnTheSendersChair()
         {
             await Enter(Owner, Me);
-            var emoji = new EmojiBean { EmojiId = 7, Len = 3, Speed = 100, Path = "7.gif" };
-            EmojiData.Instance.Emojis.Add(emoji);
-            Answers["SendChat"] = input =>
-            {
-                Push(100125, new BroadcastChat { PlayerId = Me, Name = "me", Chat = ChatReq.Parser.ParseFrom(input.Req) });
-                return new ChatRes();
-            };
+            EmojiData.Instance.LoadConfig();
             var room = RoomWindow();
             EventBus.Subscribe(room);
             try
             {
-                var talk = new Talk { Type = (int)ConstantsUtils.ResultType.CHAT_EMOJI, EmojiId = 7 };
-                Assert.Null(await SC.Get<IRoomService>().GetRoomBaseMgr().getTalkCtrl().SendChat(new TalkMessage { Content = "", Data = talk }));
+                Push(100126, new BroadcastPlayDice { PlayerId = Owner, Point = 5 });
 
-                var chair = Session.GetChairsInfo().getChairBeans()[1];
-                await Until(() => chair.Emoji == emoji);
-                Assert.Null(Session.GetChairsInfo().getChairBeans()[0].Emoji);
-                await Until(() => chair.Emoji == null);
+                var emoji = Session.GetChairsInfo().getChairBeans()[0].Chair.Player.EmojiUI;
+                await Until(() => emoji.AnimPath.EndsWith("/emoji.png"));
+                await Until(() => Equals(emoji.DragonRes, 5));
+                Assert.Null(Session.GetChairsInfo().getChairBeans()[1].Chair.Player.EmojiUI.DragonRes);
             }
             finally
             {
                 EventBus.UnSubscribe(room);
-                EmojiData.Instance.Emojis.Remove(emoji);
             }
         }
 

@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Threading.Tasks;
 using DrateZo.Pages.RoomModule.Emoji;
+using ServiceApi.Emoji;
+using ServiceApi.Room;
 using ServiceApi.Room.Bean;
 using Stylet;
 using static ServiceApi.Room.Emoji.EmojiEvent;
@@ -11,7 +13,7 @@ namespace DrateZo.Pages.RoomModule
     /// The room window's mic queue, rankings (shown by RankingView), emojis on the chairs and the
     /// report of the room's owner.
     /// </summary>
-    partial class RoomViewModel : IHandle<EmojiShowEvent>
+    partial class RoomViewModel : IHandle<EmojiShowEvent>, IHandle<PlayDicRes>, IHandle<DragonBallRes>
     {
         public AsyncObservableCollection<ScenePlayer> RankChairsQueue => Session.GetChairsInfo().getRankChairsQueue();
 
@@ -30,19 +32,51 @@ namespace DrateZo.Pages.RoomModule
         /// <summary>
         /// The sender's chair shows the emoji's animation for its len × speed milliseconds.
         /// </summary>
-        public async void Handle(EmojiShowEvent message)
+        public void Handle(EmojiShowEvent message)
         {
-            var emoji = EmojiData.Instance.Emojis.FirstOrDefault(e => e.emojiId == message.EmojiId);
-            var chair = Chairs.FirstOrDefault(c => c.Chair?.Player?.PlayerId == message.PlayerId);
-            if (emoji == null || chair == null)
+            ShowOnChair(message.PlayerId, message.EmojiId, ui => ui.AnimPath = EmojiData.Instance.Emojis.FirstOrDefault(e => e.emojiId == message.EmojiId)?.path);
+        }
+
+        /// <summary>
+        /// The dice's point, after its animation, on the thrower's chair.
+        /// </summary>
+        public void Handle(PlayDicRes message)
+        {
+            ShowOnChair(message.PlayerId, message.EmojiId, ui => ui.DragonRes = message.Num);
+        }
+
+        /// <summary>
+        /// The dragon balls on the caller's chair. The user's own first stage stays until the
+        /// second is sent; going, the balls end the dragon-ball state (EmojiUIControlObj.Clear).
+        /// </summary>
+        public void Handle(DragonBallRes message)
+        {
+            ShowOnChair(message.PlayerId, (int)ConstantsUtils.EmojiResId.SPACE_DRAGONBALL_RES, ui =>
+            {
+                ui.DragonRes = message.Num_1 + "、" + message.Num_2 + "、" + message.Num_3;
+                ui.AutoHidden = !MasterInfo.IsMe(message.PlayerId) || MasterInfo.IsSecondSend;
+            });
+        }
+
+        /// <summary>
+        /// Sets the player's chair emoji; it goes after the emoji's len × speed milliseconds unless
+        /// it was kept (AutoHidden off) or replaced meanwhile.
+        /// </summary>
+        private async void ShowOnChair(long playerId, int emojiId, System.Action<EmojiUIControlObj> show)
+        {
+            var emoji = EmojiData.Instance.Emojis.FirstOrDefault(e => e.emojiId == emojiId);
+            var ui = Chairs.FirstOrDefault(c => c.Chair?.Player?.PlayerId == playerId)?.Chair.Player.EmojiUI;
+            if (emoji == null || ui == null)
             {
                 return;
             }
-            chair.Emoji = emoji;
+            ui.AutoHidden = true;
+            show(ui);
+            var shown = (ui.AnimPath, ui.DragonRes);
             await Task.Delay(emoji.len * emoji.speed);
-            if (chair.Emoji == emoji)
+            if (ui.AutoHidden && (ui.AnimPath, ui.DragonRes).Equals(shown))
             {
-                chair.Emoji = null;
+                ui.Clear();
             }
         }
 

@@ -25,7 +25,8 @@ namespace DrateZo.Pages.RoomModule.Emoji
 
         /// <summary>
         /// An emoji goes out as a chat whose option type marks it as an emoji; the room plays it
-        /// when the chat comes back.
+        /// when the chat comes back. The dice is thrown and the dragon ball called (its first
+        /// stage, then its second while it shows) through their own requests.
         /// </summary>
         public async void SendEmoji(EmojiBean emoji)
         {
@@ -37,8 +38,23 @@ namespace DrateZo.Pages.RoomModule.Emoji
             {
                 return;
             }
+            var talkCtrl = SC.Get<IRoomService>().GetRoomBaseMgr().getTalkCtrl();
+            if (emoji.EmojiId == (int)ConstantsUtils.EmojiResId.PLAY_DICE_ID)
+            {
+                talkCtrl.PlayDice();
+                return;
+            }
+            if (emoji.EmojiId == (int)ConstantsUtils.EmojiResId.SPACE_DRAGONBALL_RES)
+            {
+                var master = SC.Get<IRoomService>().GetRoomSession().GetMasterInfo();
+                if (!master.IsSecondSend)
+                {
+                    talkCtrl.ShowDragonBoll(master.IsDragonShowing ? 1 : 0);
+                }
+                return;
+            }
             var talk = new ServiceApi.Room.Bean.Talk { Type = (int)ConstantsUtils.ResultType.CHAT_EMOJI, EmojiId = (uint)emoji.EmojiId };
-            var error = await SC.Get<IRoomService>().GetRoomBaseMgr().getTalkCtrl().SendChat(new TalkMessage { Content = "", Data = talk });
+            var error = await talkCtrl.SendChat(new TalkMessage { Content = "", Data = talk });
             if (error != null)
             {
                 MzToastViewModel.Show(error.ErrorMsg);

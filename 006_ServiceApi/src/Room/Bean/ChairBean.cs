@@ -163,24 +163,5 @@ namespace ServiceApi.Room.Bean
                 NotifyPropertyChanged("Chair");
             }
         }
-
-        private EmojiBean emoji;
-
-        /// <summary>
-        /// The emoji its player sent, shown on the chair while it plays; null otherwise.
-        /// </summary>
-        public EmojiBean Emoji
-        {
-            get
-            {
-                return emoji;
-            }
-
-            set
-            {
-                this.emoji = value;
-                NotifyPropertyChanged("Emoji");
-            }
-        }
     }
 }
