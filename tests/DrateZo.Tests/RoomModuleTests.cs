@@ -259,7 +259,6 @@ namespace DrateZo.Tests
         {
             await Enter(Room(RoomPattern.RpStandard, Owner, Me));
             SC.Start(typeof(ServiceApi.Egg.IEggModuleService));
-            SC.Get<IUserService>().getUserSession().GetMasterProfile().RoomId = RoomId;
             try
             {
                 EggResult(Guest, RoomId, 0, "guest won nothing");

@@ -51,7 +51,7 @@ namespace DrateZo.Pages.EggModule
             {
                 return;
             }
-            if (CrackEggMsgSetting.ShowCrackEggMsgInRoom && SC.Get<IUserService>().getUserSession().GetMasterProfile().RoomId != roomId)
+            if (CrackEggMsgSetting.ShowCrackEggMsgInRoom && SC.Get<IRoomService>().GetRoomSession().GetRoomBaseInfo().RoomId != roomId)
             {
                 return;
             }
