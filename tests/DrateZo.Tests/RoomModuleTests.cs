@@ -217,9 +217,9 @@ namespace DrateZo.Tests
             Assert.Equal("123", Session.GetRoomBaseInfo().Password);
         }
 
-        const int EggRecordPush = 401101;
+        internal const int EggRecordPush = 401101;
 
-        static CrackEggRecord EggRecord(long playerId, long roomId, long award, string msg) =>
+        internal static CrackEggRecord EggRecord(long playerId, long roomId, long award, string msg) =>
             new CrackEggRecord { PlayerId = (ulong)playerId, PlayerNickname = "p" + playerId, RoomId = roomId, AwardNum = award, Msg = msg };
 
         /// <summary>An egg result as the egg push hands it on, so the settings apply in order.</summary>

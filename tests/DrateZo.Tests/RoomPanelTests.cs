@@ -87,6 +87,37 @@ namespace DrateZo.Tests
             Assert.EndsWith("/Resources/CrackEgg/egg.xml", SC.Get<ServiceApi.Egg.IEggService>().GetEggImg());
         }
 
+        /// <summary>
+        /// Closed with Auto on, the egg window cracks on: each result brings the next crack after
+        /// the server's interval, the results that come after it closed too.
+        /// </summary>
+        [Fact]
+        public async Task AutoCrack_GoesOnAfterTheEggWindowCloses()
+        {
+            Answers["GetStoreConf"] = _ => new GetStoreConfRes { Store = { new Store { Id = 7, Price = 10 } } };
+            Answers["GetBag"] = _ => new AssetsBagRes { Items = { new BagItem { GiftId = 305, Amount = 9 } } };
+            Answers["GetCrackTime"] = _ => new GetCrackTimeRes { Time = 1 };
+            Answers["CrackEgg"] = _ => { Push(EggRecordPush, EggRecord(Me, RoomId, 1, "")); return new CrackEggRes(); };
+            await Enter();
+            ((IXService)SC.Get<ServiceApi.Bag.IBagService>()).onLogin();
+            await Until(() => SC.Get<ServiceApi.Egg.IEggService>().GetHammerPrice() == 10 && SC.Get<ServiceApi.Bag.IBagService>().GetBagNum(305) == 9);
+            // Not shown here, the window is in no window manager (that one builds WPF windows).
+            var egg = new CrackEggViewModel { WindowSymbol = null };
+            await Until(() => SC.Get<ServiceApi.Egg.IEggService>().GetSpanTime() == 1);
+            try
+            {
+                egg.IsAutoCrackEgg = true;
+                egg.CrackEgg();
+                egg.CloseWindow();
+
+                await Until(() => Requests.Count(r => r.Func == "CrackEgg") >= 3);
+            }
+            finally
+            {
+                egg.IsAutoCrackEgg = false;
+            }
+        }
+
         /// <summary>The gift board's detail window lists the gifts received and given, page by page.</summary>
         [Fact]
         public async Task GiftDetail_ListsTheGiftBills()

@@ -88,9 +88,22 @@ namespace DrateZo.Pages.EggModule
 
         public AsyncObservableCollection<CrackEggRankListItem> YesterdayRankList => SC.Get<IEggService>().GetEggSession().getYesterdayCrackEggRankItemList();
 
+        /// <summary>
+        /// The window opened last. Closed with Auto on, it goes on cracking until a new window
+        /// takes over, Auto goes off or the hammers run out.
+        /// </summary>
+        private static CrackEggViewModel lastOpened;
+
+        private bool closed;
+
         public CrackEggViewModel()
         {
             WindowSymbol = nameof(CrackEggViewModel);
+            if (lastOpened != null)
+            {
+                EventBus.UnSubscribe(lastOpened);
+            }
+            lastOpened = this;
             EventBus.Subscribe(this);
             SC.Get<IEggService>().InitHammerInfo();
             HammerNum = SC.Get<IEggService>().GetHammerNum();
@@ -138,13 +151,31 @@ namespace DrateZo.Pages.EggModule
         }
 
         /// <summary>
-        /// However the window closes, it stops taking results, so a reopened window cracks once
-        /// per result.
+        /// Closed with Auto on, the window keeps taking its results and cracking on (the room
+        /// panel's egg animates); else it stops taking results. A reopened window takes over, so
+        /// it cracks once per result.
         /// </summary>
         protected override void OnClose()
         {
-            EventBus.UnSubscribe(this);
+            closed = true;
+            if (!IsAutoCrackEgg)
+            {
+                EventBus.UnSubscribe(this);
+            }
             base.OnClose();
+        }
+
+        /// <summary>
+        /// Once a closed window's cracking ends, it stops taking results and the room panel's egg
+        /// stands still.
+        /// </summary>
+        private void EndClosedAutoCrack()
+        {
+            if (closed)
+            {
+                EventBus.UnSubscribe(this);
+                EventBus.Publish(new EggEvent.ChangeCrackEggVisiblseInRoom(false));
+            }
         }
 
         private void SetEggStatus(EggStatus status, EggAnimatonStatus animatonStatus)
@@ -180,8 +211,10 @@ namespace DrateZo.Pages.EggModule
                 if (IsAutoCrackEgg)
                 {
                     CrackEgg();
+                    return;
                 }
             }
+            EndClosedAutoCrack();
         }
 
         public void Handle(EggBuyHammerEvent message)
@@ -208,6 +241,7 @@ namespace DrateZo.Pages.EggModule
             {
                 IsAutoCrackEgg = false;
                 SetEggStatus(EggStatus.NormalEgg, EggAnimatonStatus.Pause);
+                EndClosedAutoCrack();
             }
         }
     }
