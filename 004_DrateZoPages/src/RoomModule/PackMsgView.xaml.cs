@@ -12,5 +12,14 @@ namespace DrateZo.Pages.RoomModule
             // Loads the XAML; the named elements stay null until this runs.
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The room panel's egg animation reports its end to the view model ({s:Action} takes
+        /// plain events, not this attached one).
+        /// </summary>
+        private void EggAnim_AnimationCompleted(object sender, System.Windows.RoutedEventArgs e)
+        {
+            ((PackMsgViewModel)DataContext).EggAnimCompleted(sender, e);
+        }
     }
 }

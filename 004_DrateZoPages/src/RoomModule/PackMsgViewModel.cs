@@ -726,13 +726,21 @@ namespace DrateZo.Pages.RoomModule
             }
         }
 
-        public void Handle(EggEvent.PlayCrackEggGift message)
+        private EggEvent.PlayCrackEggGift shownCrackEggGift;
+
+        public async void Handle(EggEvent.PlayCrackEggGift message)
         {
             // A message without a gift record changes nothing, and the gift stays hidden.
             if (message == null || message.GetGiftRecord() == null)
                 return;
             GiftImg = message.GetGiftRecord().mGiftIcon;
             GiftVisible = Visibility.Visible;
+            // A CDN picture has no frames to end: the prize goes after its gift's duration, unless
+            // a later prize has taken its place.
+            shownCrackEggGift = message;
+            await System.Threading.Tasks.Task.Delay((int)message.GetGiftRecord().getDuration());
+            if (shownCrackEggGift == message)
+                GiftAnimationCompleted(this, EventArgs.Empty);
         }
 
         public void Handle(RoomAction.RewordAction message)
