@@ -44,8 +44,6 @@ namespace DrateZo.Pages.RoomModule
             WindowSymbol = WINDOW_SYMBOL;
             EventBus.Subscribe(this);
             CreatePanels();
-            SC.Get<IRoomService>().GetRoomBaseMgr().GetRankListCtrl().GetRoomWealthDay();
-            SC.Get<IRoomService>().GetRoomBaseMgr().GetRankListCtrl().GetRoomCharmDay();
         }
 
         /// <summary>

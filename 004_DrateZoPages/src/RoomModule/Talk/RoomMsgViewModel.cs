@@ -14,8 +14,6 @@ namespace DrateZo.Pages.RoomModule.Talk
     {
         public ObservableCollection<TalkMessage> TalkMessages => SC.Get<IRoomService>().GetRoomSession().GetTalkInfo().GetTalkMessages();
 
-        public AsyncObservableCollection<TalkMessage> GiftTalkMessages => SC.Get<IRoomService>().GetRoomSession().GetTalkInfo().GetGiftTalkMessages();
-
         private string inputText;
 
         public string InputText
