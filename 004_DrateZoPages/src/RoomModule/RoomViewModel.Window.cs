@@ -34,7 +34,7 @@ namespace DrateZo.Pages.RoomModule
         /// </summary>
         public void Handle(EmojiShowEvent message)
         {
-            ShowOnChair(message.PlayerId, message.EmojiId, ui => ui.AnimPath = EmojiData.Instance.Emojis.FirstOrDefault(e => e.emojiId == message.EmojiId)?.path);
+            ShowOnChair(message.PlayerId, message.EmojiId, (ui, emoji) => ui.AnimPath = emoji.path);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace DrateZo.Pages.RoomModule
         /// </summary>
         public void Handle(PlayDicRes message)
         {
-            ShowOnChair(message.PlayerId, message.EmojiId, ui => ui.DragonRes = message.Num);
+            ShowOnChair(message.PlayerId, message.EmojiId, (ui, emoji) => ui.DragonRes = message.Num);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace DrateZo.Pages.RoomModule
         /// </summary>
         public void Handle(DragonBallRes message)
         {
-            ShowOnChair(message.PlayerId, (int)ConstantsUtils.EmojiResId.SPACE_DRAGONBALL_RES, ui =>
+            ShowOnChair(message.PlayerId, (int)ConstantsUtils.EmojiResId.SPACE_DRAGONBALL_RES, (ui, emoji) =>
             {
                 ui.DragonRes = message.Num_1 + "、" + message.Num_2 + "、" + message.Num_3;
                 ui.AutoHidden = !MasterInfo.IsMe(message.PlayerId) || MasterInfo.IsSecondSend;
@@ -62,7 +62,7 @@ namespace DrateZo.Pages.RoomModule
         /// Sets the player's chair emoji; it goes after the emoji's len × speed milliseconds unless
         /// it was kept (AutoHidden off) or replaced meanwhile.
         /// </summary>
-        private async void ShowOnChair(long playerId, int emojiId, System.Action<EmojiUIControlObj> show)
+        private async void ShowOnChair(long playerId, int emojiId, System.Action<EmojiUIControlObj, EmojiBean> show)
         {
             var emoji = EmojiData.Instance.Emojis.FirstOrDefault(e => e.emojiId == emojiId);
             var ui = Chairs.FirstOrDefault(c => c.Chair?.Player?.PlayerId == playerId)?.Chair.Player.EmojiUI;
@@ -71,7 +71,7 @@ namespace DrateZo.Pages.RoomModule
                 return;
             }
             ui.AutoHidden = true;
-            show(ui);
+            show(ui, emoji);
             var shown = (ui.AnimPath, ui.DragonRes);
             await Task.Delay(emoji.len * emoji.speed);
             if (ui.AutoHidden && (ui.AnimPath, ui.DragonRes).Equals(shown))
