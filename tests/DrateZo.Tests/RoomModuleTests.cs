@@ -217,9 +217,9 @@ namespace DrateZo.Tests
             Assert.Equal("123", Session.GetRoomBaseInfo().Password);
         }
 
-        const int EggRecordPush = 401101;
+        internal const int EggRecordPush = 401101;
 
-        static CrackEggRecord EggRecord(long playerId, long roomId, long award, string msg) =>
+        internal static CrackEggRecord EggRecord(long playerId, long roomId, long award, string msg) =>
             new CrackEggRecord { PlayerId = (ulong)playerId, PlayerNickname = "p" + playerId, RoomId = roomId, AwardNum = award, Msg = msg };
 
         /// <summary>An egg result as the egg push hands it on, so the settings apply in order.</summary>
@@ -259,7 +259,6 @@ namespace DrateZo.Tests
         {
             await Enter(Room(RoomPattern.RpStandard, Owner, Me));
             SC.Start(typeof(ServiceApi.Egg.IEggModuleService));
-            SC.Get<IUserService>().getUserSession().GetMasterProfile().RoomId = RoomId;
             try
             {
                 EggResult(Guest, RoomId, 0, "guest won nothing");
