@@ -137,6 +137,23 @@ namespace DrateZo.Tests
 
         static IIMService Im => SC.Get<IIMService>();
 
+        /// <summary>One thread that runs what is posted to it in turn, as the program's UI thread does.</summary>
+        sealed class UiThread : System.Threading.SynchronizationContext
+        {
+            readonly System.Collections.Concurrent.BlockingCollection<Action> queue = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+            public UiThread()
+            {
+                new System.Threading.Thread(() =>
+                {
+                    SetSynchronizationContext(this);
+                    foreach (var action in queue.GetConsumingEnumerable()) action();
+                }) { IsBackground = true }.Start();
+            }
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => queue.Add(() => d(state));
+        }
+
         static Conversation FriendConv(long id)
         {
             var friend = new FriendItem { Id = id, Name = "f" + id };
@@ -182,8 +199,24 @@ namespace DrateZo.Tests
             Assert.Equal(total - 2, unknow.ConvUnRead);
 
             Im.GetTIMService().UpLoadMsg(conv);
-            var report = Newtonsoft.Json.Linq.JObject.Parse(Assert.Single(Reported, r => r.Contains("\"6301\"")));
-            Assert.Equal("two", (string)report["message"]["message_elem_array"][0]["text_elem_content"]);
+            var reports = Reported.Where(r => r.Contains("\"6301\"")).Select(r => Newtonsoft.Json.Linq.JObject.Parse(r)["message"]["message_elem_array"][0]["text_elem_content"]);
+            Assert.Equal(new[] { "two", "three" }, reports.Select(t => (string)t));
+        }
+
+        [Fact]
+        public async Task Im_AStrangersQuickMessagesShareOneConversation()
+        {
+            // Back to back on the UI thread, before the lookup of the player answers.
+            long time = clientTime += 2;
+            var both = await WaitFor<EventIM.RevMessageEvent>(() => new UiThread().Post(_ =>
+            {
+                Deliver(6501, "a", time - 1);
+                Deliver(6501, "b", time);
+            }, null), e => e.Conv.conv_id == "6501" && e.Conv.newMsgLst.Count == 2);
+
+            Assert.Single(Im.getIMSession().getConvMsgRecordList(), c => c.conv_id == "6501");
+            Assert.Equal(new[] { "a", "b" }, both.Conv.newMsgLst.Select(m => m.Content));
+            Assert.Equal("stranger", both.Conv.newMsgLst[1].Name);
         }
 
         [Fact]

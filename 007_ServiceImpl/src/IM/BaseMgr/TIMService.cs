@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -33,6 +34,7 @@ namespace ServiceImpl.IM.BaseMgr
         private ConversionLastMsgManager mLastMsgManager;
         private IMConfig mConfig;
         private long mLoginId;
+        private readonly Dictionary<string, Task<FriendItem>> mPeerLookups = new Dictionary<string, Task<FriendItem>>();
 
         public TIMService(IMSession session)
         {
@@ -246,12 +248,12 @@ namespace ServiceImpl.IM.BaseMgr
         }
 
         /// <summary>
-        /// Reading a conversation with unread messages clears its count and reports the read to
-        /// the server up to its last message.
+        /// Reading a conversation clears its unread count and reports the read to the server up
+        /// to its last message, also one that came while the chat was open and was not counted.
         /// </summary>
         public void UpLoadMsg(Conversation conv)
         {
-            if (conv.conv_unread_num == 0)
+            if (conv.LastMessage == null)
             {
                 return;
             }
@@ -275,14 +277,22 @@ namespace ServiceImpl.IM.BaseMgr
             });
         }
 
+        /// <summary>
+        /// A new conversation is in the list at once; its callers, the later ones too, go on in
+        /// turn once the lookup of its peer has answered.
+        /// </summary>
         public async Task<Conversation> GetConversation(string id)
         {
             var conv = mIMSession.GetConversationInConvList(id);
             if (conv == null)
             {
                 conv = NewConv(id, ConversationType.kTIMConv_C2C.ToString());
-                await InItConvFriendItem(conv);
                 mIMSession.getConvMsgRecordList().Insert(0, conv);
+                mPeerLookups[id] = InItConvFriendItem(conv);
+            }
+            if (mPeerLookups.TryGetValue(id, out var lookup))
+            {
+                await lookup;
             }
             return conv;
         }
