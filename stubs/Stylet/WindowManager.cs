@@ -1,12 +1,24 @@
 // Stand-in for Stylet's WindowManager (Stylet is not served by NuGet): only the members the project calls. WPF path only.
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
 namespace Stylet {
     /// <summary>Shows a view model in the window of its view (FooViewModel → FooView).</summary>
     public class WindowManager : IWindowManager {
+        private readonly Dictionary<object, Window> openWindows = new Dictionary<object, Window>();
+
+        /// <summary>A view model whose window is still open gets that window shown and activated.</summary>
         public void ShowWindow(object viewModel) {
-            CreateWindow(viewModel, false).Show();
+            if (openWindows.TryGetValue(viewModel, out Window open)) {
+                open.Show();
+                open.Activate();
+                return;
+            }
+            Window window = CreateWindow(viewModel, false);
+            openWindows[viewModel] = window;
+            window.Closed += (s, e) => openWindows.Remove(viewModel);
+            window.Show();
         }
 
         public bool? ShowDialog(object viewModel) {

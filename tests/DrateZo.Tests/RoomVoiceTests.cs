@@ -223,6 +223,26 @@ namespace DrateZo.Tests
         }
 
         [Fact]
+        public async Task VoiceSettings_InARoom_MutingTheSpeakerReachesTheEngine()
+        {
+            await Enter();
+            var bottom = new BottomOperationViewModel();
+            var page = new VoiceSettingViewModel();
+            bool muted = page.RoomAudioConfig.IsSpeakerMute;
+            try
+            {
+                page.SpeakerMuteChange();
+                Assert.True(Called("EnableSpeaker(" + muted + ")"));
+                Assert.Equal(!muted, page.RoomAudioConfig.IsSpeakerMute);
+            }
+            finally
+            {
+                page.SpeakerMuteChange();
+                bottom.DoClose();
+            }
+        }
+
+        [Fact]
         public async Task ChairBan_ClosesTheMicOnTheEngine_AndKeepsItClosed()
         {
             var live = SC.Get<ILiveService>();

@@ -95,7 +95,7 @@ namespace DrateZo.Tests
             switch (input.Func)
             {
                 case "Login": rsp = new LoginRes { AccountId = 10086 }; break;
-                case "GetPlayer": rsp = PlayerReq.Parser.ParseFrom(input.Req).Id == 10086 ? new PlayerRes { Player = player } : new PlayerRes(); break;
+                case "GetPlayer": rsp = PlayerReq.Parser.ParseFrom(input.Req).Id == 10086 ? new PlayerRes { Player = player, BindPhoneInfo = new BindPhoneInfo { Phone = "13800000000" } } : new PlayerRes(); break;
                 case "GetPlayerInfoList": rsp = new PlayerInfoListRes { List = { new PlayerInfo { RoomId = 30003 } } }; break;
                 case "GetMoney": rsp = new AssetsMoneyRes { Money = new AssetsMoney() }; break;
                 case "SetUserInfo":
@@ -235,9 +235,10 @@ namespace DrateZo.Tests
         }
 
         [Fact]
-        public async Task PlayerLookup_FailedOrUnknownGivesIdZero_KnownCarriesItsRoom()
+        public async Task PlayerLookup_FailedOrUnknownGivesIdZero_KnownCarriesItsRoom_OwnKeepsTheBoundPhone()
         {
-            IProfileManager profiles = Users().getProfileManager();
+            IUserService users = Users();
+            IProfileManager profiles = users.getProfileManager();
             Assert.Equal(0, (await profiles.queryUserInfo(10086)).Id);
             StandInBackend.Handler = Backend;
             try
@@ -246,6 +247,15 @@ namespace DrateZo.Tests
                 UserBean known = await profiles.queryUserInfo(10086);
                 Assert.Equal(10086, known.Id);
                 Assert.Equal(30003, known.RoomId);
+
+                // The user's own lookup keeps the bound phone, and the bound-phone page hears of it.
+                users.getUserSession().GetMasterProfile().Id = 10086;
+                var page = new BindPhoneViewModel();
+                var heard = new List<string>();
+                page.PropertyChanged += (s, e) => heard.Add(e.PropertyName);
+                await profiles.queryUserInfo(10086);
+                Assert.Equal("13800000000", page.Phone);
+                Assert.Contains("ButtonText", heard);
             }
             finally
             {

@@ -180,8 +180,15 @@ namespace DrateZo.Pages.RoomModule.Bottom
         }
         private bool hasFirstSetVolume = false;
         private bool hasFirstSetMicVolume = false;
+
+        /// <summary>
+        /// The open room's bottom bar, whose audio actions the voice settings page takes in a room.
+        /// </summary>
+        internal static BottomOperationViewModel Current { get; private set; }
+
         public BottomOperationViewModel()
         {
+            Current = this;
             EventBus.Subscribe(this);
             SoundConsoleViewModel = new SoundConsoleViewModel();
             SelectAccompanimentViewModel = new SelectAccompanimentViewModel();
@@ -192,6 +199,10 @@ namespace DrateZo.Pages.RoomModule.Bottom
 
         public void DoClose()
         {
+            if (Current == this)
+            {
+                Current = null;
+            }
             MarsCallback.ReportConnectStatusEvent -= mReportConnectStatusHandler;
             EventBus.UnSubscribe(this);
             NetworkDelay = 0;

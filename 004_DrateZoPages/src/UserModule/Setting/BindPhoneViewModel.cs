@@ -33,10 +33,15 @@ namespace DrateZo.Pages.UserModule.Setting
 
         public string ButtonText => IsBound ? "更换手机" : "绑定手机";
 
-        public void BindOrChangePhone()
+        /// <summary>
+        /// Once the page closes the user is looked up again, so the phone shown is the one the
+        /// server now has (the lookup publishes PhoneChange).
+        /// </summary>
+        public async void BindOrChangePhone()
         {
             BaseMgr.WindowManager.ShowDialog(new BrowserViewModel(IsBound ? WebPageConst.ChangePhone : WebPageConst.BindingPhone));
-            RefreshPhone();
+            var user = SC.Get<IUserService>();
+            await user.getProfileManager().queryUserInfo(user.getUserSession().GetMasterProfile().Id);
         }
 
         public void Handle(EventUser.PhoneChange message)

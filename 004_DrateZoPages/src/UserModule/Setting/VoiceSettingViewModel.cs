@@ -1,3 +1,4 @@
+using DrateZo.Pages.RoomModule.Bottom;
 using LibCore.Service;
 using ServiceApi.Room;
 using ServiceApi.Room.BaseMgr;
@@ -18,6 +19,44 @@ namespace DrateZo.Pages.UserModule.Setting
         }
 
         public RoomConfigInfo RoomConfigInfo => SpeakConfig();
+
+        /// <summary>
+        /// The mute boxes and the volume sliders: in a room a change takes effect at once, as the
+        /// room's bottom bar makes it with its own controls; out of a room the value is only
+        /// stored, for the next join.
+        /// </summary>
+        public void MicMuteChange()
+        {
+            if (RoomBottom is BottomOperationViewModel bottom)
+            {
+                bottom.AdjustMicrophone();
+                return;
+            }
+            RoomAudioConfig.IsMicMute = !RoomAudioConfig.IsMicMute;
+        }
+
+        public void SpeakerMuteChange()
+        {
+            if (RoomBottom is BottomOperationViewModel bottom)
+            {
+                bottom.AdjustVolume();
+                return;
+            }
+            RoomAudioConfig.IsSpeakerMute = !RoomAudioConfig.IsSpeakerMute;
+        }
+
+        public void MicVolumeChange()
+        {
+            RoomBottom?.MicrophoneChange();
+        }
+
+        public void SpeakerVolumeChange()
+        {
+            RoomBottom?.VolumeChange();
+        }
+
+        private static BottomOperationViewModel RoomBottom =>
+            SC.Get<IRoomService>().GetRoomSession().isEnterRoom() ? BottomOperationViewModel.Current : null;
 
         /// <summary>
         /// The room's speak config. Out of a room it is read once from what was saved (a config

@@ -45,6 +45,7 @@ namespace ServiceImpl.User.basicMgr
             if (mSession.isSelf(id))
             {
                 mSession.SetPlayer(res.Player, res.AccountFlags, res.Effect);
+                mSession.SetBindPhoneInfo(res.BindPhoneInfo);
                 bean = mSession.GetMasterProfile();
             }
             else

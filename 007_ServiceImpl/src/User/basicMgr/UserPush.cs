@@ -80,13 +80,13 @@ namespace ServiceImpl.User.basicMgr
                     break;
                 case 501001:
                     mLoginManager.Logout();
-                    EventBus.Publish(new EventUser.LongLoginPush((int)LongLoginErrorType.LoginOtherDevice, ""));
+                    EventBus.Publish(new EventUser.LongLoginPush((int)LongLoginErrorType.LoginOtherDevice, "在其它设备上登陆"));
                     return;
                 case 501002:
-                    EventBus.Publish(new EventUser.LongLoginPush((int)LongLoginErrorType.TakeLeave, ""));
+                    EventBus.Publish(new EventUser.LongLoginPush((int)LongLoginErrorType.TakeLeave, "离开房间"));
                     return;
                 case 501003:
-                    EventBus.Publish(new EventUser.LongLoginPush((int)LongLoginErrorType.DeviceDisconnected, ""));
+                    EventBus.Publish(new EventUser.LongLoginPush((int)LongLoginErrorType.DeviceDisconnected, "没有连接到设备"));
                     return;
             }
             EventBus.Publish(message);

@@ -2,6 +2,7 @@ using LibCore;
 using Pb;
 using ServiceApi.User;
 using ServiceApi.User.Bean;
+using ServiceApi.User.Event;
 using ServiceApi.Room;
 using System.Collections.Generic;
 using System.Linq;
@@ -136,6 +137,7 @@ namespace ServiceImpl.User.basicMgr
                 return;
             }
             mData.masterProfile.BindPhoneInfo = bindPhoneInfo;
+            EventBus.Publish(new EventUser.PhoneChange());
         }
 
         public void SetMasterMoney(AssetsMoney money)
