@@ -31,23 +31,13 @@ namespace DrateZo.Tests
 
         static ImBillTests()
         {
-            CoreValue.Instance.EventAggregator = new EventAggregator();
-            Protocol.PushMessageRegister.Init();
-            TestSetup.StartServices();
-            var master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
-            master.Id = Me;
-            master.Name = "me";
-            StandInBackend.Handler = Backend;
-            ImSDK.StandInImServer.Handler = ImServer;
-            SC.Get<IIMService>().onLogin();
+            TestSetup.StartIm(Me, Backend, ImServer);
         }
 
         /// <summary>The IM login (signature answered by the backend) has completed.</summary>
         public ImBillTests()
         {
-            StandInBackend.Handler = Backend;
-            ImSDK.StandInImServer.Handler = ImServer;
-            System.Threading.SpinWait.SpinUntil(() => ((ServiceImpl.IM.BaseMgr.TIMService)Im.GetTIMService()).IsLogined, 5000);
+            TestSetup.UseIm(Backend, ImServer);
         }
 
         public void Dispose()
@@ -85,27 +75,6 @@ namespace DrateZo.Tests
         static BillOrderReq Placed;
         static long AskedBillPlayer;
 
-        class Catcher<T> : IHandle<T>
-        {
-            public Func<T, bool> Wanted = m => true;
-            public TaskCompletionSource<T> Got = new TaskCompletionSource<T>();
-            public void Handle(T message) { if (Wanted(message)) Got.TrySetResult(message); }
-        }
-
-        static async Task<T> WaitFor<T>(Action cause, Func<T, bool> wanted = null)
-        {
-            var catcher = new Catcher<T> { Wanted = wanted ?? (m => true) };
-            EventBus.Subscribe(catcher);
-            try
-            {
-                cause();
-                return await catcher.Got.Task.WaitAsync(TimeSpan.FromSeconds(5));
-            }
-            finally
-            {
-                EventBus.UnSubscribe(catcher);
-            }
-        }
 
         static void Push(int cmdId, IMessage body)
         {
@@ -132,7 +101,7 @@ namespace DrateZo.Tests
 
         static Task<EventIM.RevMessageEvent> Receive(long from, string text, long time)
         {
-            return WaitFor<EventIM.RevMessageEvent>(() => Deliver(from, text, time));
+            return TestSetup.WaitFor<EventIM.RevMessageEvent>(() => Deliver(from, text, time));
         }
 
         static IIMService Im => SC.Get<IIMService>();
@@ -208,7 +177,7 @@ namespace DrateZo.Tests
         {
             // Back to back on the UI thread, before the lookup of the player answers.
             long time = clientTime += 2;
-            var both = await WaitFor<EventIM.RevMessageEvent>(() => new UiThread().Post(_ =>
+            var both = await TestSetup.WaitFor<EventIM.RevMessageEvent>(() => new UiThread().Post(_ =>
             {
                 Deliver(6501, "a", time - 1);
                 Deliver(6501, "b", time);
@@ -254,7 +223,7 @@ namespace DrateZo.Tests
         {
             SC.Get<IBillOrderService>();
             long mark = ++settleMark;
-            return WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = mark }), r => r.m_OrderMsg == mark);
+            return TestSetup.WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = mark }), r => r.m_OrderMsg == mark);
         }
 
         static long settleMark = 1000;
@@ -317,7 +286,7 @@ namespace DrateZo.Tests
             Assert.Same(a, hall[1]);
             Assert.Equal(BillOrder_Status.BostatusConfirmDeliver, a.Status);
 
-            await WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = 4 }), r => r.m_OrderMsg == 4);
+            await TestSetup.WaitFor<EventIM.OrderMsgNum>(() => Push((int)BillCmdId.BillOrderRedCmdId, new BillOrderRedMsg { UnreadedNums = 4 }), r => r.m_OrderMsg == 4);
         }
     }
 }

@@ -29,23 +29,13 @@ namespace DrateZo.Tests
 
         static ImTests()
         {
-            CoreValue.Instance.EventAggregator = new EventAggregator();
-            Protocol.PushMessageRegister.Init();
-            TestSetup.StartServices();
-            var master = SC.Get<IUserService>().getUserSession().GetMasterProfile();
-            master.Id = Me;
-            master.Name = "me";
-            StandInBackend.Handler = Backend;
-            StandInImServer.Handler = ImServer;
-            SC.Get<IIMService>().onLogin();
+            TestSetup.StartIm(Me, Backend, ImServer);
         }
 
         /// <summary>The IM login (signature answered by the backend) has completed.</summary>
         public ImTests()
         {
-            StandInBackend.Handler = Backend;
-            StandInImServer.Handler = ImServer;
-            System.Threading.SpinWait.SpinUntil(() => ((ServiceImpl.IM.BaseMgr.TIMService)Im.GetTIMService()).IsLogined, 5000);
+            TestSetup.UseIm(Backend, ImServer);
         }
 
         public void Dispose()
@@ -82,27 +72,6 @@ namespace DrateZo.Tests
             return ImAnswer.Ok("{}");
         }
 
-        class Catcher<T> : IHandle<T>
-        {
-            public Func<T, bool> Wanted;
-            public TaskCompletionSource<T> Got = new TaskCompletionSource<T>();
-            public void Handle(T message) { if (Wanted(message)) Got.TrySetResult(message); }
-        }
-
-        static async Task<T> WaitFor<T>(Action cause, Func<T, bool> wanted)
-        {
-            var catcher = new Catcher<T> { Wanted = wanted };
-            EventBus.Subscribe(catcher);
-            try
-            {
-                cause();
-                return await catcher.Got.Task.WaitAsync(TimeSpan.FromSeconds(5));
-            }
-            finally
-            {
-                EventBus.UnSubscribe(catcher);
-            }
-        }
 
         [Fact]
         public void ImLogin_TheServersConversationsAreListedWithTheirUnreadAndLastMessage()
@@ -117,9 +86,9 @@ namespace DrateZo.Tests
         [Fact]
         public async Task ImReceive_PictureAndInvitationParsedByElementType()
         {
-            var picture = await WaitFor<EventIM.RevMessageEvent>(() => StandInImServer.Deliver("[" + Msg(7201, 100,
+            var picture = await TestSetup.WaitFor<EventIM.RevMessageEvent>(() => StandInImServer.Deliver("[" + Msg(7201, 100,
                 "{\"elem_type\":1,\"image_elem_thumb_url\":\"http://127.0.0.1/t.png\",\"image_elem_orig_url\":\"http://127.0.0.1/o.png\"}") + "]"), e => e.Conv.conv_id == "7201");
-            var invite = await WaitFor<EventIM.RevMessageEvent>(() => StandInImServer.Deliver("[" + Msg(7201, 101,
+            var invite = await TestSetup.WaitFor<EventIM.RevMessageEvent>(() => StandInImServer.Deliver("[" + Msg(7201, 101,
                 "{\"elem_type\":2,\"custom_elem_desc\":\"" + (int)ImCustomMsgType.INVITE + "\",\"custom_elem_data\":\"{\\\"content\\\":\\\"come\\\",\\\"roomId\\\":88}\"}") + "]"), e => e.Conv.conv_id == "7201");
 
             var shown = picture.Conv.newMsgLst[0];
@@ -149,7 +118,7 @@ namespace DrateZo.Tests
         [Fact]
         public async Task ImConvDelete_LeavesTheListWithItsUnreadAndReachesTheServer()
         {
-            var got = await WaitFor<EventIM.RevMessageEvent>(() => StandInImServer.Deliver("[" + Msg(7104, 60, "{\"elem_type\":0,\"text_elem_content\":\"hi\"}") + "]"), e => e.Conv.conv_id == "7104");
+            var got = await TestSetup.WaitFor<EventIM.RevMessageEvent>(() => StandInImServer.Deliver("[" + Msg(7104, 60, "{\"elem_type\":0,\"text_elem_content\":\"hi\"}") + "]"), e => e.Conv.conv_id == "7104");
             var unknow = Im.getIMSession().UnKnowMsg();
             int total = unknow.ConvUnRead;
             Assert.Equal(0, Im.GetTIMService().ConvDelete(got.Conv));
