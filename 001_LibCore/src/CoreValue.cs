@@ -40,6 +40,8 @@ namespace LibCore {
 
         private CoreSettings _userSettings = null;
 
+        private string _userSettingsUserId = null;
+
         private string mDeviceId;
 
         private CoreValue() {
@@ -76,7 +78,15 @@ namespace LibCore {
         }
         public CoreSettings UserSettings {
             get {
-                return string.IsNullOrEmpty(UserID) ? coreSettings : (_userSettings ?? (_userSettings = CoreSettings.Create(UserID)));
+                var userId = UserID;
+                if (string.IsNullOrEmpty(userId)) {
+                    return coreSettings;
+                }
+                if (_userSettings == null || _userSettingsUserId != userId) {
+                    _userSettings = CoreSettings.Create(userId);
+                    _userSettingsUserId = userId;
+                }
+                return _userSettings;
             }
         }
         public RunEnv RunEnv {

@@ -150,6 +150,13 @@ namespace DrateZo.Tests
             Assert.Equal("hello", reloaded.GetStringValue("str", null));
             Assert.Equal("default", reloaded.GetStringValue("empty", "default"));
             Assert.Equal(7, CoreSettings.Create("other").GetIntValue("int", 7));
+
+            // The user's settings follow the user who is logged in.
+            CoreValue.Instance.UserID = "10086";
+            Assert.Equal(42, CoreValue.Instance.UserSettings.GetIntValue("int", 0));
+            CoreValue.Instance.UserID = "other";
+            Assert.Equal(7, CoreValue.Instance.UserSettings.GetIntValue("int", 7));
+            CoreValue.Instance.UserID = "";
         }
     }
 }
