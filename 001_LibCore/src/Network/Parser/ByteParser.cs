@@ -79,6 +79,7 @@ namespace LibCore.Network.Parser
             } catch (Exception e)
             {
                 Log.L.error(TAG, "ParseResponse error" + e);
+                networkResult.IsSuccess = false;
                 networkResult.Error = new NetworkError(ErrorType.ERROR_DECODE_DATA, -1);
             }
         }
@@ -130,13 +131,15 @@ namespace LibCore.Network.Parser
                         }
                         catch (Exception exception)
                         {
-                            // Decode exceptions here are only logged and do not set Error.
+                            // Decode exceptions here are logged and mark the result failed, but do not set Error.
                             Log.L.error(tag, "Exception:{0}", exception);
+                            networkResult.IsSuccess = false;
                         }
                     }
                     else
                     {
                         networkResult.Response = (TResponse)taskProperty.transportParams.respObject;
+                        networkResult.IsSuccess = true;
                     }
                 }
                 catch (Exception exception2)
