@@ -130,6 +130,21 @@ namespace DrateZo.Tests
             Assert.False(offline.IsSuccess);
             Assert.Equal(ErrorType.ERROR_NETWORK, offline.Error.ErrorType);
             Assert.Equal((int)MMErrException.kEctNoNetwork, offline.Error.ErrorCode);
+
+            // A body that is no RPCOutput comes back at once as a decode error.
+            StandInBackend.Handler = (task, request) => TaskAnswer.Ok(new byte[] { 0xFF, 0xFF });
+            var started = DateTime.Now;
+            NetworkResult<RPCInput> garbled;
+            try
+            {
+                garbled = await new EchoCall(new RPCInput()).Execute<RPCInput>();
+            }
+            finally
+            {
+                StandInBackend.Handler = null;
+            }
+            Assert.Equal(ErrorType.ERROR_DECODE_DATA, garbled.Error.ErrorType);
+            Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(5));
         }
 
         [Fact]

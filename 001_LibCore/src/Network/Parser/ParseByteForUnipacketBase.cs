@@ -20,7 +20,17 @@ namespace LibCore.Network.Parser
             networkResult.IsSuccess = false;
             if (isSuccess)
             {
-                RPCOutput response = RPCOutput.Parser.ParseFrom(data);
+                RPCOutput response;
+                try
+                {
+                    response = RPCOutput.Parser.ParseFrom(data);
+                }
+                catch (Exception e)
+                {
+                    Log.L.error(TAG, "ParseResponse error" + e);
+                    networkResult.Error = new NetworkError(ErrorType.ERROR_DECODE_DATA, NetworkError.ERROR_CODE_UNKNOWED);
+                    return;
+                }
                 // Ret 0 means the server accepted the call; any other Ret becomes an ERROR_BIZ
                 // error carrying the server's Ret and Desc.
                 if (response.Ret == 0)
