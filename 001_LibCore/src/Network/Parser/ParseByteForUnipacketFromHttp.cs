@@ -5,9 +5,9 @@ namespace LibCore.Network.Parser
     class ParseByteForUnipacketFromHttp : ParseByteForUnipacketBase<HttpResponseMessage>
     {
 
-        public override async void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
+        public override void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
         {
-            var data = await result.Content.ReadAsByteArrayAsync();
+            var data = result.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             // Any status outside 2xx counts as a network error, and the HTTP status code becomes
             // the error code.
             ParseToUnipacket(result.IsSuccessStatusCode, data, (int)result.StatusCode, networkResult);
