@@ -6,9 +6,9 @@ namespace LibCore.Network.Parser
 {
     public class ParseHttpRspForString : LibCore.Network.Parser.IParser<HttpResponseMessage>
     {
-        public async void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
+        public void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
         {
-            string content = await result.Content.ReadAsStringAsync();
+            string content = result.Content.ReadAsStringAsync().GetAwaiter().GetResult();
             // A non-200 status sets a network error with code 0, yet the body is still passed to
             // ConvertToResponse.
             if (result.StatusCode.Equals(System.Net.HttpStatusCode.OK))
