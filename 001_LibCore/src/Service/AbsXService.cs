@@ -41,12 +41,12 @@ namespace LibCore.Service {
         public virtual void onStop() { }
 
         /// <summary>
-        /// Not virtual, so when a call goes through AbsXService a subclass method with the same
-        /// name is never reached.
+        /// Virtual, so when a call goes through AbsXService a subclass override with the same
+        /// name is reached.
         /// </summary>
-        public void onForeground() { }
+        public virtual void onForeground() { }
 
-        public void onBackground() { }
+        public virtual void onBackground() { }
 
         public virtual void onLogin() { }
 
