@@ -115,7 +115,16 @@ namespace LibCoreUtils.Audio
       _soundIn = new WasapiCapture();
       _soundIn.Device = device;
 
-      _soundIn.Initialize();
+      try
+      {
+        _soundIn.Initialize();
+      }
+      catch
+      {
+        _soundIn.Dispose();
+        _soundIn = null;
+        throw;
+      }
       _soundInSrc = new SoundInSource(_soundIn);
 
       // Chain: capture, then sample source, then notification stream, then wave source. Reading
