@@ -140,6 +140,7 @@ namespace LibCoreUtils.Utils
             }
 
             // Move each file.
+            target.Create();
             foreach (FileInfo fileInfo in source.GetFiles())
             {
                 fileInfo.MoveTo(Path.Combine(target.FullName, fileInfo.Name));
