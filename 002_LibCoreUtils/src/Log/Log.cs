@@ -46,7 +46,7 @@ namespace Log
         public static bool mLogEnable = true;
 
         /// <summary>
-        /// Has no default handler, so SyncFlush throws unless something has subscribed.
+        /// Has no default handler, so SyncFlush does nothing unless something has subscribed.
         /// </summary>
         public static event SyncFlushLog sSyncFlushLog;
 
@@ -449,7 +449,7 @@ namespace Log
         {
             // Runs every subscriber synchronously on the calling thread, not through the log
             // thread.
-            sSyncFlushLog();
+            sSyncFlushLog?.Invoke();
         }
     }
 }
