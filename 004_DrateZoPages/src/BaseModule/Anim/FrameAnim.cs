@@ -49,6 +49,8 @@ namespace DrateZo.Pages.BaseModule.Anim
 				key.Value = imagesBrush;
 				frameObjectAnim.KeyFrames.Add(key);
 			}
+			// Each cycle lasts Count * keyTime ms so the last frame is shown for a full interval.
+			frameObjectAnim.Duration = new Duration(TimeSpan.FromMilliseconds(imgsUrl.Count * keyTime));
 			// repeatTime is an iteration count. RepeatBehavior throws ArgumentOutOfRangeException
 			// for a negative value.
 			frameObjectAnim.RepeatBehavior = new RepeatBehavior(repeatTime);
