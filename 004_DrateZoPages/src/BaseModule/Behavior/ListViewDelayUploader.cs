@@ -18,6 +18,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 		private ObservableCollection<T> _bindedCollection;
 
 		private int _addedIndex = -1;
+		private bool _loaded;
 		private int _preloadCount = 5;//默认预加载5个子项
 		private int _step = 2;//默认每次后台预加载最多2次，防止一次性加载太多内容
 
@@ -41,6 +42,11 @@ namespace DrateZo.Pages.BaseModule.Behavior
 			switch (e.Action)
 			{
 				case NotifyCollectionChangedAction.Add://添加元素时，位于已加载范围内的同步添加
+					if (_loaded && -1 == _addedIndex)// The first add after a reset seeds again, as Loaded does.
+					{
+						Scollviewer_Loaded(null, null);
+						break;
+					}
 					for (int i = 0; i < e.NewItems.Count; i++)
 						if (e.NewStartingIndex + i <= _addedIndex)//如果是在预选集合之前添加的才这样做
 						{
@@ -50,7 +56,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 					break;
 				case NotifyCollectionChangedAction.Reset://重置会打乱整个预加载数量
 					_bindedCollection.Clear();
-					_addedIndex = 0;
+					_addedIndex = -1;
 					break;
 			}
 		}
@@ -62,8 +68,8 @@ namespace DrateZo.Pages.BaseModule.Behavior
 			if (e.ViewportHeight + e.VerticalOffset >= e.ExtentHeight / 2)//预加载
 			{
 				int _stepCounter = 0;
-				// -1 means Loaded has not seeded yet. Each scroll event adds at most _step items.
-				while (-1 != _addedIndex && _addedIndex + 1 < _collection.Count)
+				// Nothing is copied before Loaded has seeded. Each scroll event adds at most _step items.
+				while (_loaded && _addedIndex + 1 < _collection.Count)
 				{
 					_bindedCollection.Add(_collection[++_addedIndex]);
 
@@ -77,6 +83,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 		{
 			if (_bindedCollection != null && _collection != null && -1 == _addedIndex)
 			{
+				_loaded = true;
 				for (int i = 0; i < _preloadCount && i < _collection.Count; i++)
 				{
 					_bindedCollection.Add(_collection[i]);
