@@ -50,6 +50,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 						{
 							if (lv.Items.Count > 0) // if there is item, scroll to the item.
 								lv.ScrollIntoView(lv.Items[lv.Items.Count - 1]);
+							_timer.Stop();
 							_TimerStarted = false;
 						};
 
