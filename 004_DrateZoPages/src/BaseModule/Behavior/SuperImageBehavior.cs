@@ -92,6 +92,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 			// image is made visible again first.
 			if (oldValue != null)
 			{
+				imageControl.Loaded -= AnimationImageLoaded;
 				imageControl.Unloaded -= ImageControlUnloaded;
 				imageControl.IsVisibleChanged -= VisibilityChanged;
 
@@ -112,6 +113,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 
 			if (!string.IsNullOrEmpty(newValue))
 			{
+				imageControl.Loaded += AnimationImageLoaded;
 				imageControl.Unloaded += ImageControlUnloaded;
 				imageControl.IsVisibleChanged += VisibilityChanged;
 				InitAnimation(imageControl, newValue);
@@ -362,6 +364,22 @@ namespace DrateZo.Pages.BaseModule.Behavior
 			if (animationController != null)
 			{
 				animationController.Dispose();
+				SetAnimationController(imageControl, null);
+			}
+		}
+
+		private static void AnimationImageLoaded(object sender, RoutedEventArgs e)
+		{
+			var imageControl = sender as Image;
+			if (imageControl == null)
+			{
+				return;
+			}
+
+			var animatePath = GetAnimatePath(imageControl);
+			if (GetAnimationController(imageControl) == null && !string.IsNullOrEmpty(animatePath))
+			{
+				InitAnimation(imageControl, animatePath);
 			}
 		}
 
@@ -506,6 +524,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 									}
 									else
 									{
+										ms.Seek(0, SeekOrigin.Begin);
 										bitmap = new Bitmap(ms);
 									}
 								}
