@@ -219,14 +219,14 @@ namespace DrateZo.Pages.BaseModule.Utils
             else
             {
                 Rectangle rt = new Rectangle(0, 0, ICON_W, ICON_H);
-                if (obm.Width >= obm.Height)
+                if ((long)obm.Width * ICON_H >= (long)obm.Height * ICON_W)
                 {
                     // Example at 64 × 64: a 200 × 100 source scales to 128 × 64, and rt.X = (128 -
                     // 64) / 2 = 32.
                     bt = (new Bitmap(obm, (ICON_H * obm.Width) / obm.Height, ICON_H));
                     rt.X = (bt.Width - ICON_W) / 2;
-                    // This goes negative when the scaled side comes out shorter than the icon
-                    // side, as when ICON_W exceeds ICON_H.
+                    // The branch is chosen so the scaled side covers the icon side, so this
+                    // stays non-negative.
                     if (rt.X < 0)
                     {
                         rt.X = 0;
