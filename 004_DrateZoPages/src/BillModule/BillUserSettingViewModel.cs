@@ -88,7 +88,8 @@ namespace DrateZo.Pages.BillModule
             set
             {
                 if (String.Equals(Voice_sec_str, value, StringComparison.Ordinal)) return;
-                Voice_sec_str = value;
+                int sec;
+                if (int.TryParse(value, out sec)) Voice_sec = sec;
                 OnPropertyChanged("Voice_sec_str");
             }
         }
@@ -452,6 +453,7 @@ namespace DrateZo.Pages.BillModule
             SettingStatus = BillOrderSettingStatus.Show;
             VoiceBtnStatu = VoiceBtnStatus.Show;
             Voice_sec = UserBillCfgInfo.Voice_sec;
+            _VoiceUrl = UserBillCfgInfo.Voice;
             ObservableCollection<PictureInfo> newPics = new ObservableCollection<PictureInfo>();
             foreach (var pic in Pics)
             {
@@ -578,9 +580,9 @@ namespace DrateZo.Pages.BillModule
                     });
                 }
             };
-            string localFile = Path.Combine(path, fileName);
             try
             {
+                string localFile = Path.Combine(path, fileName);
                 // The status is set to Playing before the download starts.
                 VoiceBtnStatu = VoiceBtnStatus.Playing;
                 loader.DownloadFileAsync(new Uri(_VoiceUrl), localFile);
