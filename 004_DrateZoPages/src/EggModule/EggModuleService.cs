@@ -271,7 +271,7 @@ namespace DrateZo.Pages.EggModule
             {
                 talk.EggLuckMsg1 = msgArray[0];
                 talk.EggLuckMsg2 = msgArray[1];
-                talk.EggLuckMsg2 = msgArray[2];
+                talk.EggLuckMsg3 = msgArray[2];
             }
             ServiceApi.Gift.Bean.Gift giftInfo = SC.Get<ServiceApi.Gift.IGiftService>().GetGiftSession().GetGiftInfo().GetGift(luckGain.GiftId);
             if (giftInfo != null)
