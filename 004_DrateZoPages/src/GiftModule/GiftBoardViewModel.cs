@@ -839,7 +839,7 @@ namespace DrateZo.Pages.GiftModule
             }
             else
             {
-
+                ReceiveIds.Clear();
                 if (this.GiftReceivers.Count == 1)
                 {
                     ReceiveIds.Clear();
