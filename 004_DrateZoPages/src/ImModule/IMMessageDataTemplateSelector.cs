@@ -25,9 +25,8 @@ namespace DrateZo.Pages.ImModule
                     case (int)Elem.ElemType.Image:
                         return app.FindResource("IMChatImageView") as DataTemplate;
                     case (int)Elem.ElemType.Custom:
-                        // Custom messages pass element 0, which must be a CustomElem; otherwise
-                        // customElem is null and reading its desc throws.
-                        return CustomTemplate(app, ((MessageBean)item).Message.message_elem_array[0] as CustomElem);
+                        // Custom messages pass the last element, whose type was checked above.
+                        return CustomTemplate(app, ((MessageBean)item).Message.message_elem_array[((MessageBean)item).Message.message_elem_array.Count - 1] as CustomElem);
                 }
             }
             return null;
