@@ -231,9 +231,9 @@ namespace DrateZo.Pages.ImModule.view
         public static BitmapImage GetImage(string imagePath)
         {
             // The whole file is read into memory and closed, and decoding uses OnLoad, so the file
-            // is not held open afterwards. File.Open with only a mode opens it read/write with no
+            // is not held open afterwards. File.Open opens it for reading only, with no
             // sharing.
-            BinaryReader reader = new BinaryReader(File.Open(imagePath, FileMode.Open));
+            BinaryReader reader = new BinaryReader(File.Open(imagePath, FileMode.Open, FileAccess.Read));
             FileInfo fi = new FileInfo(imagePath);
             byte[] bytes = reader.ReadBytes((int)fi.Length);
             reader.Close();
