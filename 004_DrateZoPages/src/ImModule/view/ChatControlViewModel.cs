@@ -223,7 +223,7 @@ namespace DrateZo.Pages.ImModule.view
             {
                 return;
             }
-            if (SelectedIndex < 0 || SelectedIndex > Convs.Count)
+            if (SelectedIndex < 0 || SelectedIndex >= Convs.Count)
             {
                 return;
             }
