@@ -614,10 +614,13 @@ namespace DrateZo.Pages.ImModule.viewmodel
         public void OnSystemClick(SysMsgBean bean)
         {
             Log.L.info("系统消息被点击" + bean.Id);
-            bean.Is_Read = true;
-            // The counter lives on the session's bean, reached through the property, so every view
-            // bound to that bean sees the decrement.
-            UnKnowMsgBean.SysmessageUnRead--;
+            if (!bean.Is_Read)
+            {
+                bean.Is_Read = true;
+                // The counter lives on the session's bean, reached through the property, so every view
+                // bound to that bean sees the decrement.
+                UnKnowMsgBean.SysmessageUnRead--;
+            }
             NavRouterUrl(bean);
            
         }
@@ -692,6 +695,7 @@ namespace DrateZo.Pages.ImModule.viewmodel
         public void SysMsgReaded(SysMsgBean bean)
         {
             // Marks the message read the same way as OnSystemClick, but without navigating.
+            if (bean.Is_Read) return;
             bean.Is_Read = true;
             UnKnowMsgBean.SysmessageUnRead--;
         }
