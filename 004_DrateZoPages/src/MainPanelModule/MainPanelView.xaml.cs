@@ -87,8 +87,14 @@ namespace DrateZo.Pages.MainPanelModule
             {
                 return;
             }
-            double mPointX = System.Windows.Forms.Control.MousePosition.X;
-            double mPointY = System.Windows.Forms.Control.MousePosition.Y;
+            PresentationSource source = PresentationSource.FromVisual(this);
+            if (source == null || source.CompositionTarget == null)
+            {
+                return;
+            }
+            Point mPoint = source.CompositionTarget.TransformFromDevice.Transform(new Point(System.Windows.Forms.Control.MousePosition.X, System.Windows.Forms.Control.MousePosition.Y));
+            double mPointX = mPoint.X;
+            double mPointY = mPoint.Y;
             // True when the mouse is below the window or left or right of it.
             bool markY = mPointY > Top + Height || mPointX < Left || mPointX > Left + Width;//小窗口在屏幕顶端，鼠标在窗口外面
             // True when the mouse is on the top pixel row (Y < 1) within the window's horizontal
