@@ -1750,7 +1750,7 @@ namespace DrateZo.Pages.MainPanelModule
                         if (string.IsNullOrEmpty(item.Content) || string.IsNullOrWhiteSpace(item.Content))
                         {
                             SC.Get<IIMService>().GetSayHelloService().DelGreetContent(item.Id);
-                            if (item.Content.Equals(SystemConfig.Instance.SayHelloQuickWord))
+                            if (string.Equals(item.Content, SystemConfig.Instance.SayHelloQuickWord))
                             {
                                 SystemConfig.Instance.SayHelloQuickWord = "";
                                 SC.Get<IIMService>().GetSayHelloService().getSayHelloSession().SetSysDefaultWord(SystemConfig.Instance.SayHelloQuickWord);
