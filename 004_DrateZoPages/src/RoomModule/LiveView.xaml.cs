@@ -7,10 +7,11 @@ namespace DrateZo.Pages.RoomModule {
     public partial class LiveView
     {
         /// <summary>
-        /// Empty constructor for the live view partial class; no setup runs here.
+        /// Constructor for the live view partial class; loads the XAML markup.
         /// </summary>
         public LiveView()
         {
+            InitializeComponent();
         }
     }
 }
