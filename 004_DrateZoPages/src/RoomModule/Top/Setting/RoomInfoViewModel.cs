@@ -160,6 +160,9 @@ namespace DrateZo.Pages.RoomModule.Top.Setting
                     ErrorDialogManager.GetInstance().ShowCommonErrorDialog(error.ErrorMsg);
                     return;
                 }
+            } else {
+                ErrorDialogManager.GetInstance().ShowCommonErrorDialog("密码最多6位数字哦");
+                return;
             }
 
             // Closing runs OnClose in the owner, which resets these fields.
