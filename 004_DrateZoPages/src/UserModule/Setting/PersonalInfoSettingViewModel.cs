@@ -670,6 +670,10 @@ namespace DrateZo.Pages.UserModule.Setting
             // InitShow switches back to display mode, so the edit-mode calls after it must come
             // later or they would be undone.
             InitShow();
+            if (string.IsNullOrEmpty(User.Mind))
+            {
+                masterMind = "";
+            }
             IsVisableShowControl(false);
             IsVisableEditControl(true);
             rowIndex = 1;
