@@ -402,7 +402,7 @@ namespace DrateZo.Pages.UserModule.Setting
                 // Bytes per row. For 32 bpp and a width of 356, this is 32 × 356 / 8 = 1424.
                 var stride = bitmapSource.Format.BitsPerPixel * cut.Width / 8;
 
-                if (stride > 314)
+                if (stride > bitmapSource.Format.BitsPerPixel * bitmapSource.PixelWidth / 8)
                     return null;
 
                 var data = new byte[cut.Height * stride];
