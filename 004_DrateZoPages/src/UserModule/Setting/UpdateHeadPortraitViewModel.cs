@@ -148,8 +148,9 @@ namespace DrateZo.Pages.UserModule.Setting
                 Directory.CreateDirectory(Path.GetDirectoryName(addpath));
                 image.Save(addpath, ImageFormat.Png);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.L.debug(this, "SaveUserHeadPhoto failed: " + ex);
             }
         }
 
