@@ -630,8 +630,13 @@ namespace DrateZo.Pages.UserModule
                 SwitchToSelectAccountToLogin();
                 return;
             }            
-            // The result of this LongLogin is not checked here.
-            await SC.Get<IUserService>().getLoginManager().LongLogin(Protocol.Api.AppOptionHeaders.Token);
+            // An error from this LongLogin returns to account selection.
+            error = await SC.Get<IUserService>().getLoginManager().LongLogin(Protocol.Api.AppOptionHeaders.Token);
+            if (error != null)
+            {
+                MzToastViewModel.Show(error.ErrorMsg, View);
+                SwitchToSelectAccountToLogin();
+            }
         }
         public void ForgetPsw()
         {
