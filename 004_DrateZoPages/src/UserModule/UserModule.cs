@@ -200,16 +200,17 @@ namespace DrateZo.Pages.UserModule
                         case CertificationNoticeShowType.NONE_BUTTON:
                             {
                                 if (certificationTip != null) return;
-                                // Stored in certificationTip with all three buttons hidden, and
-                                // the method returns before the ShowDialog below.
+                                // Stored in certificationTip with all three buttons hidden and
+                                // shown here; the method returns before the ShowDialog below.
                                 certificationTip = builder.build("Certification");
                                 if (certificationTip != null)
                                 {
                                     certificationTip.BtnRightVisibility = Visibility.Collapsed;
                                     certificationTip.BtnCenterVisibility = Visibility.Collapsed;
                                     certificationTip.BtnLeftVisibility = Visibility.Collapsed;
+                                    certificationTip.ShowDialog();
                                 }
-
+                                certificationTip = null;
                                 return;
                             }
                     }
@@ -222,6 +223,7 @@ namespace DrateZo.Pages.UserModule
                         certificationTip = builder.build("Certification");
                         certificationTip.BtnRightTxt = strConfirm;
                         certificationTip.ShowDialog();
+                        certificationTip = null;
                     }
                     break;
 
