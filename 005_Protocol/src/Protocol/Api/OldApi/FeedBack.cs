@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 using LibCore.Network;
 
@@ -41,9 +42,9 @@ namespace Protocol.Api.OldApi
 
         private string GetQueryString()
         {
-            // Key and Text are concatenated without URL escaping, so characters such as '&', '='
-            // or spaces in them change the query that is sent.
-            string QueryString = "key=" + this.request.Key + "&text=" + this.request.Text + "&f=" + this.request.IsAuto + "&device=pcmiz";
+            // Key is concatenated without URL escaping, so characters such as '&', '='
+            // or spaces in it change the query that is sent; Text is escaped.
+            string QueryString = "key=" + this.request.Key + "&text=" + Uri.EscapeDataString(this.request.Text ?? "") + "&f=" + this.request.IsAuto + "&device=pcmiz";
             return QueryString;
         }
 
