@@ -57,7 +57,7 @@ namespace ServiceApi.IM.BaseMgr
             set
             {
                 type = value;
-                NotifyPropertyChanged("Type");
+                NotifyPropertyChanged("Tye");
             }
         }
     }
