@@ -137,13 +137,14 @@ namespace ServiceApi.IM.bean
         }
 
         /// <summary>
-        /// Returns 1 only when this RoomId is larger, otherwise 0, so equal and smaller RoomIds
-        /// compare alike. A null argument throws NullReferenceException and a non-FriendItem throws
+        /// Returns 1 when this RoomId is larger, -1 when it is smaller, otherwise 0.
+        /// A null argument throws NullReferenceException and a non-FriendItem throws
         /// InvalidCastException.
         /// </summary>
         public int CompareTo(object obj)
         {
             if (RoomId > ((FriendItem) obj).RoomId) return 1;
+            if (RoomId < ((FriendItem) obj).RoomId) return -1;
 
             return 0;
         }
