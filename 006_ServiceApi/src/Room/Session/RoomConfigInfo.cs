@@ -107,7 +107,7 @@ namespace ServiceApi.Room.Session
                 // Copies each saved value onto this instance so that bound views keep the same
                 // object.
                 this.PressKeySpeakIsChecked = retRoomConfig.pressKeySpeakIsChecked;
-                this.pressMouseSpeakIsChecked = retRoomConfig.pressMouseSpeakIsChecked;
+                this.PressMouseSpeakIsChecked = retRoomConfig.pressMouseSpeakIsChecked;
                 this.FreeSpeakIsChecked = retRoomConfig.FreeSpeakIsChecked;
                 this.KeyInputString = retRoomConfig.KeyInputString;
                 this.MouseInputString = retRoomConfig.MouseInputString;
