@@ -170,6 +170,11 @@ namespace DrateZo.Tests
             ((IXService)SC.Get<ServiceApi.Bag.IBagService>()).onLogin();
 
             await Until(() => gifts.GetRoomGifts().SingleOrDefault(g => g.GiftId == 12)?.BagNum == 4);
+
+            // The next login's bag replaces it: a gift that has run out counts none.
+            Answers["GetBag"] = _ => new AssetsBagRes();
+            ((IXService)SC.Get<ServiceApi.Bag.IBagService>()).onLogin();
+            await Until(() => gifts.GetRoomGifts().Single(g => g.GiftId == 12).BagNum == 0);
         }
     }
 }

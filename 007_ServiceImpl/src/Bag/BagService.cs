@@ -64,11 +64,23 @@ namespace ServiceImpl.Bag
         public async void QueryBag()
         {
             NetworkResult<AssetsBagRes> ret = await new GetBag(new AssetsBagReq()).Execute<AssetsBagRes>();
-            // An empty reply is ignored, so items already cached remain, including items that have
-            // run out.
-            if (ret.IsSuccess && ret.Response.Items != null && ret.Response.Items.Count > 0)
+            // A successful reply replaces the whole cached bag, so items that have run out are
+            // removed.
+            if (ret.IsSuccess)
             {
-                this.UpdateBag(ret.Response.Items.ToList());
+                List<int> oldGiftIds = this.BagItems.Keys.ToList();
+                this.BagItems.Clear();
+                if (ret.Response.Items != null && ret.Response.Items.Count > 0)
+                {
+                    this.UpdateBag(ret.Response.Items.ToList());
+                }
+                foreach (int giftId in oldGiftIds)
+                {
+                    if (!this.BagItems.ContainsKey(giftId))
+                    {
+                        SC.Get<IGiftService>().GetGiftSession().GetGiftInfo().UpdateBagNum(giftId);
+                    }
+                }
             }
         }
         #endregion
