@@ -96,7 +96,7 @@ namespace ServiceImpl.FileUpload
                 string fileKey = GetRemoteFileUrl(ossInfo, fileInfo);
                 ObjectMetadata metadata = BuildCallbackMetadata(ossInfo.CallbackUrl, callbackUserVar);
 
-                using (FileStream fs = File.Open(fileInfo.LocalPath, FileMode.Open))
+                using (FileStream fs = File.Open(fileInfo.LocalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     // The event args receive fileInfo only after the remote fields below have been
                     // filled in.
@@ -115,9 +115,9 @@ namespace ServiceImpl.FileUpload
                         
 
                     fileInfo.RemoteFileName = Path.GetFileName(fileKey);                    
-                    // Path.Combine uses a backslash on Windows, so RemoteUrl may contain "\"
-                    // between CDN and key.
-                    fileInfo.RemoteUrl = Path.Combine(ossInfo.CDN, fileKey);
+                    // Path.Combine uses a backslash on Windows, so it is turned into "/" to keep
+                    // RemoteUrl a web address.
+                    fileInfo.RemoteUrl = Path.Combine(ossInfo.CDN, fileKey).Replace('\\', '/');
                     fileInfo.RemoteUrlCDN = ossInfo.CDN;
                     fileInfo.RemoteUrlPath = ossInfo.UrlPath;
                 }
@@ -183,7 +183,7 @@ namespace ServiceImpl.FileUpload
 
             // The key is UrlPath joined with RemoteFileName, plus the local extension. For
             // example, name "a1" with "C:\p\x.jpg" gives "a1.jpg".
-            return Path.Combine(ossInfo.UrlPath, ossInfo.RemoteFileName) + strExt;
+            return Path.Combine(ossInfo.UrlPath, ossInfo.RemoteFileName).Replace('\\', '/') + strExt;
         }
     }
 }

@@ -88,7 +88,7 @@ namespace ServiceImpl.FileUpload
 		private string GetRemoteFileUrl(OssFileAddressInfo ossInfo, FileAddress finfo)
 		{
 			string fileExt = Path.GetExtension(Path.GetFileName(finfo.LocalPath));
-			return Path.Combine(ossInfo.UrlPath, ossInfo.RemoteFileName) + fileExt;
+			return Path.Combine(ossInfo.UrlPath, ossInfo.RemoteFileName).Replace('\\', '/') + fileExt;
 		}
 	}
 }
