@@ -10,6 +10,7 @@ using LibCore.Network;
 using Google.Protobuf;
 
 using System.IO;
+using System.Threading.Tasks;
 
 namespace ServiceImpl.FileUpload
 {
@@ -50,7 +51,7 @@ namespace ServiceImpl.FileUpload
 				LocalPath = localPath
 			};
 			var cbVar = GenerateCallbackUserVar(remoteFileInfo, localFileInfo, type);
-			((IFileUploader)oss).UploadAsync(remoteFileInfo, localFileInfo, cbVar);
+			await Task.Run(() => ((IFileUploader)oss).UploadAsync(remoteFileInfo, localFileInfo, cbVar));
 		}
 
 		// 回调时为该请求填充的用户变量.
