@@ -39,10 +39,21 @@ namespace ServiceImpl.Hall.BaseMgr
                 return;
             }
             await System.Threading.Tasks.Task.Delay(500);
+            if (RadioFriendList.Count() < 1)
+            {
+                return;
+            }
             ServiceApi.Hall.bean.RadioFriendItem rfi = RadioFriendList[RadioFriendList.Count() - 1];
             RadioFriendList.Add(rfi);
             await System.Threading.Tasks.Task.Delay(100);
-            RadioFriendList.RemoveAt(RadioFriendList.Count() - 1);
+            for (int i = RadioFriendList.Count() - 1; i >= 0; i--)
+            {
+                if (ReferenceEquals(RadioFriendList[i], rfi))
+                {
+                    RadioFriendList.RemoveAt(i);
+                    break;
+                }
+            }
         }
         #endregion
 
