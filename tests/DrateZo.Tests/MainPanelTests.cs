@@ -110,6 +110,22 @@ namespace DrateZo.Tests
         }
 
         [Fact]
+        public async Task HallTabs_LoadsThatAllFail_ReloadOnRelogin()
+        {
+            var failed = Serve(input => null);
+            var hall = (HallService)SC.Get<IHallService>();
+            hall.GetNavigationBar_ex();
+            await RoomModuleTests.Until(() => failed.Count == 4);
+
+            Serve(input => Hall(input, req => Rooms(false, req.ModIndex)));
+            await RoomModuleTests.Until(() =>
+            {
+                hall.onReLogin();
+                return hall.getRoomSession().getHallTabItem().Count == 3;
+            });
+        }
+
+        [Fact]
         public async Task HallRefresh_FollowsServerOrderInPlace_DropsGoneRooms_BadgesTopThree()
         {
             HallService hall = await LoadHall(req => Rooms(false, 1, 2, 3, 4));

@@ -46,7 +46,7 @@ namespace ServiceImpl.Hall
         public override void onReLogin()
         {
             Log.L.info("HallService onReLogin1");
-            // A positive nGetNav means a load is still running or has used up its retries. In that
+            // A positive nGetNav means a load is still running. In that
             // case this returns without calling base.onReLogin.
             if (nGetNav > 0)
             {
@@ -91,7 +91,7 @@ namespace ServiceImpl.Hall
         public async void GetNavigationBar_ex()
         {
             // The counter is static and shared by every caller. Loading stops after about four
-            // tries with no tabs, and is reset to 0 once tabs arrive, so a later call can start
+            // tries with no tabs, and is reset to 0 when loading ends, so a later call can start
             // over.
             nGetNav ++;
             // Each call to GetNavigationBar appends tabs without clearing them. Retries only
@@ -106,6 +106,7 @@ namespace ServiceImpl.Hall
                 }
                 nGetNav++;
             }
+            nGetNav = 0;
                
         }
 
@@ -212,7 +213,7 @@ namespace ServiceImpl.Hall
                     // For each tab this auto-expands the visible, non-empty category with the
                     // largest ExpandWeight and collapses the one it replaces. Weights of 0 or less
                     // never win. On a tie, the first one wins.
-                    int temptree = 0;
+                    int temptree = -1;
                     int tempExp = 0;
 
                     if (i == 0)
@@ -223,7 +224,7 @@ namespace ServiceImpl.Hall
                             if (temp[k].Name_is_visible == true && temp[k].Exp > tempExp && temp[k].HallRoomItemList.Count() > 0)
                             {
                                 tempExp = temp[k].Exp;
-                                temp[temptree].Expand = false;
+                                if (temptree >= 0) temp[temptree].Expand = false;
                                 temp[k].Expand = true;
                                 temptree = k;
                             }
@@ -237,7 +238,7 @@ namespace ServiceImpl.Hall
                             if (temp[k].Name_is_visible == true && temp[k].Exp > tempExp && temp[k].HallRoomItemList.Count() > 0)
                             {
                                 tempExp = temp[k].Exp;
-                                temp[temptree].Expand = false;
+                                if (temptree >= 0) temp[temptree].Expand = false;
                                 temp[k].Expand = true;
                                 temptree = k;
                             }
@@ -251,7 +252,7 @@ namespace ServiceImpl.Hall
                             if (temp[k].Name_is_visible == true && temp[k].Exp > tempExp && temp[k].HallRoomItemList.Count() > 0)
                             {
                                 tempExp = temp[k].Exp;
-                                temp[temptree].Expand = false;
+                                if (temptree >= 0) temp[temptree].Expand = false;
                                 temp[k].Expand = true;
                                 temptree = k;
                             }
