@@ -238,7 +238,8 @@ namespace ServiceImpl.Hall
             {
                 var response = result.Response;
                 // Walks the response backwards while appending, so the hall list holds the items
-                // in reverse response order. It is never cleared first.
+                // in reverse response order. It is cleared first.
+                radioFriendSession.getHallRadioFriendList().Clear();
                 for (int i = response.List.Count() - 1; i >= 0; i--)
                 {
                     if (response.List[i].InfoType == 0)
