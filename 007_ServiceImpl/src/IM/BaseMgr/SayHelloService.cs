@@ -326,18 +326,18 @@ namespace ServiceImpl.IM.BaseMgr
             // 始终只留8个，比如原来是8个，再加一个，就有9个了
             int removeCount = tagList.Count - UserListSize;
             // Trims the oldest entries from the front so at most UserListSize remain. Each
-            // RemoveAt(i) shifts the list, so entries 0, 2, 4… of the original order go rather
-            // than the first removeCount. Example: 10 items and a size of 8 gives removeCount 2,
-            // which removes the items originally at 0 and 2.
+            // pass removes the current first item, so the first removeCount of the original order
+            // go. Example: 10 items and a size of 8 gives removeCount 2,
+            // which removes the items originally at 0 and 1.
             for (int i = 0; i < removeCount; i++)
             {
                 // Stops while at least one item is left, so a large batch never empties the list
                 // through this loop.
-                if (i >= tagList.Count - 1)
+                if (tagList.Count <= 1)
                 {
                     break;
                 }
-                tagList.RemoveAt(i);
+                tagList.RemoveAt(0);
             }
 
             return tagList;
