@@ -126,5 +126,17 @@ namespace DrateZo.Tests
             Assert.Equal(total - 1, unknow.ConvUnRead);
             Assert.Contains(Calls, c => c.StartsWith("TIMConvDelete") && c.Contains("\"7104\""));
         }
+
+        [Fact]
+        public async Task SysMessages_PushedInOneSecond_AreBothListed()
+        {
+            var list = Im.getIMSession().getSysMsgList();
+            foreach (string text in new[] { "first", "second" })
+            {
+                var notice = new SystemMsgNotice { Msg = text, SendTime = 1700000123 };
+                StandInBackend.Push(0, new ServerPush { CmdId = (int)SystemCmdId.SysmessageCmdId, Body = notice.ToByteString() }.ToByteArray());
+            }
+            await RoomModuleTests.Until(() => list.Count(m => m.CreateAt == 1700000123) == 2);
+        }
     }
 }

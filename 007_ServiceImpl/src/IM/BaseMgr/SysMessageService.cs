@@ -342,7 +342,7 @@ namespace ServiceImpl.IM.BaseMgr
                 //过滤已插入的相同信息
                 for (int i = 0; i < mIMSession.getSysMsgList().Count; i++)
                 {
-                    if (mIMSession.getSysMsgList()[i].CreateAt == bean.CreateAt)
+                    if (mIMSession.getSysMsgList()[i].CreateAt == bean.CreateAt && mIMSession.getSysMsgList()[i].Content == bean.Content)
                     {
                         return;                        
                     }
