@@ -73,9 +73,11 @@ namespace ServiceImpl.Intimate
                 var friendsCount = res.Response.Data.Count;
                 var slotCount = res.Response.Slot;
 
-                // Written for any playerId, including other users, so after looking at someone
-                // else the session holds their slot total.
-                intiSession.mIntimateFriendAllSlot = slotCount;
+                // Only the signed-in user's own slot total is kept in the session.
+                if (SC.Get<IUserService>().getUserSession().isSelf(playerId))
+                {
+                    intiSession.mIntimateFriendAllSlot = slotCount;
+                }
 
                 if (SC.Get<IUserService>().getUserSession().isSelf(playerId))
                 {
@@ -123,13 +125,16 @@ namespace ServiceImpl.Intimate
         private void addEmptySlot(AsyncObservableCollection<IntiFriendBean> initFriendLst, int friendsCount, int slotCount, long playerId)
         {
             // With no free slots (friends equal to or more than slots) nothing is added and
-            // mIntimateFriendEmtpySlot keeps its previous value. Example: 5 slots and 3 friends
+            // mIntimateFriendEmtpySlot is set to 0 for the signed-in user. Example: 5 slots and 3 friends
             // adds 2 empty entries.
+            if (SC.Get<IUserService>().getUserSession().isSelf(playerId))
+            {
+                intiSession.mIntimateFriendEmtpySlot = friendsCount < slotCount ? slotCount - friendsCount : 0;
+            }
             if (friendsCount < slotCount)
             {
                 var emptySlotNum = slotCount - friendsCount;
 
-                intiSession.mIntimateFriendEmtpySlot = emptySlotNum;
                 //最后再显示空槽位
                 for (int i = 0; i < emptySlotNum; i++)
                 {

@@ -14,7 +14,7 @@ namespace ServiceImpl.Intimate
         private AsyncObservableCollection<IntiFriendBean> mIntimateFriends;
 
         /// <summary>
-        /// Set only when there are free slots, so it can be stale after the slots fill up.
+        /// Set from the signed-in user's own list, and 0 once its slots are filled.
         /// </summary>
         public int mIntimateFriendEmtpySlot;//空槽位
         public int mIntimateFriendAllSlot;//全部槽位
