@@ -85,7 +85,10 @@ namespace ServiceImpl.Live
             Execute.OnUIThread(() =>
             {
             try {
-                GMEContext.Poll();
+                if (s_pollEnabled)
+                {
+                    GMEContext.Poll();
+                }
             }
             catch (Exception) { }
           });
