@@ -455,8 +455,8 @@ namespace ServiceImpl.Room.Basic.Chair.RoomPattern
         }
 
         /// <summary>
-        /// The master flag is updated even when the target holds no seat, but IsCannotSpeak is not
-        /// recomputed here.
+        /// The master flag is updated even when the target holds no seat, and IsCannotSpeak is
+        /// recomputed with it.
         /// </summary>
         public virtual void chairSpeakOnOffEvent(Pb.BroadcastChairSpeakOnOff chairSpeakOnOff)
         {
@@ -476,6 +476,7 @@ namespace ServiceImpl.Room.Basic.Chair.RoomPattern
             {
                 chanageByMaster = true;
                 mRoomSession.GetMasterInfo().IsSpeakOnOff = chairSpeakOnOff.ChairSpeakOnoff;
+                mRoomSession.GetMasterInfo().IsCannotSpeak = mRoomSession.GetMasterInfo().CannotSpeak();
             }
 
             onChairPlayerChange(chanageByMaster);
