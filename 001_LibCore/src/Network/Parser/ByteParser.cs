@@ -15,9 +15,9 @@ namespace LibCore.Network.Parser
     {
         private const string TAG = "ParseHttpRspForbytes";
 
-        public async void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
+        public void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
         {
-            byte[] content = await result.Content.ReadAsByteArrayAsync();
+            byte[] content = result.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             // The result starts as a failure, and only a full decode marks it successful.
             networkResult.IsSuccess = false;
             if (result.StatusCode.Equals(System.Net.HttpStatusCode.OK))
@@ -54,9 +54,9 @@ namespace LibCore.Network.Parser
     {
         private const string TAG = "ParseMarsmsgUnipacket";
 
-        public async void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
+        public void ParseResponse<TResponse>(NetworkResult<TResponse> networkResult, HttpResponseMessage result)
         {
-            byte[] content = await result.Content.ReadAsByteArrayAsync();
+            byte[] content = result.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
             if (content == null)
             {
                 networkResult.Error = new NetworkError(ErrorType.ERROR_NETWORK, NetworkError.ERROR_CODE_UNKNOWED);
