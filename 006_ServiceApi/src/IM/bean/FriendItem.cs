@@ -90,7 +90,7 @@ namespace ServiceApi.IM.bean
             set
             {
                 id = value;
-                NotifyPropertyChanged("ID");
+                NotifyPropertyChanged("Id");
             }
         }
 

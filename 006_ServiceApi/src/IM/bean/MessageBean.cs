@@ -77,7 +77,7 @@ namespace ServiceApi.IM.bean
             set
             {
                 id = value;
-                NotifyPropertyChanged("ID");
+                NotifyPropertyChanged("Id");
             }
         }
 

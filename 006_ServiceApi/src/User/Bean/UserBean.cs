@@ -136,7 +136,7 @@ namespace ServiceApi.User.Bean
         }
 
         public long Id2 { get => id2; set { id2 = value; NotifyPropertyChanged("Id2"); } }
-        public long Id { get => id; set { id = value; NotifyPropertyChanged("ID"); } }
+        public long Id { get => id; set { id = value; NotifyPropertyChanged("Id"); } }
         public uint Exp { get => exp; set { exp = value; NotifyPropertyChanged("Exp"); } }
         public int Slot { get => mSlot; set { mSlot = value; NotifyPropertyChanged("Slot"); } }
         public int ExpRank { get => expRank; set { expRank = value; NotifyPropertyChanged("ExpRank"); } }
