@@ -30,105 +30,105 @@ namespace DrateZo.Pages.RoomModule
 
         // Properties
         #region Properties
-        private string tl;
+        private string _nameAndId;
         public string NameAndId
         {
-            get { return tl; }
+            get { return _nameAndId; }
             set
             {
-                if (string.Equals(tl, value)) return;
-                tl = value;
+                if (string.Equals(_nameAndId, value)) return;
+                _nameAndId = value;
                 OnPropertyChanged("NameAndId");
             }
         }
-        private string tm;
+        private string _pic1;
         public string pic1
         {
-            get { return tm; }
+            get { return _pic1; }
             set {
-                if (string.Equals(tm, value)) return;
-                tm = value;
+                if (string.Equals(_pic1, value)) return;
+                _pic1 = value;
                 OnPropertyChanged("pic1");
             }
         }
-        private string tn;
+        private string _pic2;
 
         public string pic2
         {
-            get { return tn; }
+            get { return _pic2; }
             set
             {
-                if (string.Equals(tn, value)) return;
-                tn = value;
+                if (string.Equals(_pic2, value)) return;
+                _pic2 = value;
                 OnPropertyChanged("pic2");
             }
         }
-        private string to;
+        private string _pic3;
 
         public string pic3
         {
-            get { return to; }
+            get { return _pic3; }
             set
             {
-                if (string.Equals(to, value)) return;
-                to = value;
+                if (string.Equals(_pic3, value)) return;
+                _pic3 = value;
                 OnPropertyChanged("pic3");
             }
         }
-        private bool tp;
+        private bool _politicallySensitive;
 
         public bool Politically_Sensitive
         {
-            get { return tp; }
+            get { return _politicallySensitive; }
             set
             {
-                if (tp == value) return;
-                tp = value;
+                if (_politicallySensitive == value) return;
+                _politicallySensitive = value;
                 OnPropertyChanged("Politically_Sensitive");
             }
         }
 
-        private bool tq;
+        private bool _pornViolence;
         public bool Porn_Violence
         {
-            get { return tq; }
+            get { return _pornViolence; }
             set
             {
-                if (tq == value) return;
-                tq = value;
+                if (_pornViolence == value) return;
+                _pornViolence = value;
                 OnPropertyChanged("Porn_Violence");
             }
         }
-        private bool tr;
+        private bool _ads;
         public bool Ads
         {
-            get { return tr; }
+            get { return _ads; }
             set
             {
-                if (tr == value) return;
-                tr = value;
+                if (_ads == value) return;
+                _ads = value;
                 OnPropertyChanged("Ads");
             }
         }
-        private bool ts;
+        private bool _other;
         public bool Other
         {
-            get { return ts; }
+            get { return _other; }
             set
             {
-                if (ts == value) return;
-                ts = value;
+                if (_other == value) return;
+                _other = value;
                 OnPropertyChanged("Other");
             }
         }
-        private UserBean tt;
+        private UserBean _user;
         public UserBean User
         {
-            get { return tt; }
+            get { return _user; }
             set
             {
-                if (Equals(tt, value)) return;
-                tt = value;
+                if (Equals(_user, value)) return;
+                _user = value;
                 OnPropertyChanged("User");
             }
         }
