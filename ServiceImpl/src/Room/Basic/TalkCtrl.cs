@@ -328,18 +328,18 @@ namespace ServiceImpl.Room.Basic
         /// </summary>
         private void doFreshingCachedMsg()
         {
-            TalkMessage dmsg = null;
-            TalkMessage msg = null;
+            TalkMessage queuedMsg = null;
+            TalkMessage delayedMsg = null;
 
             lock (this.queueLocker)
             {
                 if (this.mDelayMsgQueue.Count > 0)
                 {
-                    msg = this.mDelayMsgQueue.ElementAt(0);
-                    if (msg.DelayTime > 0)
+                    delayedMsg = this.mDelayMsgQueue.ElementAt(0);
+                    if (delayedMsg.DelayTime > 0)
                     {
-                        msg.DelayTime -= TALK_MSG_DELAY; //延迟
-                        msg = null;
+                        delayedMsg.DelayTime -= TALK_MSG_DELAY; //延迟
+                        delayedMsg = null;
                     }
                     else
                     {
@@ -348,16 +348,16 @@ namespace ServiceImpl.Room.Basic
                 }
                 if (this.mMsgQueue.Count > 0)
                 {
-                    dmsg = this.mMsgQueue.Dequeue();
+                    queuedMsg = this.mMsgQueue.Dequeue();
                 }
             }
-            if (null != dmsg)
+            if (null != queuedMsg)
             {
-                this.mRoomSession.GetTalkInfo().AddMessage(dmsg);
+                this.mRoomSession.GetTalkInfo().AddMessage(queuedMsg);
             }
-            if (null != msg)
+            if (null != delayedMsg)
             {
-                mRoomSession.GetTalkInfo().AddMessage(msg);
+                mRoomSession.GetTalkInfo().AddMessage(delayedMsg);
             }
         }
 
