@@ -182,7 +182,7 @@ namespace ServiceImpl.Hall
                         itemTree.TreeItemName = rsp.Tabs[i].Mods[j].Name;
                         itemTree.TreeIndex = rsp.Tabs[i].Mods[j].Index;
                         itemTree.Expand = false;
-                        itemTree.Exp = rsp.Tabs[i].Mods[j].ExpandWeight;
+                        itemTree.ExpandWeight = rsp.Tabs[i].Mods[j].ExpandWeight;
 
                         // TreeListIndex records the mod indexes in server order. RefreshList(int)
                         // later re-requests each of these.
@@ -221,9 +221,9 @@ namespace ServiceImpl.Hall
                         AsyncObservableCollection<HallTreeItem> temp = mHallSession.getHallHomeTreeItem();
                         for (int k = 0; k < temp.Count(); k++)
                         {
-                            if (temp[k].Name_is_visible == true && temp[k].Exp > tempExp && temp[k].HallRoomItemList.Count() > 0)
+                            if (temp[k].Name_is_visible == true && temp[k].ExpandWeight > tempExp && temp[k].HallRoomItemList.Count() > 0)
                             {
-                                tempExp = temp[k].Exp;
+                                tempExp = temp[k].ExpandWeight;
                                 if (temptree >= 0) temp[temptree].Expand = false;
                                 temp[k].Expand = true;
                                 temptree = k;
@@ -235,9 +235,9 @@ namespace ServiceImpl.Hall
                         AsyncObservableCollection<HallTreeItem> temp = mHallSession.getHallRankingTreeItem();
                         for (int k = 0; k < temp.Count(); k++)
                         {
-                            if (temp[k].Name_is_visible == true && temp[k].Exp > tempExp && temp[k].HallRoomItemList.Count() > 0)
+                            if (temp[k].Name_is_visible == true && temp[k].ExpandWeight > tempExp && temp[k].HallRoomItemList.Count() > 0)
                             {
-                                tempExp = temp[k].Exp;
+                                tempExp = temp[k].ExpandWeight;
                                 if (temptree >= 0) temp[temptree].Expand = false;
                                 temp[k].Expand = true;
                                 temptree = k;
@@ -249,9 +249,9 @@ namespace ServiceImpl.Hall
                         AsyncObservableCollection<HallTreeItem> temp = mHallSession.getHallGangUpTreeItem();
                         for (int k = 0; k < temp.Count(); k++)
                         {
-                            if (temp[k].Name_is_visible == true && temp[k].Exp > tempExp && temp[k].HallRoomItemList.Count() > 0)
+                            if (temp[k].Name_is_visible == true && temp[k].ExpandWeight > tempExp && temp[k].HallRoomItemList.Count() > 0)
                             {
-                                tempExp = temp[k].Exp;
+                                tempExp = temp[k].ExpandWeight;
                                 if (temptree >= 0) temp[temptree].Expand = false;
                                 temp[k].Expand = true;
                                 temptree = k;

@@ -51,7 +51,7 @@ namespace ServiceApi.Hall.bean
         }
         private bool expand;
         /// <summary>
-        /// Expand and Exp are separate fields; a bool for expanded state and an int, set
+        /// Expand and ExpandWeight are separate fields; a bool for expanded state and an int, set
         /// independently.
         /// </summary>
         public bool Expand
@@ -66,17 +66,17 @@ namespace ServiceApi.Hall.bean
                 NotifyPropertyChanged("Expand");
             }
         }
-        private int exp;
-        public int Exp
+        private int expandWeight;
+        public int ExpandWeight
         {
             get
             {
-                return exp;
+                return expandWeight;
             }
             set
             {
-                exp = value;
-                NotifyPropertyChanged("Exp");
+                expandWeight = value;
+                NotifyPropertyChanged("ExpandWeight");
             }
         }
 
