@@ -44,7 +44,7 @@ namespace ServiceApi.Room.BaseMgr
         private static readonly string KEY_MIC_DEVICE_ID = "Room.RoommAudioConfig.MicDevice";
         private static readonly string KEY_SPEAKER_DEVICE_ID = "Room.RoommAudioConfig.SpeakerDevice";
 
-        public string IsMicDeviceID
+        public string MicDeviceId
         {
             get
             {
@@ -56,11 +56,11 @@ namespace ServiceApi.Room.BaseMgr
             {
                 CoreValue.Instance.UserSettings.SetStringValue(RoomAudioConfig.KEY_MIC_DEVICE_ID, value);
 
-                NotifyPropertyChanged("IsMicDeviceID");
+                NotifyPropertyChanged("MicDeviceId");
             }
         }
 
-        public string IsSpeakerDeviceID
+        public string SpeakerDeviceId
         {
             get
             {
@@ -70,7 +70,7 @@ namespace ServiceApi.Room.BaseMgr
             {
                 CoreValue.Instance.UserSettings.SetStringValue(RoomAudioConfig.KEY_SPEAKER_DEVICE_ID, value);
 
-                NotifyPropertyChanged("IsSpeakerDeviceID");
+                NotifyPropertyChanged("SpeakerDeviceId");
             }
         }
 
