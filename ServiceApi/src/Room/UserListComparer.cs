@@ -19,14 +19,14 @@ namespace ServiceApi.Room
                 return 0;
             int res = 0;
             // Positive when y has the larger admin enum value, which puts y first.
-            int hot = y.AdminType - x.AdminType;
-            if (hot != 0)
+            int diff = y.AdminType - x.AdminType;
+            if (diff != 0)
             {
                 // Neither side is System: the higher admin value sorts first.
                 if (x.AdminType != RoomAdminType.RatSuperAdmin &&
                     y.AdminType != RoomAdminType.RatSuperAdmin)
                 {
-                    res = hot > 0 ? 3 : -1;
+                    res = diff > 0 ? 3 : -1;
                 }
                 else if (x.AdminType == RoomAdminType.RatSuperAdmin)
                 {
@@ -41,14 +41,14 @@ namespace ServiceApi.Room
                     {
                         // x is System and y is some other role: the two are ranked as equals by
                         // role, so levels decide.
-                        hot = y.WealthLevel - x.WealthLevel;
-                        if (hot != 0)
-                            res = hot > 0 ? 2 : -2;
+                        diff = y.WealthLevel - x.WealthLevel;
+                        if (diff != 0)
+                            res = diff > 0 ? 2 : -2;
                         else
                         {
-                            hot = y.CharmLevel - x.CharmLevel;
-                            if (hot != 0)
-                                res = hot > 0 ? 1 : -3;
+                            diff = y.CharmLevel - x.CharmLevel;
+                            if (diff != 0)
+                                res = diff > 0 ? 1 : -3;
                         }
 
                     }
@@ -61,14 +61,14 @@ namespace ServiceApi.Room
                 }
                 else
                 {
-                    hot = y.WealthLevel - x.WealthLevel;
-                    if (hot != 0)
-                        res = hot > 0 ? 2 : -2;
+                    diff = y.WealthLevel - x.WealthLevel;
+                    if (diff != 0)
+                        res = diff > 0 ? 2 : -2;
                     else
                     {
-                        hot = y.CharmLevel - x.CharmLevel;
-                        if (hot != 0)
-                            res = hot > 0 ? 1 : -3;
+                        diff = y.CharmLevel - x.CharmLevel;
+                        if (diff != 0)
+                            res = diff > 0 ? 1 : -3;
                     }
                 }
             }
@@ -76,14 +76,14 @@ namespace ServiceApi.Room
             {
                 // Same role: wealth decides, and charm only breaks a wealth tie; equal in both
                 // gives 0.
-                hot = y.WealthLevel - x.WealthLevel;
-                if (hot != 0)
-                    res = hot > 0 ? 2 : -2;
+                diff = y.WealthLevel - x.WealthLevel;
+                if (diff != 0)
+                    res = diff > 0 ? 2 : -2;
                 else
                 {
-                    hot = y.CharmLevel - x.CharmLevel;
-                    if (hot != 0)
-                        res = hot > 0 ? 1 : -3;
+                    diff = y.CharmLevel - x.CharmLevel;
+                    if (diff != 0)
+                        res = diff > 0 ? 1 : -3;
                 }
             }
             return res;
