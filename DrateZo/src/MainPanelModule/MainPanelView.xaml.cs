@@ -108,14 +108,14 @@ namespace DrateZo.Pages.MainPanelModule
                 Thread.Sleep(300);
                 // Kept topmost while tucked away so the 1-unit strip stays above other windows.
                 Topmost = true;
-                int tofe = 1;
-                while (Top > -ActualHeight + tofe)
+                int visibleStrip = 1;
+                while (Top > -ActualHeight + visibleStrip)
                 {
                     Thread.Sleep(20);
                     Top -= 70;
-                    if (Top < -ActualHeight + tofe)
+                    if (Top < -ActualHeight + visibleStrip)
                     {
-                        Top = -ActualHeight + tofe;
+                        Top = -ActualHeight + visibleStrip;
                     }
                 }
             }
