@@ -37,12 +37,12 @@ namespace DrateZo.Pages.ImModule.view
         /// </summary>
         private void TabHeader_MouseEnter(object sender, MouseEventArgs e)
         {
-            ((ChatControlViewModel) DataContext).MouseEnterI(((FrameworkElement) sender).Tag);
+            ((ChatControlViewModel) DataContext).MouseEnterItem(((FrameworkElement) sender).Tag);
         }
 
         private void TabHeader_MouseLeave(object sender, MouseEventArgs e)
         {
-            ((ChatControlViewModel) DataContext).MouseLeaveI(((FrameworkElement) sender).Tag);
+            ((ChatControlViewModel) DataContext).MouseLeaveItem(((FrameworkElement) sender).Tag);
         }
     }
 }

@@ -138,23 +138,23 @@ namespace DrateZo.Pages.ImModule.view
         /// 鼠标移动上去，显示关闭按钮
         /// </summary>
         /// <param name="item"></param>
-        public void MouseEnterI(object item)
+        public void MouseEnterItem(object item)
         {
-            Button a = (Button)item;
-            a.Visibility = Visibility.Visible;
+            Button closeButton = (Button)item;
+            closeButton.Visibility = Visibility.Visible;
         }
         /// <summary>
         /// 鼠标移动，隐藏关闭按钮
         /// </summary>
         /// <param name="item"></param>
-        public void MouseLeaveI(object item)
+        public void MouseLeaveItem(object item)
         {
-            Button a = (Button)item;
+            Button closeButton = (Button)item;
             // The close button stays visible while it has focus, so moving the mouse away does not
             // hide it.
-            if (!a.IsFocused)
+            if (!closeButton.IsFocused)
             {
-                a.Visibility = Visibility.Hidden;
+                closeButton.Visibility = Visibility.Hidden;
             }
         }
 
