@@ -846,8 +846,8 @@ namespace DrateZo.Pages.UserModule
             // AccountListIsOpen is read here as a tick count, but this class only ever stores 0 or
             // 1 in it, which gives the earliest DateTime, so the elapsed time is always far above
             // 200 ms and the list opens.
-            DateTime unowtime = new DateTime(this.AccountListIsOpen);
-            TimeSpan ts = now.Subtract(unowtime);
+            DateTime lastCloseTime = new DateTime(this.AccountListIsOpen);
+            TimeSpan ts = now.Subtract(lastCloseTime);
             if (ts.TotalMilliseconds > 200)
             {
                 this.AccountListIsOpen = 1;
