@@ -667,7 +667,7 @@ namespace DrateZo.Pages.BillModule
         {
             // The on-screen counter rounds to the nearest second (1499 ms shows 1, 1500 ms shows
             // 2). The saved Voice_sec truncates instead, so the two can differ by one.
-            int s = (int)((double)devCapture.RecodedTimsCount / 1000.0 + 0.5);
+            int s = (int)(devCapture.RecodedTimsCount / 1000.0 + 0.5);
             VoiceRec_sec_str = Convert.ToString(s);
             // Recording stops by itself once the captured time reaches MaxRecTimeCountMillsec.
             if (devCapture.RecodedTimsCount >= MaxRecTimeCountMillsec)

@@ -219,7 +219,7 @@ namespace DrateZo.Pages.EggModule
             {
                 eggMsg.Msg2 = msg.Substring(0, index);
                 msg = msg.Remove(0, index + 2);
-                ServiceApi.Gift.Bean.Gift giftAward = SC.Get<ServiceApi.Gift.IGiftService>().GetGiftSession().GetGiftInfo().GetGift((int)talk.FreeFlag);
+                ServiceApi.Gift.Bean.Gift giftAward = SC.Get<ServiceApi.Gift.IGiftService>().GetGiftSession().GetGiftInfo().GetGift(talk.FreeFlag);
                 if (giftAward != null)
                 {
                     // When the award is the gift that was spent, the cost name is reused. It was

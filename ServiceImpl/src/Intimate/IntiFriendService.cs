@@ -162,7 +162,7 @@ namespace ServiceImpl.Intimate
             mIntiF.FriendIcon = intiF.FriendIcon;
             // Under one day the duration is shown in finer units; otherwise whole days plus a
             // suffix, e.g. 200000 seconds gives 2 days.
-            mIntiF.AccompanyTime = TimeUtil.SecondsToDays((long)intiF.RoomTime) == 0 ? TimeUtil.formatDeleteDuring((long)intiF.RoomTime) : TimeUtil.SecondsToDays((long)intiF.RoomTime) + "天";
+            mIntiF.AccompanyTime = TimeUtil.SecondsToDays(intiF.RoomTime) == 0 ? TimeUtil.formatDeleteDuring(intiF.RoomTime) : TimeUtil.SecondsToDays(intiF.RoomTime) + "天";
             var startTime = System.DateTime.MinValue;  // 获取真实开始时间
             // Converts the Unix epoch to local time so that Created (seconds) gives a local start
             // date.

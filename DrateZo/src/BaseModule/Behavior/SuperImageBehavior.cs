@@ -562,7 +562,7 @@ namespace DrateZo.Pages.BaseModule.Behavior
 		{
 			// The stream is left open because the BitmapImage reads from StreamSource.
 			MemoryStream ms = new MemoryStream();
-			((Bitmap)src).Save(ms, ImageFormat.Png);
+			src.Save(ms, ImageFormat.Png);
 			BitmapImage image = new BitmapImage();
 			image.BeginInit();
 			// Save leaves the position at the end; without the rewind the image would read no

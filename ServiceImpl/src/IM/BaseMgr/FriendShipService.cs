@@ -219,7 +219,7 @@ namespace ServiceImpl.IM.BaseMgr
         //进入房间推送
         private void enterRoomPush(RoomNotice notice)
         {
-            FriendItem friendItem1 = (FriendItem)null;
+            FriendItem friendItem1 = null;
             bool isInFriendList = false;
             // The focus list is searched first; isInFriendList is set as soon as the focus lookup
             // misses, even if the friend lookup then also misses, in which case the method returns

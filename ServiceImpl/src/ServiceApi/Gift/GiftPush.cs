@@ -105,11 +105,11 @@ namespace ServiceApi.Gift
             // added to the local chat of the current room.
             Talk talk = new Talk();
             talk.ToId = magicGift.ReceiveId;
-            // GiftNum is cast down to int, and Id is cast to long for SendId.
+            // GiftNum is cast down to int.
             talk.GiftNum = (int)magicGift.GiftNum;
             talk.ToName = magicGift.ReceiveName;
             talk.Name = magicGift.Name;
-            talk.SendId = (long)magicGift.Id;
+            talk.SendId = magicGift.Id;
 
             TalkMessage talkMessage = new TalkMessage();
             talkMessage.Id = magicGift.Id;
