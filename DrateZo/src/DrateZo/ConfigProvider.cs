@@ -164,8 +164,7 @@ namespace DrateZo
                 using (StreamReader sr = new StreamReader(cfgFilePathName))
                 {
                     var content = sr.ReadToEnd();
-                    var cfginfo = LibCoreUtils.Utils.JsonUtils.DecodeObj<AppConstCfg>(content);
-                    return cfginfo;
+                    return LibCoreUtils.Utils.JsonUtils.DecodeObj<AppConstCfg>(content);
                 }
             }
             catch (Exception ccex)

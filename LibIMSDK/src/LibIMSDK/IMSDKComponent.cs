@@ -81,8 +81,7 @@ namespace LibIMSDK
         /// </summary>
         public static int Uninit()
         {
-            int ret = Module1.TIMUninit();
-            return ret;
+            return Module1.TIMUninit();
         }
 
 
@@ -94,8 +93,7 @@ namespace LibIMSDK
             // The native string is read as null-terminated bytes in the system ANSI code page; it
             // is copied, and its memory is not released here.
             sbyte* v_ptr = Module1.TIMGetSDKVersion();
-            string s_ver = new string(v_ptr);
-            return s_ver;
+            return new string(v_ptr);
         }
 
         /// <summary>

@@ -255,8 +255,7 @@ namespace ServiceImpl.Intimate
 
             var selfIntimateFriends = intiSession.getSelfIntimateFriend();
             // Searches by FriendId, not PlayerId, and returns null when there is no match.
-            var selfFriend = selfIntimateFriends.ToList().Find(friend => friend.FriendId == playerId);
-            return selfFriend;
+            return selfIntimateFriends.ToList().Find(friend => friend.FriendId == playerId);
         }
         //添加一个空位置
         public async Task<NetworkError> AddIntimateSlot()

@@ -651,8 +651,7 @@ namespace DrateZo.Pages.UserModule.Setting
             DateTime timeSerial;
             if (DateTime.TryParse(timesrc, out timeSerial))
             {
-                string time = DateTime.Parse(timesrc.ToString()).ToString("yyyy-MM-dd");
-                return time;
+                return DateTime.Parse(timesrc.ToString()).ToString("yyyy-MM-dd");
             }
             return "";
         }

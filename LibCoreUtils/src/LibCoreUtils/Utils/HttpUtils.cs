@@ -16,8 +16,7 @@ namespace LibCoreUtils.Utils
             {
                 paramList.Add(pair.Key + "=" + pair.Value);
             }
-            string expect_querystring = "?" + string.Join("&", paramList);
-            return expect_querystring;
+            return "?" + string.Join("&", paramList);
         }
     }
 }

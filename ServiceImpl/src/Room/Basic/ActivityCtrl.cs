@@ -131,8 +131,7 @@ namespace ServiceImpl.Room.Basic
 
         public bool IsEnableRoomActivity()
         {
-            bool isOn = SC.Get<IAppService>().GetAppSession().GetAppInfo().GetOnOff(OnOffType.PcActivity);
-            return isOn;
+            return SC.Get<IAppService>().GetAppSession().GetAppInfo().GetOnOff(OnOffType.PcActivity);
         }
 
         public async Task<IList<Activity>> GetValidActivity()

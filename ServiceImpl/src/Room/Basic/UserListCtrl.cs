@@ -71,8 +71,7 @@ namespace ServiceImpl.Room.Basic
 
         public ScenePlayer queryPlayer(long playerId)
         {
-            ScenePlayer scenePlayer = mRoomSession.GetUserListInfo().findScenePlayer(playerId);
-            return scenePlayer;
+            return mRoomSession.GetUserListInfo().findScenePlayer(playerId);
         }
 
         public void addPlayer(ScenePlayer player,  BroadcastPlayerEnter playerEnter)

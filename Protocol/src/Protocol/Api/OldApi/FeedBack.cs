@@ -44,8 +44,7 @@ namespace Protocol.Api.OldApi
         {
             // Key is concatenated without URL escaping, so characters such as '&', '='
             // or spaces in it change the query that is sent; Text is escaped.
-            string QueryString = "key=" + this.request.Key + "&text=" + Uri.EscapeDataString(this.request.Text ?? "") + "&f=" + this.request.IsAuto + "&device=pcmiz";
-            return QueryString;
+            return "key=" + this.request.Key + "&text=" + Uri.EscapeDataString(this.request.Text ?? "") + "&f=" + this.request.IsAuto + "&device=pcmiz";
         }
 
         public override string GetContentType()

@@ -49,8 +49,7 @@ namespace Protocol.Api.OldApi
         {
             // The local Unix time makes each request URL differ, so two uploads with the same key
             // still yield different URLs.
-            string QueryString = "key=" + this.request.Key + "&t=" + TimeUtil.GetLocalUnixTime();
-            return QueryString;
+            return "key=" + this.request.Key + "&t=" + TimeUtil.GetLocalUnixTime();
         }
 
         public override string GetContentType()

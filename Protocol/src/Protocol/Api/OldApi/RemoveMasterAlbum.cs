@@ -37,9 +37,7 @@ namespace Protocol.Api.OldApi
         private string GetQueryString()
         {
             // Key is appended without URL escaping, so reserved characters in it alter the query.
-            string QueryString = "key=" + this.request.Key + "&id=" + this.request.ImgId;
-
-            return QueryString;
+            return "key=" + this.request.Key + "&id=" + this.request.ImgId;
         }
     }
 }

@@ -41,8 +41,7 @@ namespace Protocol.Api.OldApi
             // _t=1000000000. The int cast overflows past 2,147,483,647.
             int _t = (int)DateTime.UtcNow.Subtract(Jan1st1970).TotalSeconds;          // 发送域记录的时间戳
             // t is always sent as 0; the real timestamp travels only in _t.
-            string QueryString = "c=" + this.request.ChannelName + string.Format("&t={0}&_t={1}", 0, _t);
-            return QueryString;
+            return "c=" + this.request.ChannelName + string.Format("&t={0}&_t={1}", 0, _t);
         }
 
         public override string GetHost()

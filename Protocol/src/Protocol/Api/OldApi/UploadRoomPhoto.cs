@@ -63,8 +63,7 @@ namespace Protocol.Api.OldApi
                 // Example: two uploads at time T produce t=T and t=T+1 because the counter rises
                 // by one each call. The counter never resets.
                 change_number++;
-                string QueryString = "ext=jpg&key=" + this.request.Key + string.Format("&t={0}", unix_timestamp) + "&ctype=1";
-                return QueryString;
+                return "ext=jpg&key=" + this.request.Key + string.Format("&t={0}", unix_timestamp) + "&ctype=1";
             }
         }
 
