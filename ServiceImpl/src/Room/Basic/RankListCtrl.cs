@@ -45,8 +45,8 @@ namespace ServiceImpl.Room.Basic
         {
             var result = await new GetRoomRankList(new GetRoomRankReq
             {
-                Type = 1, //1-财富 2-魅力
-                RankFlag = 1, //1-日 2-周 3-总
+                Type = RoomConstant.ROOM_WEALTH_RANK, //1-财富 2-魅力
+                RankFlag = RoomConstant.ROOM_DAY_RANK, //1-日 2-周 3-总
             }).Execute<GetRoomRankRes>();
             if (result.IsSuccess)
             {
@@ -60,8 +60,8 @@ namespace ServiceImpl.Room.Basic
         {
             var result = await new GetRoomRankList(new GetRoomRankReq
             {
-                Type = 2, //1-财富 2-魅力
-                RankFlag = 1, //1-日 2-周 3-总
+                Type = RoomConstant.ROOM_CHARM_RANK, //1-财富 2-魅力
+                RankFlag = RoomConstant.ROOM_DAY_RANK, //1-日 2-周 3-总
             }).Execute<GetRoomRankRes>();
             if (result.IsSuccess)
             {
@@ -74,8 +74,8 @@ namespace ServiceImpl.Room.Basic
         {
             var result = await new GetRoomRankList(new GetRoomRankReq
             {
-                Type = 1, //1-财富 2-魅力
-                RankFlag = 2, //1-日 2-周 3-总
+                Type = RoomConstant.ROOM_WEALTH_RANK, //1-财富 2-魅力
+                RankFlag = RoomConstant.ROOM_WEEK_RANK, //1-日 2-周 3-总
             }).Execute<GetRoomRankRes>();
             if (result.IsSuccess)
             {
@@ -88,8 +88,8 @@ namespace ServiceImpl.Room.Basic
         {
             var result = await new GetRoomRankList(new GetRoomRankReq
             {
-                Type = 2, //1-财富 2-魅力
-                RankFlag = 2, //1-日 2-周 3-总
+                Type = RoomConstant.ROOM_CHARM_RANK, //1-财富 2-魅力
+                RankFlag = RoomConstant.ROOM_WEEK_RANK, //1-日 2-周 3-总
             }).Execute<GetRoomRankRes>();
             if (result.IsSuccess)
             {
@@ -102,8 +102,8 @@ namespace ServiceImpl.Room.Basic
         {
             var result = await new GetRoomRankList(new GetRoomRankReq
             {
-                Type = 1, //1-财富 2-魅力
-                RankFlag = 3, //1-日 2-周 3-总
+                Type = RoomConstant.ROOM_WEALTH_RANK, //1-财富 2-魅力
+                RankFlag = RoomConstant.ROOM_TOTAL_RANK, //1-日 2-周 3-总
             }).Execute<GetRoomRankRes>();
             if (result.IsSuccess)
             {
@@ -116,8 +116,8 @@ namespace ServiceImpl.Room.Basic
         {
             var result = await new GetRoomRankList(new GetRoomRankReq
             {
-                Type = 2, //1-财富 2-魅力
-                RankFlag = 3, //1-日 2-周 3-总
+                Type = RoomConstant.ROOM_CHARM_RANK, //1-财富 2-魅力
+                RankFlag = RoomConstant.ROOM_TOTAL_RANK, //1-日 2-周 3-总
             }).Execute<GetRoomRankRes>();
             if (result.IsSuccess)
             {
