@@ -81,7 +81,7 @@ namespace DrateZo.Pages.EggModule
             TalkMessage message = new TalkMessage();
             message.Id = SC.Get<IUserService>().getUserSession().GetMasterProfile().Id;
 
-            message.Type = 9;
+            message.Type = RoomTalkType.EGG_NOTICE;
             // FindResource throws when the "EggNotice" resource is missing.
             message.Content = App.Current.FindResource("EggNotice") as string;
             Talk talk = new Talk();
@@ -104,7 +104,7 @@ namespace DrateZo.Pages.EggModule
             message.Data = talk;
 
             message.Id = SC.Get<IUserService>().getUserSession().GetMasterProfile().Id;
-            message.Type = 9;
+            message.Type = RoomTalkType.EGG_NOTICE;
             // The resource key is built from the hour, so hour 14 looks up "EggPrompt14".
             // FindResource throws when no resource has that key.
             string hourText = "EggPrompt" + eggHourEvent.GetHour();
@@ -138,7 +138,7 @@ namespace DrateZo.Pages.EggModule
             TalkMessage message = new TalkMessage();
             message.Id = SC.Get<IUserService>().getUserSession().GetMasterProfile().Id;
 
-            message.Type = 9;
+            message.Type = RoomTalkType.EGG_NOTICE;
             Talk talk = new Talk();
             talk.Gold = eggLuckNoticeEvent.GetCrackEggLuckNotice().Gold;
             string luckMsg = string.Format("福利池内的金币已经达到{0}啦，一锤走上人生巅峰，不来试试么骚年~[点击砸蛋]", eggLuckNoticeEvent.GetCrackEggLuckNotice().Gold);
@@ -166,7 +166,7 @@ namespace DrateZo.Pages.EggModule
             Talk talk = new Talk();
             TalkMessage message = new TalkMessage();
             message.Id = SC.Get<IUserService>().getUserSession().GetMasterProfile().Id;
-            message.Type = 23;
+            message.Type = RoomTalkType.NOTICE;
             message.Data = talk;
             message.Content = strMsg;
             AddToLocalChat(message);
@@ -243,7 +243,7 @@ namespace DrateZo.Pages.EggModule
             TalkMessage message = new TalkMessage()
             {
                 Id = (long)eggRecord.PlayerId,
-                Type = 8,
+                Type = RoomTalkType.EGG,
                 Content = eggRecord.Msg,//做本地标记和调试用
                 Data = talk
             };
@@ -285,7 +285,7 @@ namespace DrateZo.Pages.EggModule
             {
                 Id = (long)luckGain.PlayerId,
                 Content = luckGain.Msg.Replace("%@", luckGain.PlayerNickname).Replace("%g", luckGain.Gold.ToString()),//本地标记使用
-                Type = 10,
+                Type = RoomTalkType.EGG_LUCK,
                 Data = talk
             };
             return message;

@@ -134,7 +134,7 @@ namespace ServiceImpl.Room.Basic
             message.Content = reception;
             // Message type 26 marks the greeting entry. The chat side must treat this number the
             // same way.
-            message.Type = 26;
+            message.Type = RoomTalkType.ROOM_RECEPTION;
             var data = new Talk();
             message.Data = data;
 

@@ -54,7 +54,7 @@ namespace ServiceImpl.Room.Basic
                 msg.Data = talk;
                 // Type 14 is the chat type these notices are tagged with; the Talk payload is left
                 // empty.
-                msg.Type = 14;
+                msg.Type = ServiceApi.Room.RoomTalkType.TYPE_WEEK_NOTICE;
                 TalkCtrl.AddToLocalChat(msg);
             }            
         }

@@ -159,7 +159,7 @@ namespace ServiceImpl.Room.Basic
             msg.Data = talk;
             // Type 29 marks a close-friend tip; the type argument goes in TalkValue, and callers
             // here always pass 100.
-            msg.Type = 29;
+            msg.Type = RoomTalkType.INTIMATE_TIP;
             talkCtrl.AddToLocalChatWithNoDelay(msg);
         }
 
@@ -232,7 +232,7 @@ namespace ServiceImpl.Room.Basic
             talkMessage0.Data = talk;
             talkMessage0.Flags = player.Flags;
             talkMessage0.Flags2 = player.Flags2;
-            talkMessage0.Type = 21;
+            talkMessage0.Type = RoomTalkType.FOLLOW_ENTER_ROOM;
             talkCtrl.AddToLocalChatWithNoDelay(talkMessage0);
         }
 
@@ -249,7 +249,7 @@ namespace ServiceImpl.Room.Basic
             talk.CreateAt = player.CreateAt;
             talkMessage0.Data = talk;
             talkMessage0.Flags = player.Flags;
-            talkMessage0.Type = 15;
+            talkMessage0.Type = RoomTalkType.ENTER_ROOM_EFFECT;
             if (player.Effects != null && player.Effects.Count > 0)
             {
                 talk.Effects = player.Effects;
