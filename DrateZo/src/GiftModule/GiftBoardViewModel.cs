@@ -357,11 +357,11 @@ namespace DrateZo.Pages.GiftModule
                 return;
             }
 			// CategoryId 0 is a normal gift and 1 a gem; any other value sends nothing.
-			if (SendRoomGift.CategoryId == 0)
+			if (SendRoomGift.CategoryId == GiftConstant.NORMAL_GIFT)
 			{
 				SendNormalGift();
 			}
-			else if (SendRoomGift.CategoryId == 1)
+			else if (SendRoomGift.CategoryId == GiftConstant.GEMSTONE_GIFT)
 			{
 				SendGemstone();
 			}

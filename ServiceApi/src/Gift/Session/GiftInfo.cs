@@ -56,7 +56,7 @@ namespace ServiceApi.Gift.Session
             {
                 // Category 1 gifts shown in room go to GemstoneGifts, each with its current bag
                 // count.
-                if (item.getCategoryId() == 1 && item.showInRoom())
+                if (item.getCategoryId() == GiftConstant.GEMSTONE_GIFT && item.showInRoom())
                 {
                     IBagService _bagService = LibCore.Service.SC.Get<IBagService>();
                     int bagNum = _bagService.GetBagNum(item.getGiftId());
@@ -127,12 +127,12 @@ namespace ServiceApi.Gift.Session
                 if (gift == null) { continue; }
                 roomGift = CreateRoomGift(gift, _bagService.GetBagNum(gift.getGiftId()));
                 //类型为0的礼物才加入的聊天室内赠送
-                if (gift.getCategoryId() == 0)
+                if (gift.getCategoryId() == GiftConstant.NORMAL_GIFT)
                 {
                     // Config type 8 gifts are never offered in the room list.
                     if (gift.GetGiftConfigType() == 8) { continue; }
                     // Dynamic gifts appear only while the user owns at least one.
-                    if (gift.getDynamic() == 1 && _bagService.GetBagNum(roomGift.GiftId) == 0) { continue; }
+                    if (gift.getDynamic() == GiftConstant.GIFT_DYNAMIC_SHOW && _bagService.GetBagNum(roomGift.GiftId) == 0) { continue; }
                     RoomGifts.Add(roomGift);
                 }
             }
@@ -146,7 +146,7 @@ namespace ServiceApi.Gift.Session
             if (Gifts.ContainsKey(giftId))
             {
                 Bean.Gift gift = Gifts[giftId];
-                if (gift.getCategoryId() == 0)
+                if (gift.getCategoryId() == GiftConstant.NORMAL_GIFT)
                 {
                     RoomGift roomGift = this.GetRoomGift(giftId);
                     // A gift missing from the list is added with its current count, even if that
@@ -159,7 +159,7 @@ namespace ServiceApi.Gift.Session
                     else {
                         // A dynamic gift that reaches 0 is dropped, matching the rule applied when
                         // the list is built.
-                        if (roomGift.Dynamic == 1 && bagNum == 0)
+                        if (roomGift.Dynamic == GiftConstant.GIFT_DYNAMIC_SHOW && bagNum == 0)
                         {
                             RoomGifts.Remove(roomGift);
                         }
@@ -169,7 +169,7 @@ namespace ServiceApi.Gift.Session
                         }
                     }
                 }
-                else if (gift.getCategoryId() == 1)
+                else if (gift.getCategoryId() == GiftConstant.GEMSTONE_GIFT)
                 {
                     RoomGift roomGift = this.GetGemstoneGift(giftId);
                     if (roomGift == null)
@@ -179,7 +179,7 @@ namespace ServiceApi.Gift.Session
                     }
                     else
                     {
-                        if (roomGift.Dynamic == 1 && bagNum == 0)
+                        if (roomGift.Dynamic == GiftConstant.GIFT_DYNAMIC_SHOW && bagNum == 0)
                         {
                             GemstoneGifts.Remove(roomGift);
                         }

@@ -310,7 +310,7 @@ namespace ServiceImpl.IM.BaseMgr
 
         private void HandleGiftEvent(ServiceApi.Gift.Bean.GiftAnimation giftAnimation)
         {
-            if (108 == giftAnimation.GiftId)
+            if (ServiceApi.Gift.GiftConstant.BLACK_TOP_GIFT_ID == giftAnimation.GiftId)
             {
                 long roomId = 0;
                 if (giftAnimation.RoomId2 > 0)
@@ -351,7 +351,7 @@ namespace ServiceImpl.IM.BaseMgr
                 mIMSession.getSysMsgList().Insert(0, bean);
                 if (mIMSession.getSysMsgList().Count > MAX_SIZE)
                 {
-                    mIMSession.getSysMsgList().RemoveAt(29);
+                    mIMSession.getSysMsgList().RemoveAt(MAX_SIZE - 1);
                 }
                 CoreValue.Instance.CoreSettings.SetLongValue(SYSTEM_MSG_LAST_DEL_TIME, bean.CreateAt);
             }
