@@ -583,12 +583,12 @@ namespace DrateZo.Pages.UserModule
             this.SwitchToLogining();
 
             bool isdigit = Int64.TryParse(Name, out long idName);
-            int loginType = 1;
+            int loginType = (int)ServiceApi.User.LoginType.ID;
             // Only an 11-character value that parses as Int64 is sent as login type 2; anything
             // else, including shorter digit strings, is sent as type 1.
             if (Name.Length == 11 && isdigit == true)
             {
-                loginType = 2;
+                loginType = (int)ServiceApi.User.LoginType.PHONE;
             }
 
             // On success this method leaves the loading panel showing and does not navigate.
@@ -938,7 +938,7 @@ namespace DrateZo.Pages.UserModule
                 // A third-party login is saved as LoginType 3 with the master profile id as
                 // AccountId and auto-login off.
                 AccountBean account = new AccountBean();
-                account.LoginType = 3;
+                account.LoginType = (int)ServiceApi.User.LoginType.THIRD;
                 account.AccountId = "" + SC.Get<IUserService>().getUserSession().GetMasterProfile().Id;
                 account.Icon = SC.Get<IUserService>().getUserSession().GetMasterProfile().Icon;
                 account.IsAutoLogin = false;

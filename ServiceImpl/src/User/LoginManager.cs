@@ -61,11 +61,11 @@ namespace ServiceImpl.User
             NetworkError err = null;
 
             CoreValue.Instance.UserID = id;
-            if (loginType == 1)
+            if (loginType == (int)ServiceApi.User.LoginType.ID)
             {
                 err = await LoginByID(id, password);
             }
-            else if (loginType == 2)
+            else if (loginType == (int)ServiceApi.User.LoginType.PHONE)
             {
                 err = await LoginPhonePsw(id, password);
             }

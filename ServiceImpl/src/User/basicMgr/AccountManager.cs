@@ -77,7 +77,7 @@ namespace ServiceImpl.User.basicMgr
                 mUserSession.GetAccountDic().Add(account.AccountId, account);
             }
 
-            if (mUserSession.CurrentLoginType != 3)
+            if (mUserSession.CurrentLoginType != (int)ServiceApi.User.LoginType.THIRD)
             {
                 AccountList = JsonUtils.Encode(mUserSession.GetAccountDic());
             }
