@@ -320,7 +320,7 @@ namespace ServiceImpl.Hall
                     item.RoomID = rsp.List[i].Id;
                     // An Id2 of 0 means no secondary id, so it falls back to the primary id.
                     item.RoomID2 = rsp.List[i].Id2 == 0 ? rsp.List[i].Id : rsp.List[i].Id2;
-                    item.RoomType = 2;
+                    item.RoomType = ServiceApi.Hall.bean.HallRoomItemType.ROOM;
                     mHallSession.getHallSearchList().Add(item);
                 }
             }
@@ -473,7 +473,7 @@ namespace ServiceImpl.Hall
                     item.People = rsp.Bars[o].Online.ToString();
                     item.Head_image = PathData.getHeadImgUrl(rsp.Bars[o].Icon, 4);
                     item.People_image = "/DrateZo;component/Resources/MainPanelModule/home_icon_heat.png";
-                    item.RoomType = 2;
+                    item.RoomType = ServiceApi.Hall.bean.HallRoomItemType.ROOM;
                     item.Ranking_image = "";
                     item.Frame_image = "";
                     item.Crown_image = "";
@@ -640,7 +640,7 @@ namespace ServiceImpl.Hall
                     item.People = rsp.Bars[i].Online.ToString();
                     item.Head_image = PathData.getHeadImgUrl(rsp.Bars[i].Icon, 4);
                     item.People_image = "/DrateZo;component/Resources/MainPanelModule/home_icon_heat.png";
-                    item.RoomType = 2;
+                    item.RoomType = ServiceApi.Hall.bean.HallRoomItemType.ROOM;
                     item.RoomHeat = rsp.Bars[i].Heat;
                     // When the response asks for sort icons, the first three rooms get rank images
                     // 1..3, and the first room also gets the frame and crown.

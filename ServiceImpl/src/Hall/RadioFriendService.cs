@@ -369,7 +369,7 @@ namespace ServiceImpl.Hall
 
                     // A zero Id2 falls back to Id, so RoomID2 is never 0 unless Id is.
                     hri.RoomID2 = rsp.List[i].Id2 == 0 ? rsp.List[i].Id : rsp.List[i].Id2;
-                    hri.RoomType = 2;
+                    hri.RoomType = ServiceApi.Hall.bean.HallRoomItemType.ROOM;
 
                     mHallSession.getHallSearchList().Add(hri);
                 }
