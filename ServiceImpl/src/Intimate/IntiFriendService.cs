@@ -73,14 +73,11 @@ namespace ServiceImpl.Intimate
                 var friendsCount = res.Response.Data.Count;
                 var slotCount = res.Response.Slot;
 
-                // Only the signed-in user's own slot total is kept in the session.
                 if (SC.Get<IUserService>().getUserSession().isSelf(playerId))
                 {
+                    // Only the signed-in user's own slot numbers are kept in the session.
                     intiSession.mIntimateFriendAllSlot = slotCount;
-                }
-
-                if (SC.Get<IUserService>().getUserSession().isSelf(playerId))
-                {
+                    intiSession.mIntimateFriendEmtpySlot = friendsCount < slotCount ? slotCount - friendsCount : 0;
                     // getSelfIntimateFriend never returns null after reset, so this check always
                     // passes; the list is emptied in place so bound views keep the same
                     // collection.
@@ -124,13 +121,8 @@ namespace ServiceImpl.Intimate
 
         private void addEmptySlot(AsyncObservableCollection<IntiFriendBean> initFriendLst, int friendsCount, int slotCount, long playerId)
         {
-            // With no free slots (friends equal to or more than slots) nothing is added and
-            // mIntimateFriendEmtpySlot is set to 0 for the signed-in user. Example: 5 slots and 3 friends
-            // adds 2 empty entries.
-            if (SC.Get<IUserService>().getUserSession().isSelf(playerId))
-            {
-                intiSession.mIntimateFriendEmtpySlot = friendsCount < slotCount ? slotCount - friendsCount : 0;
-            }
+            // With no free slots (friends equal to or more than slots) nothing is added.
+            // Example: 5 slots and 3 friends adds 2 empty entries.
             if (friendsCount < slotCount)
             {
                 var emptySlotNum = slotCount - friendsCount;
