@@ -173,5 +173,21 @@ namespace DrateZo.Tests
             Assert.Equal(7, CoreValue.Instance.UserSettings.GetIntValue("int", 7));
             CoreValue.Instance.UserID = "";
         }
+
+        [Fact]
+        public void Log_LevelGate_PassesTheMoreSevereLevels()
+        {
+            var level = global::Log.L.getLogLevel();
+            try
+            {
+                global::Log.L.setLogLevel(global::Log.LogLevel.WARN);
+                Assert.True(global::Log.L.isLogLevelEnabled(global::Log.LogLevel.ERROR));
+                Assert.False(global::Log.L.isLogLevelEnabled(global::Log.LogLevel.INFO));
+            }
+            finally
+            {
+                global::Log.L.setLogLevel(level);
+            }
+        }
     }
 }

@@ -9,15 +9,15 @@ using LibCoreUtils.Thread;
 namespace Log
 {
     /// <summary>
-    /// WARN is declared after ERROR, so numeric comparisons rank WARN highest.
+    /// Declared from least to most severe, so numeric comparisons rank ERROR highest.
     /// </summary>
     public enum LogLevel
     {
         VERBOSE,
         DEBUG,
         INFO,
-        ERROR,
-        WARN
+        WARN,
+        ERROR
     };
 
     /// <summary>
