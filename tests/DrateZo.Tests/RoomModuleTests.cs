@@ -135,6 +135,18 @@ namespace DrateZo.Tests
         }
 
         [Fact]
+        public async Task RoomPicture_IsUploadedAsTheRequestBody()
+        {
+            var picture = new byte[] { 0xFF, 0xD8, 1, 2, 3 };
+            var bodies = new System.Collections.Generic.List<byte[]>();
+            string answer = await UserModuleTests.WithShortLink("/res/uploading", "p/1.jpg",
+                () => SC.Get<IRoomService>().GetRoomBaseMgr().getTalkCtrl().SendRoomPic(picture), bodies);
+
+            Assert.Equal(picture, bodies.Single());
+            Assert.Equal("p/1.jpg", answer);
+        }
+
+        [Fact]
         public async Task SitChair_UpdatesTheChairs()
         {
             await Enter(Room(RoomPattern.RpStandard, Owner, Guest));

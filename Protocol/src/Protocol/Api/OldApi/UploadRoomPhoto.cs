@@ -67,6 +67,11 @@ namespace Protocol.Api.OldApi
             }
         }
 
+        public override byte[] GetRequestBody()
+        {
+            return this.request.PhotoFileBytes;
+        }
+
         public override string GetContentType()
         {
             return ConstContentTypes.APPLICATION_OCTET_STREAM;
