@@ -273,6 +273,25 @@ namespace DrateZo.Tests
         }
 
         [Fact]
+        public async Task BillList_AtLogin_TakesTheSkillsFromTheConfig()
+        {
+            StandInBackend.Handler = (task, bytes) =>
+            {
+                var input = RPCInput.Parser.ParseFrom(bytes);
+                if (input.Func == "GetBillConf") System.Threading.Thread.Sleep(300); // the config answers after the list
+                if (input.Func != "BillOrderList") return Backend(task, bytes);
+                var list = new BillOrderListRes { List = { new Pb.BillOrder { Id = "l1", SkillInfo = new BillSkillConf { Id = 7 } } } };
+                return TaskAnswer.Ok(new RPCOutput { Rsp = list.ToByteString() }.ToByteArray());
+            };
+            var bills = new ServiceImpl.Bill.BillOrderService();
+            bills.onLogin();
+
+            var hall = bills.getSession().getHallBillSession();
+            await RoomModuleTests.Until(() => hall.Count == 1);
+            Assert.Equal("sing", hall[0].SkillInfo?.Name);
+        }
+
+        [Fact]
         public async Task BillPushes_KnownOrderUpdatedInPlace_NewOrderFirst_UnreadCountForwarded()
         {
             var hall = SC.Get<IBillOrderService>().getSession().getHallBillSession();

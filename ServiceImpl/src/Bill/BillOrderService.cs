@@ -49,11 +49,11 @@ namespace ServiceImpl.Bill
         }
 
        
-        public override void onLogin()
+        public override async void onLogin()
         {
-            // Neither call is awaited. InitBillList can run before the config has arrived, and
-            // FindSkillCfg then returns null.
-            MakeSureIniteDone();
+            // The order list is asked for once the config has been asked for, so its skills are
+            // found.
+            await MakeSureIniteDone();
             InitBillList();
         }
         /// <summary>
@@ -163,10 +163,10 @@ namespace ServiceImpl.Bill
         }
 
         /// <summary>
-        /// Does not wait: lookups made right after this call read whatever is already cached,
-        /// possibly nothing.
+        /// The lookups do not wait for it: one made before the config has arrived reads whatever
+        /// is already cached, possibly nothing.
         /// </summary>
-        async void MakeSureIniteDone()
+        async Task MakeSureIniteDone()
         {           
             if(!_IsInited)
             {
