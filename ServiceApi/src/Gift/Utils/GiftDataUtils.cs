@@ -65,6 +65,8 @@ namespace ServiceApi.Gift.Utils
             giftAnimation.GiftId = gift.getGiftId();
             giftAnimation.GiftIcon = gift.mGiftIcon;
             giftAnimation.GiftPrice = gift.getPrice();
+            // A flower broadcast always shows a count of 1.
+            giftAnimation.GiftNum = 1;
             giftAnimation.TotalGoldCoin = giftAnimation.GiftNum * giftAnimation.GiftPrice;
             giftAnimation.GiftType = gift.getGifType();
             giftAnimation.Duration = gift.getDuration();
@@ -76,8 +78,6 @@ namespace ServiceApi.Gift.Utils
             giftAnimation.SenderName = flower.Name;
             giftAnimation.ReceiveId = flower.ReceiveId;
             giftAnimation.ReceiveName = flower.ReceiveName;
-            // A flower broadcast always shows a count of 1.
-            giftAnimation.GiftNum = 1;
             giftAnimation.WealthLevel = (int)flower.WealthLevel;
 
             return giftAnimation;
