@@ -63,14 +63,14 @@ namespace DrateZo.Pages.ImModule.viewmodel
         public ChatViewModel(long uid)
         {
             Init(uid);
-            WindowSymbol = "ChatViewModel" + conversation.conv_id;
-            conversation.IsTalking = true;
-            MsgUpLoad();
         }
 
         private async void Init(long uid)
         {
             conversation = await SC.Get<IIMService>().GetTIMService().GetConversation("" + uid);
+            WindowSymbol = "ChatViewModel" + conversation.conv_id;
+            conversation.IsTalking = true;
+            MsgUpLoad();
         }
 
         public void MsgUpLoad()
@@ -84,7 +84,7 @@ namespace DrateZo.Pages.ImModule.viewmodel
                 SC.Get<IIMService>().getIMSession().UnKnowMsg().ConvUnRead -= conversation.conv_unread_num;
             }
             conversation.conv_unread_num = 0;
-            SC.Get<IIMService>().GetTIMService().ReportReaded(conversation, JsonUtils.Encode(conversation.LastMessage.Message));
+            SC.Get<IIMService>().GetTIMService().ReportReaded(conversation, JsonUtils.Encode(conversation.LastMessage?.Message));
         }
 
         public void ImageClicked()
