@@ -346,9 +346,9 @@ namespace DrateZo.Pages.ImModule.view
 
         public void onChatEnterRoom()
         {
-            long playerId = long.Parse(CurrentConv.conv_id);
+            long roomId = CurrentConv.friendItem?.RoomId ?? 0;
             // 打招呼进房
-            EnterRoom(playerId);
+            EnterRoom(roomId);
         }
         public void EnterRoom(long roomId)
         {
