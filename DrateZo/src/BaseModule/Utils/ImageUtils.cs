@@ -305,11 +305,13 @@ namespace DrateZo.Pages.BaseModule.Utils
         private static int ICON_W = 64; //ICON图标宽 
         private static int ICON_H = 64; //ICON图标高
 
-        public const string FILEHEAD_BMP = "*.bmp";
-        public const string FILEHEAD_JPG = "*.jpg";
-        public const string FILEHEAD_PNG = "*.png";
-        public const string FILEHEAD_GIF = "*.gif";
-        public const string FILEHEAD_ICO = "*.ico";
+        // A file's first bytes in decimal, as IsPicture joins them; the icon's is that of an icon
+        // holding one image.
+        public const string FILEHEAD_BMP = "6677";
+        public const string FILEHEAD_JPG = "255216";
+        public const string FILEHEAD_PNG = "13780";
+        public const string FILEHEAD_GIF = "7173";
+        public const string FILEHEAD_ICO = "001010";
         /// <summary>
         /// Loads url through WPF and copies its pixels into a GDI+ bitmap, then returns a
         /// centre-cropped icon at ICON_W × ICON_H.
