@@ -119,8 +119,8 @@ namespace ServiceImpl.Gift
 
         private void UnZipGift(string zipFile)
         {
-            // 如果下载后的文件没有扩展名
-            if (string.IsNullOrEmpty(Path.GetExtension(zipFile)))
+            // 如果下载后的文件没有.zip扩展名（版本号中的点不算扩展名）
+            if (Path.GetExtension(zipFile) != ".zip")
             {
                 string zipFileName = zipFile + ".zip";
                 try
