@@ -51,8 +51,8 @@ namespace ServiceImpl.Bill
        
         public override async void onLogin()
         {
-            // The order list is asked for once the config has been asked for, so its skills are
-            // found.
+            // The order list is asked for once the config request has answered, so its skills
+            // are found.
             await MakeSureIniteDone();
             InitBillList();
         }
